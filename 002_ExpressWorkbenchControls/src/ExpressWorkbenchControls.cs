@@ -77,6 +77,50 @@ namespace ExpressWorkbenchControls {
         }
     }
 
+    internal sealed partial class _IexwbWndWrapperEvents_EventProvider {
+        /// <summary>
+        /// Detaches every advised sink by its cookie and releases the connection point. Called by
+        /// Dispose; a provider whose Init never ran holds no connection point and nothing to detach.
+        /// </summary>
+        public void Finalize() {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (m_ConnectionPoint != null) {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++) {
+                        _IexwbWndWrapperEvents_SinkHelper sink = (_IexwbWndWrapperEvents_SinkHelper)m_aEventSinkHelpers[i];
+                        m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                    }
+                    m_aEventSinkHelpers.Clear();
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                }
+            } catch (System.Exception) {
+            } finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+    }
+
+    /// <summary>
+    /// _IexwbWndWrapperEvents Interface
+    /// </summary>
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("64BCB2AB-F49C-4D80-9858-21BEABD45369")]
+    [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
+    [System.Runtime.InteropServices.TypeLibType((short)4096)]
+    public interface _IexwbWndWrapperEvents {
+    }
+
+    /// <summary>
+    /// _IexwbWndWrapperEvents_Event Interface
+    /// </summary>
+    [System.Runtime.InteropServices.ComEventInterface(typeof(_IexwbWndWrapperEvents), typeof(_IexwbWndWrapperEvents_EventProvider))]
+    [System.Runtime.InteropServices.TypeLibType((short)16)]
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public interface _IexwbWndWrapperEvents_Event {
+    }
+
     /// <summary>
     /// IexwbDataViewer Interface
     /// </summary>
@@ -289,5 +333,32 @@ namespace ExpressWorkbenchControls {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(1)]
         public virtual extern void SwitchTo([System.Runtime.InteropServices.In] int hWnd);
+    }
+
+    /// <summary>
+    /// exwbDataViewer Interface
+    /// </summary>
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("D05A9748-90F0-4F9A-BF92-8C1954BAE60B")]
+    [System.Runtime.InteropServices.CoClass(typeof(exwbDataViewerClass))]
+    public interface exwbDataViewer : IexwbDataViewer {
+    }
+
+    /// <summary>
+    /// exwbProject Interface
+    /// </summary>
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("3A8897E6-5691-464C-A1AD-908215DEFE6B")]
+    [System.Runtime.InteropServices.CoClass(typeof(exwbProjectClass))]
+    public interface exwbProject : IexwbProject {
+    }
+
+    /// <summary>
+    /// exwbWndWrapper Interface
+    /// </summary>
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("31C8F23E-8833-4900-98B9-1F585DBB723E")]
+    [System.Runtime.InteropServices.CoClass(typeof(exwbWndWrapperClass))]
+    public interface exwbWndWrapper : IexwbWndWrapper, _IexwbWndWrapperEvents_Event {
     }
 }
