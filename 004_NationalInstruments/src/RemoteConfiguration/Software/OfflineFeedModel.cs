@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Threading;
 using System.Threading.Tasks;
 using NationalInstruments.Restricted.RemoteConfiguration;
 using NationalInstruments.SystemConfiguration;
@@ -46,12 +47,12 @@ namespace NationalInstruments.RemoteConfiguration.Software
                 throw new InvalidOperationException($"Cannot re-initialize while hosting feeds.");
             }
 
-            var feedAccessibility = await _feedAccessor.QueryAccessibilityWithCleanupIfNeededAsync(_feedHost);
+            var feedAccessibility = await _feedAccessor.QueryAccessibilityWithCleanupIfNeededAsync(_feedHost, CancellationToken.None);
             var inaccessibleFeeds = _feedAccessor.GetInaccessibleFeeds().ToList();
 
             // Target alone is offered only when every feed is reachable; 0 means no source has
             // been offered yet.
-            PossibleFeedConnectionSources = inaccessibleFeeds.Any() ? 0 : FeedConnectionSources.Target;
+            PossibleFeedConnectionSources = inaccessibleFeeds.Any() ? 0 : FeedConnectionSources.TargetConnection;
 
             // Only display the "redirect" radio button if all of the inaccessible feeds for the target are
             // supported. Also, don't display the redirect radio button if the web server is not installed since it
@@ -145,7 +146,7 @@ namespace NationalInstruments.RemoteConfiguration.Software
             IsHostingFeeds = true;
             await _feedHost.StartServerAsync(serverAddress, targetRedirectFeedUris, useLocalRepository, isInteractive);
 
-            var aggregateAccessibility = await _feedAccessor.QueryFeedAccessibilityAsync(_feedHost);
+            var aggregateAccessibility = await _feedAccessor.QueryFeedAccessibilityAsync(_feedHost, CancellationToken.None);
             InaccessibleFeedUris = _feedAccessor.GetInaccessibleFeeds().Select(f => f.OriginalFeed.Uri).ToList();
             bool allFeedsAccessible = aggregateAccessibility == FeedAccessibility.All;
 

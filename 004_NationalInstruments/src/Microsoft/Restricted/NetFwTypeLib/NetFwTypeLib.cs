@@ -205,4 +205,38 @@ namespace Microsoft.Restricted.NetFwTypeLib
         NET_FW_ACTION_ALLOW,
         NET_FW_ACTION_MAX
     }
+
+    [TypeIdentifier("58FBCF7C-E7A9-467C-80B3-FC65E8FCCA08", "Microsoft.Restricted.NetFwTypeLib.NET_FW_PROFILE_TYPE2_")]
+    public enum NET_FW_PROFILE_TYPE2_
+    {
+        NET_FW_PROFILE2_DOMAIN = 1,
+        NET_FW_PROFILE2_PRIVATE = 2,
+        NET_FW_PROFILE2_PUBLIC = 4,
+        NET_FW_PROFILE2_ALL = int.MaxValue
+    }
+
+    [TypeIdentifier("58FBCF7C-E7A9-467C-80B3-FC65E8FCCA08", "Microsoft.Restricted.NetFwTypeLib.NET_FW_IP_VERSION_")]
+    public enum NET_FW_IP_VERSION_
+    {
+        NET_FW_IP_VERSION_V4,
+        NET_FW_IP_VERSION_V6,
+        NET_FW_IP_VERSION_ANY,
+        NET_FW_IP_VERSION_MAX
+    }
+
+    [TypeIdentifier("58FBCF7C-E7A9-467C-80B3-FC65E8FCCA08", "Microsoft.Restricted.NetFwTypeLib.NET_FW_IP_PROTOCOL_")]
+    public enum NET_FW_IP_PROTOCOL_
+    {
+        NET_FW_IP_PROTOCOL_TCP = 6,
+        NET_FW_IP_PROTOCOL_UDP = 17,
+        NET_FW_IP_PROTOCOL_ANY = 256
+    }
+
+    [TypeIdentifier("58FBCF7C-E7A9-467C-80B3-FC65E8FCCA08", "Microsoft.Restricted.NetFwTypeLib.NET_FW_RULE_DIRECTION_")]
+    public enum NET_FW_RULE_DIRECTION_
+    {
+        NET_FW_RULE_DIR_IN = 1,
+        NET_FW_RULE_DIR_OUT,
+        NET_FW_RULE_DIR_MAX
+    }
 }
