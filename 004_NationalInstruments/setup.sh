@@ -21,6 +21,9 @@ echo 'feedtarget:feedtarget-pw' | chpasswd
 
 mkdir -p /run/sshd
 ssh-keygen -A >/dev/null
+if ss -ltn | grep -qE ' (0\.0\.0\.0|\*|\[::\]):22 '; then
+  service ssh stop >/dev/null 2>&1 || true   # a package-started server listening beyond loopback
+fi
 if ! ss -ltn | grep -q '127.0.0.1:22 '; then
   /usr/sbin/sshd -o ListenAddress=127.0.0.1 -o Port=22 -o PasswordAuthentication=yes
 fi
@@ -31,7 +34,8 @@ fi
 # Registry (Mono keeps it in files): the web server and local feeds root machine-wide, and the
 # key the remembered port is written to for this user.
 key='software/national instruments/feed host'
-mkdir -p "/etc/mono/registry/LocalMachine/$key" "$HOME/.mono/registry/CurrentUser/$key"
+home=${HOME:-$(getent passwd "$(id -un)" | cut -d: -f6)}
+mkdir -p "/etc/mono/registry/LocalMachine/$key" "$home/.mono/registry/CurrentUser/$key"
 cat > "/etc/mono/registry/LocalMachine/$key/values.xml" <<XML
 <values>
 <value name="WebServerPath"
