@@ -23,7 +23,7 @@ namespace Tests.NationalInstruments
                 return await client.GetStringAsync(uri);
         }
 
-        [Fact]
+        [Fact(Timeout = 120000)]
         public async Task Proxy_ServesTargetFeedsThroughWebServer_AndStopRestoresThem()
         {
             using (var target = new FeedHostTarget(Feed("main", OriginFeed)))
@@ -51,7 +51,7 @@ namespace Tests.NationalInstruments
             }
         }
 
-        [Fact]
+        [Fact(Timeout = 120000)]
         public async Task SecondProxy_WhileOneRuns_IsRefused()
         {
             using (new FeedHostTarget(Feed("main", OriginFeed)))
@@ -73,7 +73,7 @@ namespace Tests.NationalInstruments
             }
         }
 
-        [Fact]
+        [Fact(Timeout = 120000)]
         public async Task Proxy_WhenHostCannotReachAFeed_IsRefused_AndLeavesFeeds()
         {
             using (var target = new FeedHostTarget(Feed("main", OriginFeed), Feed("other", DeadFeed)))
@@ -88,7 +88,7 @@ namespace Tests.NationalInstruments
             }
         }
 
-        [Fact]
+        [Fact(Timeout = 120000)]
         public async Task Host_ServesLocalFeedsOfTheTargetsVersion_AndStopRestoresFeeds()
         {
             using (var target = new FeedHostTarget(Feed("main", OriginFeed), Feed("extra", DeadRepositoryFeed)))
@@ -118,7 +118,7 @@ namespace Tests.NationalInstruments
             }
         }
 
-        [Fact]
+        [Fact(Timeout = 120000)]
         public async Task Host_WithoutLocalCopyOfTheFeeds_IsRefused()
         {
             using (new FeedHostTarget(Feed("main", OriginFeed)))

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -7,27 +8,47 @@ namespace NationalInstruments.RemoteConfiguration
     using SoftwareFeed = NationalInstruments.SystemConfiguration.SoftwareFeed;
 
     /// <summary>
-    /// Edits the feeds of the session's target. Each call runs off the caller's thread; the target
-    /// applies edits one at a time, so adds may run while modifies are pending.
+    /// Edits the feeds of the session's target. Each call runs off the caller's thread, after the
+    /// calls made before it, so edits that callers issue without waiting (adds while modifies are
+    /// pending) reach the target in the order they were issued.
     /// </summary>
     internal class SoftwareFeedManager : ISoftwareFeedManager
     {
         private readonly SystemConfiguration _session;
+        private readonly object _orderLock = new object();
+        private Task _lastOperation = Task.CompletedTask;
 
         public SoftwareFeedManager(SystemConfiguration session)
         {
             _session = session;
         }
 
-        public Task<IEnumerable<SoftwareFeed>> GetSoftwareFeedsAsync() => Task.Run(() => _session.GetSoftwareFeeds());
+        public Task<IEnumerable<SoftwareFeed>> GetSoftwareFeedsAsync() => Enqueue(() => _session.GetSoftwareFeeds());
 
-        public Task AddSoftwareFeedAsync(SoftwareFeed softwareFeed) => Task.Run(() => _session.AddSoftwareFeed(softwareFeed));
+        public Task AddSoftwareFeedAsync(SoftwareFeed softwareFeed) => Enqueue(() => _session.AddSoftwareFeed(softwareFeed));
 
         public Task ModifySoftwareFeedAsync(string existingName, SoftwareFeed softwareFeed) =>
-            Task.Run(() => _session.ModifySoftwareFeed(existingName, softwareFeed));
+            Enqueue(() => _session.ModifySoftwareFeed(existingName, softwareFeed));
 
-        public Task RemoveSoftwareFeedAsync(string name) => Task.Run(() => _session.RemoveSoftwareFeed(name));
+        public Task RemoveSoftwareFeedAsync(string name) => Enqueue(() => _session.RemoveSoftwareFeed(name));
 
-        public Task SetFeedEnabledAsync(string feedName, bool enabled) => Task.Run(() => _session.EnableSoftwareFeed(feedName, enabled));
+        public Task SetFeedEnabledAsync(string feedName, bool enabled) => Enqueue(() => _session.EnableSoftwareFeed(feedName, enabled));
+
+        private Task Enqueue(Action operation) => Enqueue(() =>
+        {
+            operation();
+            return true;
+        });
+
+        private Task<T> Enqueue<T>(Func<T> operation)
+        {
+            lock (_orderLock)
+            {
+                // Runs whether the previous operation succeeded or failed.
+                var next = _lastOperation.ContinueWith(_ => operation(), TaskScheduler.Default);
+                _lastOperation = next;
+                return next;
+            }
+        }
     }
 }

@@ -177,7 +177,7 @@ namespace NationalInstruments.RemoteConfiguration.Software
         private string GenerateDefineFeedsDirectoryLine(bool allowAccessToLocalFeeds)
         {
             // Apache configuration paths take forward slashes, e.g. C:\feeds becomes C:/feeds.
-            string feedsDirectory = _systemUtilities.LocalFeedsRootPath?.Replace(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+            string feedsDirectory = _systemUtilities.LocalFeedsRootPath?.Replace(Path.DirectorySeparatorChar, '/');
 
             // Handle cases where the directory is not set or shouldn't be added in the configuration.
             if (!allowAccessToLocalFeeds || string.IsNullOrEmpty(feedsDirectory))
