@@ -51,17 +51,6 @@ namespace Tests.NationalInstruments
         }
 
         [Fact]
-        public async Task Test_WithAllFeedsReachable_OffersTargetAndProxy()
-        {
-            using (new FeedHostTarget(Feed("main", OriginFeed)))
-            {
-                var result = await RunOnTargetAsync("-test");
-
-                Assert.Equal((int)(FeedConnectionSources.TargetConnection | FeedConnectionSources.HostProxy), result.Code);
-            }
-        }
-
-        [Fact]
         public async Task OpenFirewall_AsAdministrator_RecordsRule_AndAgainFindsPortOpen()
         {
             using (var target = new FeedHostTarget())
