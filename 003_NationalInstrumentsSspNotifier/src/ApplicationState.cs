@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Reflection;
 using Microsoft.Win32;
 using NationalInstruments.Core;
-using NationalInstruments.LicenseManagement.Client.Licensing;
 using NationalInstruments.SspNotifier.Data;
 using NationalInstruments.SspNotifier.Data.Ibc;
 using System.Threading.Tasks;

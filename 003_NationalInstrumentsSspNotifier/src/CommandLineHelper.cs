@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using NationalInstruments.Core;
-using NationalInstruments.LicenseManagement.Client.Licensing;
 using NationalInstruments.SspNotifier.Data;
 using NationalInstruments.SspNotifier.Data.Ibc;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Runtime.CompilerServices;
-using NationalInstruments.LicenseManagement.Client.Licensing;
 using NationalInstruments.SspNotifier.Data;
 
 namespace NationalInstruments.SspNotifier

@@ -1,5 +1,5 @@
 using System;
-using NationalInstruments.Core;
+using NationalInstruments.Restricted.RemoteConfiguration;
 
 namespace NationalInstruments.SspNotifier.Data
 {

@@ -63,7 +63,7 @@ namespace NationalInstruments.SspNotifier.Data
         /// </summary>
         public IProductDataSession CreateUpdatedProductDataStore() => new ProductDataStoreUpdater(this);
 
-        private class ProductDataStoreUpdater : NationalInstruments.Core.Disposable, IProductDataSession
+        private class ProductDataStoreUpdater : NationalInstruments.Restricted.RemoteConfiguration.Disposable, IProductDataSession
         {
             private readonly ProductDataStore _productDataStore;
             /// <summary>
