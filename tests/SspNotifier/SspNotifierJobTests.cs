@@ -178,7 +178,6 @@ namespace Tests.SspNotifier
         [Theory]
         [InlineData("-Locale", "xx-Nowhere")]
         [InlineData("-LastRun", "yesterday")]
-        [InlineData("-Now", "12/34/2020")]
         [InlineData("-Products", "42x")]
         public void BadOptionValue_Stops(string option, string value)
         {

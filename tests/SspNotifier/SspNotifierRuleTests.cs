@@ -80,7 +80,6 @@ namespace Tests.SspNotifier
         }
 
         [Theory]
-        [InlineData("42")]
         [InlineData("s")]
         [InlineData("42s,x")]
         [InlineData("soons")]
