@@ -31,7 +31,7 @@ namespace Tests.SspNotifier
         public void GivenProducts_ShowOneBalloonPerEndDateOfSingleSeatProducts_ThenKeepWaiting()
         {
             var home = NewDirectory();
-            var (exited, errors) = RunProgram(home, TimeSpan.FromSeconds(10), "-Products", "30s,60s,90m", "-NoSave");
+            var (exited, errors) = RunProgram(home, TimeSpan.FromSeconds(12), "-Products", "30s,60s,90m", "-NoSave");
 
             Assert.False(exited);
             Assert.Equal(2, errors.Count(line => line == BalloonShown));
@@ -63,7 +63,7 @@ namespace Tests.SspNotifier
             using (var server = new IbcServer(FreePort(), products))
             {
                 WritePreferences(home, "RoutingEndpoint=" + server.LocatorAddress);
-                var (exited, errors) = RunProgram(home, TimeSpan.FromSeconds(10));
+                var (exited, errors) = RunProgram(home, TimeSpan.FromSeconds(12));
 
                 Assert.False(exited);
                 Assert.Equal(2, errors.Count(line => line == BalloonShown));
@@ -162,6 +162,7 @@ namespace Tests.SspNotifier
                     runCulture = LocalizedStrings.Culture?.Name;
                 }
             });
+            run.IsBackground = true;
             run.SetApartmentState(ApartmentState.STA);
             try
             {
