@@ -469,7 +469,7 @@ internal partial class Module1
 				}
 				// The loop stops after checking the first character, so the pointer never moves
 				// before the buffer.
-				if ((IntPtr)ptr2 == (IntPtr)ozb(_Myvec))
+				if ((IntPtr)ptr2 == (IntPtr)WideStringBuffer(_Myvec))
 				{
 					break;
 				}

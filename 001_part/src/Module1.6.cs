@@ -235,8 +235,8 @@ partial class Module1 {
             site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)((nint)ownerSite + 240);
             // The control is read before the null check, but it is only used after both values
             // pass that check.
-            control = uem((cp*)site).m_pControl;
-            if (uel((cp*)site) == null || control == null) {
+            control = GetEventsHelperTarget((cp*)site).m_pControl;
+            if (GetEventsHelper((cp*)site) == null || control == null) {
                 AfxThrowInvalidArgException();
             }
             dataView = (NationalInstruments.SignalExpress.Plugins.DataView1OrN)control;

@@ -250,10 +250,10 @@ internal unsafe partial class Module1
             // The control site sits 240 bytes past the address stored in word 27, not at that
             // address itself.
             CWinFormsControlSite* cwinFormsControlSitePtr = (CWinFormsControlSite*)(*((int*)d + 27) + 240);
-            proxy = uem((cp*)cwinFormsControlSitePtr).m_pControl;
+            proxy = GetEventsHelperTarget((cp*)cwinFormsControlSitePtr).m_pControl;
             // The site and its control are both checked after the read, so a half-built site fails
             // loudly instead of returning null.
-            if (uel((cp*)cwinFormsControlSitePtr) == null || proxy == null)
+            if (GetEventsHelper((cp*)cwinFormsControlSitePtr) == null || proxy == null)
                 AfxThrowInvalidArgException();
         }
         else
@@ -501,8 +501,8 @@ internal unsafe partial class Module1
         if (*((int*)d + 27) != 0)
         {
             CWinFormsControlSite* cwinFormsControlSitePtr = (CWinFormsControlSite*)(*((int*)d + 27) + 240);
-            proxy = uem((cp*)cwinFormsControlSitePtr).m_pControl;
-            if (uel((cp*)cwinFormsControlSitePtr) == null || proxy == null)
+            proxy = GetEventsHelperTarget((cp*)cwinFormsControlSitePtr).m_pControl;
+            if (GetEventsHelper((cp*)cwinFormsControlSitePtr) == null || proxy == null)
                 AfxThrowInvalidArgException();
         }
         else
@@ -746,8 +746,8 @@ internal unsafe partial class Module1
         if (*((int*)d + 27) != 0)
         {
             CWinFormsControlSite* cwinFormsControlSitePtr = (CWinFormsControlSite*)(*((int*)d + 27) + 240);
-            proxy = uem((cp*)cwinFormsControlSitePtr).m_pControl;
-            if (uel((cp*)cwinFormsControlSitePtr) == null || proxy == null)
+            proxy = GetEventsHelperTarget((cp*)cwinFormsControlSitePtr).m_pControl;
+            if (GetEventsHelper((cp*)cwinFormsControlSitePtr) == null || proxy == null)
                 AfxThrowInvalidArgException();
         }
         else

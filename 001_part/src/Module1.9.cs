@@ -517,10 +517,10 @@ internal partial class Module1
         {
             // The WinForms control lives in a site embedded 240 bytes into the native site object.
             controlSite = (Microsoft.VisualC.MFC.CWinFormsControlSite*)((nint)site + 240);
-            wVwrCtl = uem((cp*)controlSite).m_pControl;
+            wVwrCtl = GetEventsHelperTarget((cp*)controlSite).m_pControl;
             // A site with no control is treated as an invalid argument and throws; a missing site
             // instead returns null, which callers check.
-            if (uel((cp*)controlSite) == null || wVwrCtl == null)
+            if (GetEventsHelper((cp*)controlSite) == null || wVwrCtl == null)
             {
                 AfxThrowInvalidArgException();
             }
@@ -1002,7 +1002,7 @@ internal partial class Module1
         // Focus is passed to the control only when the flag at offset 436 is clear.
         if (*(byte*)((nint)d + 436) == 0)
         {
-            zij((Microsoft.VisualC.MFC.bhr*)((nint)d + 180)).Focus();
+            GetChannelView((byte*)((nint)d + 180)).Focus();
         }
     }
 
@@ -1031,7 +1031,7 @@ internal partial class Module1
 
     internal static unsafe void yzo(CmxwTableToolView* d)
     {
-        zij((Microsoft.VisualC.MFC.bhr*)((nint)d + 64)).ValidateState();
+        GetChannelView((byte*)((nint)d + 64)).ValidateState();
     }
 
     internal static unsafe void yzp(CmxwTableToolView* d)
@@ -1040,7 +1040,7 @@ internal partial class Module1
 
     internal static unsafe int yzq(CmxwTableToolView* d)
     {
-        zij((Microsoft.VisualC.MFC.bhr*)((nint)d + 64)).ValidateState();
+        GetChannelView((byte*)((nint)d + 64)).ValidateState();
         return 0;
     }
 
@@ -1051,7 +1051,7 @@ internal partial class Module1
         // unchanged.
         if (addMachine.ShowDialog() == DialogResult.OK)
         {
-            zij((Microsoft.VisualC.MFC.bhr*)((nint)d + 180)).SharedVarTable.AddMachine(addMachine.MachineName);
+            GetChannelView((byte*)((nint)d + 180)).SharedVarTable.AddMachine(addMachine.MachineName);
         }
     }
 
@@ -1063,7 +1063,7 @@ internal partial class Module1
         addMachine.DeleteDialog = true;
         if (addMachine.ShowDialog() == DialogResult.OK)
         {
-            zij((Microsoft.VisualC.MFC.bhr*)((nint)d + 180)).SharedVarTable.RemoveMachine(addMachine.MachineName);
+            GetChannelView((byte*)((nint)d + 180)).SharedVarTable.RemoveMachine(addMachine.MachineName);
         }
     }
 }

@@ -879,6 +879,6 @@ internal partial class Module1 {
     /// The returned bytes come from the member at offset 56.
     /// </summary>
     internal static unsafe byte[] xhi(CmxwDesignerTool* d) {
-        return ulq((ael*)((byte*)d + 56));
+        return StateHandleGet((ael*)((byte*)d + 56));
     }
 }
