@@ -323,7 +323,10 @@ namespace std
     internal struct bed { }
     internal struct bee { }
     internal struct bel { }
-    internal struct bep { }
+    internal struct bep
+    {
+        internal int _Ptr;
+    }
     internal struct beq { }
     internal struct bes { }
     internal struct beu { }
