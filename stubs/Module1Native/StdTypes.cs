@@ -21,7 +21,7 @@ namespace std
     internal struct abi { }
     internal struct abj
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct abk { }
     internal struct abl { }
@@ -37,17 +37,17 @@ namespace std
     internal struct adl { }
     internal struct adm
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct adn { }
     internal struct adp { }
     internal struct adq
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct adt
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct adu { }
     internal struct adw { }
@@ -62,13 +62,13 @@ namespace std
     internal struct afm { }
     internal struct afn
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct afo { }
     internal struct afq { }
     internal struct afr
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct afu { }
     internal struct afv { }
@@ -78,7 +78,7 @@ namespace std
     internal struct agx { }
     internal struct agy
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct agz { }
     internal struct ahq { }
@@ -90,13 +90,13 @@ namespace std
     internal struct aic { }
     internal struct aid
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct aie { }
     internal struct aig { }
     internal struct aih
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct aik { }
     internal struct ail { }
@@ -108,13 +108,13 @@ namespace std
     internal struct ajl { }
     internal struct ajn
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct ajo { }
     internal struct ajq { }
     internal struct ajr
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct aju { }
     internal struct ajv { }
@@ -126,13 +126,13 @@ namespace std
     internal struct aku { }
     internal struct akw
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct akx { }
     internal struct akz { }
     internal struct ala
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct ald { }
     internal struct ale { }
@@ -144,13 +144,13 @@ namespace std
     internal struct amd { }
     internal struct amf
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct amg { }
     internal struct ami { }
     internal struct amj
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct amm { }
     internal struct amn { }
@@ -162,13 +162,13 @@ namespace std
     internal struct ann { }
     internal struct anp
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct anq { }
     internal struct ans { }
     internal struct ant
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct anw { }
     internal struct anx { }
@@ -180,13 +180,13 @@ namespace std
     internal struct aow { }
     internal struct aoy
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct aoz { }
     internal struct apb { }
     internal struct apc
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct apf { }
     internal struct apg { }
@@ -198,13 +198,13 @@ namespace std
     internal struct aqf { }
     internal struct aqh
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct aqi { }
     internal struct aqk { }
     internal struct aql
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct aqo { }
     internal struct aqp { }
@@ -216,13 +216,13 @@ namespace std
     internal struct aro { }
     internal struct arq
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct arr { }
     internal struct art { }
     internal struct aru
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct arx { }
     internal struct ary { }
@@ -234,13 +234,13 @@ namespace std
     internal struct asz { }
     internal struct atb
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct atc { }
     internal struct ate { }
     internal struct atf
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct ati { }
     internal struct atj { }
@@ -261,25 +261,25 @@ namespace std
     internal struct auy { }
     internal struct ava
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct avb { }
     internal struct avd { }
     internal struct ave
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct avf { }
     internal struct avg { }
     internal struct avh
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct avi { }
     internal struct avk { }
     internal struct avl
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct avq { }
     internal struct avr { }
@@ -292,13 +292,13 @@ namespace std
     internal struct awz { }
     internal struct axb
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct axc { }
     internal struct axe { }
     internal struct axf
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct axi { }
     internal struct axj { }
@@ -312,13 +312,13 @@ namespace std
     internal struct bdu { }
     internal struct bdv
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct bdw { }
     internal struct bdy { }
     internal struct bdz
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct bed { }
     internal struct bee { }
@@ -341,13 +341,13 @@ namespace std
     internal struct bfy { }
     internal struct bga
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct bgb { }
     internal struct bgd { }
     internal struct bge
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct bgh { }
     internal struct bgi { }
@@ -389,28 +389,28 @@ namespace std
     internal struct nd { }
     internal struct ne
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct ng { }
     internal struct nh
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct nj { }
     internal struct nk
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct nl { }
     internal struct nm
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct nn { }
     internal struct no { }
     internal struct np
     {
-        internal struct _Node { }
+        internal struct _Node { internal int _Left, _Parent, _Right; }
     }
     internal struct nq { }
     internal struct nr { }

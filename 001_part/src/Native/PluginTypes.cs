@@ -43,6 +43,8 @@ internal struct CmxwChannelViewStyle { }
 internal struct CmxwDataViewClosedDlg { }
 internal unsafe struct CmxwDataViewTool
 {
+    // A viewer entry: 16 bytes, then its name as a 28-byte wide string.
+    [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 44)]
     internal struct ViewerInfo { }
     internal sealed class delegate_proxy_type
     {
@@ -97,6 +99,8 @@ internal struct CmxwMeterTool { }
 internal struct CmxwMeterToolView { }
 internal unsafe struct CmxwOptionsDlg
 {
+    // An option value: a 28-byte wide string and 16 bytes more.
+    [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 44)]
     internal struct StrVal { }
     internal sealed class delegate_proxy_type
     {
@@ -273,13 +277,13 @@ internal struct ays { }
 internal struct ayt { }
 internal unsafe struct ayu
 {
-    internal struct _Node { }
+    internal struct _Node { internal int _Left, _Parent, _Right; }
 }
 internal struct ayv { }
 internal struct ayx { }
 internal unsafe struct ayy
 {
-    internal struct _Node { }
+    internal struct _Node { internal int _Left, _Parent, _Right; }
 }
 internal struct azb { }
 internal struct azc { }
@@ -295,13 +299,13 @@ internal struct baf { }
 internal struct bah { }
 internal unsafe struct baj
 {
-    internal struct _Node { }
+    internal struct _Node { internal int _Left, _Parent, _Right; }
 }
 internal struct bak { }
 internal struct bam { }
 internal unsafe struct ban
 {
-    internal struct _Node { }
+    internal struct _Node { internal int _Left, _Parent, _Right; }
 }
 internal struct baq { }
 internal struct bar { }
@@ -317,13 +321,13 @@ internal struct bbs { }
 internal struct bbt { }
 internal unsafe struct bbv
 {
-    internal struct _Node { }
+    internal struct _Node { internal int _Left, _Parent, _Right; }
 }
 internal struct bbw { }
 internal struct bby { }
 internal unsafe struct bbz
 {
-    internal struct _Node { }
+    internal struct _Node { internal int _Left, _Parent, _Right; }
 }
 internal struct bcc { }
 internal struct bcd { }
