@@ -1239,7 +1239,7 @@ internal partial class Module1
 	}
 	internal static unsafe void DestroyString(std.StringValue* d)
 	{
-		TidyString(d);
+		DestroyWideString(null, (std.WideString*)d);
 	}
 	[System.Security.SecuritySafeCritical, System.Diagnostics.DebuggerStepThrough]
 	internal static unsafe OptionsDlgRoot* AllocOptionsDlgRoot(OptionsDlgRoot* d)

@@ -172,8 +172,6 @@ internal unsafe partial class Module1
         return count < ptrCount ? -1 : count == ptrCount ? 0 : 1;
     }
 
-    internal static void TidyString(std.StringValue* s) => WideTidy((std.bt*)s, true, 0);
-
     // Copy-constructs a wide string at target.
     private static void WideConstruct(std.bt* target, std.bt* source)
     {
@@ -648,8 +646,8 @@ internal unsafe partial class Module1
 
     internal static void plz(std.oi* entry)
     {
-        WideTidy((std.bt*)((byte*)entry + 28), true, 0);
-        WideTidy((std.bt*)entry, true, 0);
+        pma((CmxwOptionsDlg.StrVal*)((byte*)entry + 28));
+        DestroyWideString(null, (std.WideString*)entry);
     }
 
     // A wide string and 8 bytes.
@@ -739,8 +737,9 @@ internal unsafe partial class Module1
         *BufferSlot(b, 52, 44) = (last - first) / 2;
     }
 
-    // The stream part of a string stream's destructor: nothing of its own to release.
-    internal static void wxq(std.aty* s) { }
+    // The string stream's destructor, given its stream base (the ios part): its string buffer,
+    // the 72 bytes before that base, releases its characters (through the part's wyk).
+    internal static void wxq(std.aty* ios) => wyk((std.auu*)((byte*)ios - 72));
 
     // ios_base destructor: frees the callback list (+32), the storage array list (+28) and the
     // locale (+36).
