@@ -170,6 +170,9 @@ internal static unsafe class NativeHeap
     [DllImport("libc", SetLastError = true)]
     private static extern IntPtr mmap(IntPtr addr, UIntPtr length, int prot, int flags, int fd, IntPtr offset);
 
+    [DllImport("libc")]
+    private static extern int munmap(IntPtr addr, UIntPtr length);
+
     private static void Reserve()
     {
         const int protReadWrite = 3, mapPrivateAnonymous = 0x22, mapFixedNoReplace = 0x100000;
@@ -181,6 +184,11 @@ internal static unsafe class NativeHeap
                 next = (byte*)p;
                 end = next + Region;
                 return;
+            }
+            // A kernel without MAP_FIXED_NOREPLACE takes the address as a hint only.
+            if (p != (IntPtr)(-1))
+            {
+                munmap(p, (UIntPtr)(uint)Region);
             }
         }
         throw new OutOfMemoryException("no memory below 2 GiB for the native heap");
