@@ -1,0 +1,400 @@
+// Example: does the host program's part for plug-in 001. It lays out the native objects the
+// plug-in reads (HostLayout, HostObjects), puts the stand-in controls into their sites, calls the
+// plug-in's entry functions as the host would and prints what comes back, job by job.
+// Run: xvfb-run -a mono examples/Part001Example/bin/Debug/net48/Part001Example.exe [screenshot dir]
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using NationalInstruments.NetworkVariable;
+using NationalInstruments.SignalExpress.Plugins;
+using NationalInstruments.SignalExpress.Plugins.Designer;
+
+internal static unsafe class Program
+{
+    private static string shots;
+
+    [STAThread]
+    private static int Main(string[] args)
+    {
+        shots = args.Length > 0 ? args[0] : null;
+        int failed = 0;
+        foreach (KeyValuePair<string, Action> job in new Dictionary<string, Action>
+        {
+            ["1 event viewer"] = EventViewerJob,
+            ["2 table tool"] = TableToolJob,
+            ["3 designer"] = DesignerJob,
+            ["4 shared variables"] = SharedVariableJob,
+            ["5 plug-item descriptors"] = DescriptorJob,
+            ["6 Excel helpers and data bridge"] = ExcelAndBridgeJob,
+            ["7 base viewer tool"] = BaseViewerToolJob,
+            ["8 display and data view tools"] = DisplayToolsJob,
+            ["9 module lifecycle"] = LifecycleJob,
+        })
+        {
+            Console.WriteLine("== job " + job.Key);
+            HostCalls.Log.Clear();
+            try
+            {
+                job.Value();
+            }
+            catch (Exception e)
+            {
+                failed++;
+                Console.WriteLine("   FAILED: " + e.GetType().Name + ": " + e.Message);
+                Console.WriteLine("   at " + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim());
+            }
+            foreach (string call in HostCalls.Log)
+            {
+                Console.WriteLine("   host asked: " + call);
+            }
+        }
+        Console.WriteLine(failed == 0 ? "all jobs ran" : failed + " job(s) failed");
+        return failed;
+    }
+
+    private static void Print(string what, object value) => Console.WriteLine("   " + what + ": " + value);
+
+    /// <summary>Takes a screenshot of the screen when a directory was given.</summary>
+    private static void Shot(string name)
+    {
+        if (shots == null)
+        {
+            return;
+        }
+        Application.DoEvents();
+        Process.Start("import", "-window root " + Path.Combine(shots, name + ".png")).WaitForExit();
+        Print("screenshot", Path.Combine(shots, name + ".png"));
+    }
+
+    /// <summary>Answers the next modal dialog the plug-in opens: types the machine name and presses OK.</summary>
+    private static void AnswerDialog(string machineName, string shot)
+    {
+        var timer = new Timer { Interval = 300 };
+        timer.Tick += (s, e) =>
+        {
+            AddMachine dialog = Application.OpenForms.OfType<AddMachine>().FirstOrDefault();
+            if (dialog == null)
+            {
+                return;
+            }
+            timer.Dispose();
+            dialog.MachineName = machineName;
+            Print("dialog", dialog.Text);
+            Shot(shot);
+            dialog.DialogResult = DialogResult.OK;
+        };
+        timer.Start();
+    }
+
+    private static void EventViewerJob()
+    {
+        var viewer = new EventViewer { Dock = DockStyle.Fill };
+        var form = new Form { Text = "Event viewer", Width = 560, Height = 320 };
+        form.Controls.Add(viewer);
+        string[] messages = { "Step started", "Acquisition done", "Buffer overflow", "Step finished", "User note", "Debug trace" };
+        EventType[] types = { EventType.StepStarted, EventType.Information, EventType.Error, EventType.StepFinished, EventType.User, EventType.Debug };
+        for (int i = 0; i < messages.Length; i++)
+        {
+            viewer.Add(new EventItem { Type = types[i], Message = messages[i], SourceItem = new EventSource { Unknown = 100 + i } });
+        }
+        CmxwEventView* view = HostObjects.EventView(viewer, 7, out CmxwBaseEventViewer* tool);
+        form.Show();
+
+        Print("filter", viewer.ViewOnly);
+        Module1.yhh(view);
+        Print("toggle debug", viewer.ViewOnly);
+        Module1.yhi(view);
+        Print("toggle warning", viewer.ViewOnly);
+        Module1.yhj(view);
+        Print("toggle information", viewer.ViewOnly);
+        Module1.yhk(view);
+        Print("toggle steps", viewer.ViewOnly);
+        Module1.yhl(view);
+        Print("toggle error", viewer.ViewOnly);
+        Module1.yhm(view);
+        Print("toggle user", viewer.ViewOnly);
+        Module1.yhh(view);
+        Module1.yhk(view);
+        Module1.yhm(view);
+        Print("debug, steps, user back on", viewer.ViewOnly + " -> " + viewer.VisibleItems.Count() + " rows shown");
+        Module1.yia(view, true);
+        Print("show summary", viewer.ShowSummary);
+        Module1.yhq(view);
+        Print("toggle summary", viewer.ShowSummary);
+        Module1.yhq(view);
+        Module1.ygy(view, 4);
+        Print("log size 4", viewer.LogSize + ", events kept " + viewer.Items.Count);
+        Module1.yho(view);
+        Print("properties shown", viewer.PropertiesShown);
+        viewer.SelectedItem = viewer.Items[1];
+        Module1.yhp(view);
+        Print("go to source of", viewer.Items[1].Message + " (id " + viewer.Items[1].SourceItem.Unknown + ")");
+        Module1.ygt(view, null);
+        Shot("eventviewer");
+        Module1.ycy(tool);
+        Print("clear", viewer.Items.Count + " events left");
+        Module1.ygu(view);
+        Print("events hooked after destroy", Hooked(viewer, "GoToItemSource", "ViewCleared", "ItemDoubleClicked"));
+        form.Close();
+    }
+
+    private static void TableToolJob()
+    {
+        var channels = new ChannelView { ExcelFileName = Path.Combine(Path.GetTempPath(), "part001-table.xls") };
+        channels.AvailableViewTypes.AddRange(new object[] { "Table", "Chart", "Graph" });
+        channels.VisibleViewType = "Table";
+        CmxwTableToolView* view = HostObjects.TableToolView(channels);
+        Module1.SelectViewType(view, 2);
+        Print("select view type 2", channels.VisibleViewType);
+        Module1.SelectViewType(view, 5);
+        Print("select view type 5 (past the list)", channels.VisibleViewType);
+        AnswerDialog("rack-pc-01", "addmachine");
+        Module1.yzv(view);
+        AnswerDialog("bench-pc-02", "addmachine2");
+        Module1.yzv(view);
+        Print("machines after Add Machine twice", string.Join(", ", channels.SharedVarTable.Machines));
+        Module1.ExportTableToExcel(view);
+        Print("exported " + channels.ExcelFileName, File.ReadAllText(channels.ExcelFileName).Replace("\n", " | ").Replace("\t", ","));
+        AnswerDialog("rack-pc-01", "removemachine");
+        Module1.yzw(view);
+        Print("machines after Remove Machine", string.Join(", ", channels.SharedVarTable.Machines));
+        Module1.ImportTableFromExcel(view);
+        Print("rows after import from Excel", channels.Controls.OfType<DataGridView>().Single().Rows.Count);
+        Print("resize to default returns", Module1.ResizeToDefault(view, 0, 0));
+        Module1.yzo(view);
+        Print("validate returns", Module1.yzq(view) + ", validated " + channels.ValidateCount + " times");
+    }
+
+    private static void DesignerJob()
+    {
+        var designer = new DesignerView();
+        CmxwDesignerToolView* view = HostObjects.DesignerToolView(designer);
+        Module1.xlg(view);
+        Module1.xlh(view);
+        Module1.xli(view);
+        Module1.xlj(view);
+        Module1.xlk(view);
+        Print("commands invoked", string.Join(", ", designer.Invoked.Select(c => c.ID)));
+        Module1.xky(view, null);
+        Print("selected on focus", designer.SelectCount);
+        Print("validate returns", Module1.xlc(view) + ", validated " + designer.ValidateCount);
+        byte* tool = HostObjects.ToolWithState(128, 56);
+        Module1.StateHandleSet((ael*)(tool + 56), new byte[] { 1, 2, 3 });
+        Print("get state", string.Join(",", Module1.xhi((CmxwDesignerTool*)tool)));
+        Print("save state returns", Module1.xhd((CmxwDesignerTool*)tool, (IniStream*)HostLayout.Alloc(16)));
+        Print("save all state returns", Module1.xhe((CmxwDesignerTool*)tool, (IniStream*)HostLayout.Alloc(16)));
+    }
+
+    private static void SharedVariableJob()
+    {
+        CSharedVariableBlock* variables = HostObjects.SharedVariableBlock(out byte* block);
+        foreach (string path in new[] { @"\\localhost\lib\temperature", @"\\localhost\lib\pressure", @"\\localhost\lib\flow" })
+        {
+            Module1.addVariable(variables, HostLayout.Chars(path));
+        }
+        Module1.removeVariable(variables, HostLayout.Chars(@"\\localhost\lib\pressure"));
+        uint count;
+        Module1.getVariableNumber(variables, &count);
+        Print("variables after 3 adds and 1 remove", count);
+        Module1.setUpdateRate(variables, 250.0);
+        double rate;
+        Module1.getUpdateRate(variables, &rate);
+        Print("update rate", rate);
+        var control = new mxwSharedVariableView();
+        CSharedVariableBlockView* view = HostObjects.SharedVariableView(control, block);
+        Module1.UpdateView(view, default);
+        Print("view path list", control.NetworkPathList == null ? "(none)" : string.Join(", ", control.NetworkPathList));
+        Print("view update rate", control.UpdateRate);
+        byte* data = HostLayout.Alloc(8);
+        Module1.GetUInt32Data(variables, data, new NetworkVariableData<object>(42u));
+        Print("read uint value", *(uint*)data);
+        Module1.GetBooleanData(variables, data, new NetworkVariableData<object>(true));
+        Print("read bool value", *(bool*)data);
+        Module1.clearVariableList(variables);
+        Module1.getVariableNumber(variables, &count);
+        Print("variables after clear", count);
+        Module1.OnDestroy(view);
+        Print("view destroyed, events hooked", control.Destroyed + ", " + Hooked(control, "ApplyEvent", "MouseEnterEvent"));
+    }
+
+    private static string Text(Func<IntPtr, int> getter)
+    {
+        char* text = null;
+        int hr = getter((IntPtr)(&text));
+        return text == null ? "(null, hr " + hr + ")" : new string(text);
+    }
+
+    private static void DescriptorJob()
+    {
+        var names = new Dictionary<int, string> { [20] = "Frequency Graph", [48] = "&Frequency Graph", [76] = "Shows spectra" };
+        FrequencyGraphPlugItem* graph = HostObjects.Descriptor<FrequencyGraphPlugItem>(16, names);
+        Print("graph menu", Text(p => Module1.GetFrequencyGraphMenu(graph, (char**)p)));
+        Print("graph text", Text(p => Module1.GetFrequencyGraphText(graph, (char**)p)));
+        ScalarChartPlugItem* chart = HostObjects.Descriptor<ScalarChartPlugItem>(16,
+            new Dictionary<int, string> { [20] = "Chart", [48] = "Scalar &Chart", [76] = "Plots scalars over time" });
+        Print("chart name, menu, text", Text(p => Module1.GetScalarChartName(chart, (char**)p)) + " / "
+            + Text(p => Module1.GetScalarChartMenu(chart, (char**)p)) + " / " + Text(p => Module1.GetScalarChartText(chart, (char**)p)));
+        LogTablePlugItem* log = HostObjects.Descriptor<LogTablePlugItem>(16,
+            new Dictionary<int, string> { [20] = "Log Table", [48] = "&Log Table", [76] = "Logged data as a table" });
+        Print("log table name", Text(p => Module1.GetLogTableName(log, (char**)p)));
+        TimeWaveformGraphToolItem* tool = HostObjects.Descriptor<TimeWaveformGraphToolItem>(12,
+            new Dictionary<int, string> { [56] = "TimeWaveformGraph.ico" });
+        Print("tool item icon file", Text(p => Module1.GetTimeWaveformGraphToolIconFileName(tool, (char**)p)));
+        DataFilePlugItem* file = HostObjects.Descriptor<DataFilePlugItem>(16, new Dictionary<int, string>
+        {
+            [84] = "Text File", [112] = "Tab-separated measurement text", [140] = "Text files (*.txt)|*.txt", [168] = "txt",
+            [424] = "1", [452] = "tab", [480] = "UTF-8",
+        }, "5a3e2d10-7f11-4c0b-9a55-0123456789ab", "6b4f3e21-8022-4d1c-ab66-123456789abc");
+        Print("data file name", Text(p => Module1.GetDataFileName(file, (char**)p)));
+        Print("data file description", Text(p => Module1.GetDataFileDescription(file, (char**)p)));
+        Print("data file filter", Text(p => Module1.GetDataFileFilter(file, (char**)p)));
+        Print("data file extension", Text(p => Module1.GetDataFileExtension(file, (char**)p)));
+        Print("data file values", Text(p => Module1.GetDataFileFirstValue(file, (char**)p)) + ", "
+            + Text(p => Module1.GetDataFileSecondValue(file, (char**)p)) + ", " + Text(p => Module1.GetDataFileThirdValue(file, (char**)p)));
+        _GUID* ids = null;
+        uint count = 0;
+        Module1.GetDataFileCategoryIds(file, &ids, &count);
+        var guids = new List<Guid>();
+        for (int i = 0; ids != null && i < count; i++)
+        {
+            guids.Add(Module1.FromGUID(ids + i));
+        }
+        Print("data file category ids", count + ": " + string.Join(", ", guids));
+    }
+
+    private static void ExcelAndBridgeJob()
+    {
+        bool installed = true;
+        Module1.IsExcelInstalled(&installed);
+        Print("Excel installed", installed);
+        int rows;
+        Module1.ExcelGetRowLimit(&rows);
+        Print("row limit", rows);
+        Print("range A1:C10 valid (0 = yes)", Module1.ExcelIsRangeValid(HostLayout.Chars("A1:C10")));
+        Print("range A0:ZZZZ1 valid (0 = yes)", Module1.ExcelIsRangeValid(HostLayout.Chars("A0:ZZZZ1")));
+        Module1.CopyToExcel(null, HostLayout.Chars("Sheet1"));
+        Print("copied to Excel sheets", string.Join(", ", NationalInstruments.SignalExpress.Shared.Helpers.Copies.Select(c => c.Key)));
+        byte* change = HostLayout.Alloc(16);
+        byte* data = HostLayout.Alloc(8);
+        *(double*)(change + 8) = 2.5;
+        Module1.pmh((CmxwDoubleDotNetChange*)change, data, null);
+        Print("double copied", *(double*)data);
+        *(change + 8) = 7;
+        Module1.pmk((CmxwBoolDotNetChange*)change, data, null);
+        Print("bool copied (flag 7)", *data);
+        *(uint*)(change + 8) = 4000000000u;
+        Module1.pmm((CmxwUINTDotNetChange*)change, data, null);
+        Print("uint copied", *(uint*)data);
+        *(short*)(change + 8) = -12;
+        Module1.pmo((CmxwShortDotNetChange*)change, data, null);
+        Print("short copied", *(short*)data);
+    }
+
+    private static void BaseViewerToolJob()
+    {
+        byte* tool = HostObjects.ToolWithState(256, 188);
+        CmxwBaseViewerTool* self = (CmxwBaseViewerTool*)tool;
+        HostViewerHelper list = HostViewerHelper.Of(tool + 4);
+        for (int i = 1; i <= 3; i++)
+        {
+            list.Items.Add((IntPtr)HostLayout.Alloc(16));
+            list.Names[list.Items[i - 1]] = "Channel " + i;
+        }
+        Module1.BaseViewerToolSetState(self, new byte[] { 9, 8, 7 });
+        Print("state get", string.Join(",", Module1.BaseViewerToolGetState(self)));
+        Print("state save returns", Module1.BaseViewerToolSaveState(self, (IniStream*)HostLayout.Alloc(16)));
+        ImxwEData** items;
+        uint count;
+        Module1.BaseViewerToolGetItemList(self, 1, 0, &items, &count);
+        Print("item list", count + " items");
+        list.Selected = list.Items[0];
+        Module1.BaseViewerToolToggleBookmark(self);
+        list.Selected = list.Items[2];
+        Module1.BaseViewerToolToggleBookmark(self);
+        ImxwEData** marks = (ImxwEData**)HostLayout.Alloc(4 * IntPtr.Size);
+        Module1.BaseViewerToolGetBookmarkList(self, marks, 4);
+        Print("bookmarks", string.Join(", ", Enumerable.Range(0, list.Bookmarks.Count).Select(i => list.Names[(IntPtr)marks[i]])));
+        Module1.BaseViewerToolMoveFirstBookmark(self);
+        Print("after move first, has next bookmark", Module1.BaseViewerToolHasNextBookmark(self));
+        Module1.BaseViewerToolMoveLastBookmark(self);
+        Print("after move last, has next bookmark", Module1.BaseViewerToolHasNextBookmark(self));
+        Module1.BaseViewerToolSetBookmarkList(self, marks, 1);
+        Print("bookmarks after set list of 1", list.Bookmarks.Count);
+        char* text = null;
+        Module1.BaseViewerToolGetExportText(self, &text);
+        Print("export text", new string(text).Replace("\r\n", " | "));
+        Marshal.FreeCoTaskMem((IntPtr)text);
+        HostViewerHelper copy = HostViewerHelper.Of(tool + 56);
+        copy.Items.AddRange(list.Items);
+        foreach (KeyValuePair<IntPtr, string> name in list.Names)
+        {
+            copy.Names[name.Key] = name.Value;
+        }
+        Module1.BaseViewerToolCopyText(self);
+        Print("copied text", copy.Copied.Replace("\r\n", " | "));
+        Print("can drag item", Module1.BaseViewerToolCanDragItem(self, (ImxwEData*)copy.Items[1]));
+        Module1.BaseViewerToolUpdate(self, null);
+        Print("helper updates", HostViewerHelper.Of(tool + 8).Updates);
+    }
+
+    private static void DisplayToolsJob()
+    {
+        byte* dialog = HostLayout.Alloc(160);
+        Module1.DataViewClosedDlgToggleCheck((CmxwDataViewClosedDlg*)dialog);
+        Print("data-view-closed check box after toggle", *(int*)(dialog + 148));
+        Module1.DataViewClosedDlgToggleCheck((CmxwDataViewClosedDlg*)dialog);
+        Print("after second toggle", *(int*)(dialog + 148));
+
+        var gauge = new DataView1OrN();
+        byte* gaugeView = HostLayout.Alloc(400);
+        HostLayout.PlaceControl(gaugeView + 216, gauge);
+        Print("gauge view's data view found", Module1.vgl((CmxwGaugeToolView*)gaugeView) == gauge);
+
+        var toolbox = new Toolbox();
+        byte* toolboxView = HostLayout.Alloc(400);
+        HostLayout.PlaceControl(toolboxView + 180, toolbox);
+        *(int*)(toolboxView + 180 + 32) = 1;
+        baz* slot = (baz*)(toolboxView + 144);
+        Module1.yaq(slot);
+        var proxy = new CmxwToolboxToolView.delegate_proxy_type((CmxwToolboxToolView*)toolboxView);
+        Module1.yas(slot, proxy);
+        toolbox.ActivateMe += proxy.OnActivateMe;
+        Module1.yad((CmxwToolboxToolView*)toolboxView, null);
+        Module1.yae((CmxwToolboxToolView*)toolboxView);
+        Print("toolbox destroyed, ActivateMe hooked", Hooked(toolbox, "ActivateMe"));
+
+        byte* gaugeTool = HostLayout.Alloc(128);
+        IUnknown* views = null;
+        Print("gauge create views returns", Module1.vdj((CmxwGaugeTool*)(gaugeTool + 4), null, null, &views));
+    }
+
+    private static void LifecycleJob()
+    {
+        ATL.CAtlModule* module = (ATL.CAtlModule*)HostLayout.Alloc(64);
+        Module1.ppp(module);
+        Module1.ppp(module);
+        Module1.ppq(module);
+        Print("lock count after 2 locks and 1 unlock", Module1.ppr(module));
+        Print("register returns", Module1.ppx((ATL.CComModule*)module, 101u, 1, null));
+        Print("unregister (ppy) returns", Module1.ppy((ATL.CComModule*)module, 101u, 0, null).ToString("X8"));
+        byte* tool = HostLayout.Alloc(512);
+        Module1.InitGaugeTool((CmxwGaugeTool*)tool);
+        Print("gauge tool initialised", "ok");
+        Module1.DestroyGaugeToolObject((GaugeToolObject*)tool);
+        Print("gauge tool destroyed", "ok");
+        Module1.mxwFinalize();
+        Print("finalize: Uninitialize calls, UI manager", NationalInstruments.SignalExpress.Plugins.DotNetCSHelpers.UninitializeCount + ", " + HostCalls.NetUIManager);
+    }
+
+    /// <summary>The named events of the control that still have handlers.</summary>
+    private static string Hooked(object control, params string[] events)
+    {
+        IEnumerable<string> hooked = events.Where(name =>
+            control.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(control) != null);
+        return hooked.Any() ? string.Join(", ", hooked) : "none";
+    }
+}
