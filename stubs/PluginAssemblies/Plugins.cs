@@ -121,6 +121,7 @@ namespace NationalInstruments.SignalExpress.Plugins
         private readonly Label summary = new Label { Dock = DockStyle.Bottom, Height = 20 };
         private EventType viewOnly = (EventType)127;
         private int logSize = 1000;
+        private EventItem selected;
 
         public event EventItem.GoToEventSourceHandler GoToItemSource;
         public event EventHandler ViewCleared;
@@ -131,6 +132,7 @@ namespace NationalInstruments.SignalExpress.Plugins
             list.Columns.Add("Type", 100);
             list.Columns.Add("Message", 300);
             list.Columns.Add("Source", 80);
+            list.SelectedIndexChanged += (s, e) => selected = list.SelectedItems.Count > 0 ? (EventItem)list.SelectedItems[0].Tag : null;
             list.DoubleClick += (s, e) =>
             {
                 ItemDoubleClicked?.Invoke(this, e);
@@ -174,9 +176,10 @@ namespace NationalInstruments.SignalExpress.Plugins
 
         public EventItem SelectedItem
         {
-            get => list.SelectedItems.Count > 0 ? (EventItem)list.SelectedItems[0].Tag : null;
+            get => selected;
             set
             {
+                selected = value;
                 foreach (ListViewItem row in list.Items)
                 {
                     row.Selected = row.Tag == value;
