@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using NationalInstruments.NetworkVariable;
@@ -61,7 +62,7 @@ internal static unsafe class Program
     /// <summary>Takes a screenshot of the screen when a directory was given.</summary>
     private static void Shot(string name)
     {
-        if (shots == null)
+        if (shots == null || name == null)
         {
             return;
         }
@@ -154,7 +155,7 @@ internal static unsafe class Program
         Print("select view type 5 (past the list)", channels.VisibleViewType);
         AnswerDialog("rack-pc-01", "addmachine");
         Module1.yzv(view);
-        AnswerDialog("bench-pc-02", "addmachine2");
+        AnswerDialog("bench-pc-02", null);
         Module1.yzv(view);
         Print("machines after Add Machine twice", string.Join(", ", channels.SharedVarTable.Machines));
         Module1.ExportTableToExcel(view);
@@ -381,11 +382,25 @@ internal static unsafe class Program
         Print("lock count after 2 locks and 1 unlock", Module1.ppr(module));
         Print("register returns", Module1.ppx((ATL.CComModule*)module, 101u, 1, null));
         Print("unregister (ppy) returns", Module1.ppy((ATL.CComModule*)module, 101u, 0, null).ToString("X8"));
-        byte* tool = HostLayout.Alloc(512);
-        Module1.InitGaugeTool((CmxwGaugeTool*)tool);
-        Print("gauge tool initialised", "ok");
-        Module1.DestroyGaugeToolObject((GaugeToolObject*)tool);
-        Print("gauge tool destroyed", "ok");
+        // Each tool the host creates is initialised, then destroyed through its object, in a
+        // zeroed block as large as the largest tool.
+        BindingFlags statics = BindingFlags.Static | BindingFlags.NonPublic;
+        var initialised = new List<string>();
+        foreach (MethodInfo init in typeof(Module1).GetMethods(statics).Where(m => m.Name.StartsWith("Init")
+            && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType.IsPointer))
+        {
+            init.Invoke(null, new object[] { (IntPtr)HostLayout.Alloc(1024) });
+            initialised.Add(init.Name.Substring(4));
+        }
+        Print("initialised " + initialised.Count + " tools", string.Join(", ", initialised));
+        var destroyed = new List<string>();
+        foreach (MethodInfo destroy in typeof(Module1).GetMethods(statics).Where(m => m.Name.StartsWith("Destroy")
+            && m.Name.EndsWith("Object") && m.GetParameters().Length == 1))
+        {
+            destroy.Invoke(null, new object[] { (IntPtr)HostLayout.Alloc(1024) });
+            destroyed.Add(destroy.Name.Substring(7));
+        }
+        Print("destroyed " + destroyed.Count + " objects", string.Join(", ", destroyed));
         Module1.mxwFinalize();
         Print("finalize: Uninitialize calls, UI manager", NationalInstruments.SignalExpress.Plugins.DotNetCSHelpers.UninitializeCount + ", " + HostCalls.NetUIManager);
     }
