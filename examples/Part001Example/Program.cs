@@ -350,10 +350,44 @@ internal static unsafe class Program
         Module1.DataViewClosedDlgToggleCheck((CmxwDataViewClosedDlg*)dialog);
         Print("after second toggle", *(int*)(dialog + 148));
 
-        var gauge = new DataView1OrN();
-        byte* gaugeView = HostLayout.Alloc(400);
-        HostLayout.PlaceControl(gaugeView + 216, gauge);
-        Print("gauge view's data view found", Module1.vgl((CmxwGaugeToolView*)gaugeView) == gauge);
+        // Each display tool creates its views (the views point back at the tool at +128) and its
+        // view finds the data view hosted 216 bytes in.
+        var displays = new (string name, Func<IntPtr, IntPtr, int> create, Func<IntPtr, DataView> dataView)[]
+        {
+            ("gauge", (t, v) => Module1.vdj((CmxwGaugeTool*)t, null, null, (IUnknown**)v), w => Module1.vgl((CmxwGaugeToolView*)w)),
+            ("meter", (t, v) => Module1.vtw((CmxwMeterTool*)t, null, null, (IUnknown**)v), w => Module1.vwx((CmxwMeterToolView*)w)),
+            ("LED", (t, v) => Module1.vok((CmxwLEDTool*)t, null, null, (IUnknown**)v), w => Module1.vrm((CmxwLEDToolView*)w)),
+            ("tank", (t, v) => Module1.wkk((CmxwTankTool*)t, null, null, (IUnknown**)v), w => Module1.wnm((CmxwTankToolView*)w)),
+            ("thermometer", (t, v) => Module1.wpw((CmxwThermometerTool*)t, null, null, (IUnknown**)v), w => Module1.wsx((CmxwThermometerToolView*)w)),
+            ("slider", (t, v) => Module1.vzm((CmxwSliderTool*)t, null, null, (IUnknown**)v), w => Module1.wcn((CmxwSliderToolView*)w)),
+            ("large display", (t, v) => Module1.viy((CmxwLargeDisplayTool*)t, null, null, (IUnknown**)v), w => Module1.vma((CmxwLargeDisplayToolView*)w)),
+            ("table display", (t, v) => Module1.wex((CmxwTableDisplayTool*)t, null, null, (IUnknown**)v), w => Module1.wia((CmxwTableDisplayToolView*)w)),
+        };
+        foreach (var display in displays)
+        {
+            byte* tool = HostLayout.Alloc(512);
+            IUnknown* views = null;
+            int hr = display.create((IntPtr)(tool + 4), (IntPtr)(&views));
+            var dataView = new DataView1OrN();
+            byte* window = HostLayout.Alloc(400);
+            HostLayout.PlaceControl(window + 216, dataView);
+            Print(display.name, "create views " + hr + (views == null ? ", no views" : ", views point back " + (*(int*)((byte*)views + 128) == (int)tool))
+                + ", data view found " + (display.dataView((IntPtr)window) == dataView));
+        }
+        byte* dataViewTool = HostLayout.Alloc(512);
+        IUnknown* dataViews = null;
+        Print("data view tool create views", Module1.DataViewToolCreateToolViews((CmxwDataViewTool*)(dataViewTool + 4), null, null, &dataViews));
+
+        var properties = new PropertyView();
+        byte* propertiesView = HostLayout.Alloc(400);
+        HostLayout.PlaceControl(propertiesView + 172, properties);
+        var propertiesForm = new Form();
+        propertiesForm.Controls.Add(properties);
+        propertiesForm.Show();
+        Module1.xtw((CmxwPropertiesToolView*)propertiesView, null);
+        Print("properties view focused", properties.ContainsFocus);
+        Module1.xtx((CmxwPropertiesToolView*)propertiesView);
+        propertiesForm.Close();
 
         var toolbox = new Toolbox();
         byte* toolboxView = HostLayout.Alloc(400);
@@ -364,13 +398,14 @@ internal static unsafe class Program
         var proxy = new CmxwToolboxToolView.delegate_proxy_type((CmxwToolboxToolView*)toolboxView);
         Module1.yas(slot, proxy);
         toolbox.ActivateMe += proxy.OnActivateMe;
+        var toolboxForm = new Form();
+        toolboxForm.Controls.Add(toolbox);
+        toolboxForm.Show();
         Module1.yad((CmxwToolboxToolView*)toolboxView, null);
+        Print("toolbox focused", toolbox.ContainsFocus);
         Module1.yae((CmxwToolboxToolView*)toolboxView);
         Print("toolbox destroyed, ActivateMe hooked", Hooked(toolbox, "ActivateMe"));
-
-        byte* gaugeTool = HostLayout.Alloc(128);
-        IUnknown* views = null;
-        Print("gauge create views returns", Module1.vdj((CmxwGaugeTool*)(gaugeTool + 4), null, null, &views));
+        toolboxForm.Close();
     }
 
     private static void LifecycleJob()
