@@ -137,7 +137,7 @@ internal static unsafe class Program
         Module1.ygt(view, null);
         Shot("eventviewer");
         Module1.ycy(tool);
-        Print("clear", viewer.Items.Count + " events left");
+        Print("clear", viewer.Items.Count + " events left, then hint " + Module1.EventViewerHints.Last().Hint);
         Module1.ygu(view);
         Print("events hooked after destroy", Hooked(viewer, "GoToItemSource", "ViewCleared", "ItemDoubleClicked"));
         form.Close();
@@ -204,7 +204,7 @@ internal static unsafe class Program
         Module1.setUpdateRate(variables, 250.0);
         double rate;
         Module1.getUpdateRate(variables, &rate);
-        Print("update rate", rate);
+        Print("update rate", rate + " (block notified " + Module1.SharedVariableChanges[(uint)block] + " time)");
         var control = new mxwSharedVariableView();
         CSharedVariableBlockView* view = HostObjects.SharedVariableView(control, block);
         Module1.UpdateView(view, default);

@@ -74,6 +74,7 @@ public unsafe class Part001HostTests
         *((byte*)view + 304) = 1;
         Module1.ycy(tool);
         Assert.Empty(viewer.Items);
+        Assert.Equal(((uint)tool, 219u), Module1.EventViewerHints.Last());
 
         Module1.ygu(view);
         Assert.False(Hooked(viewer, "GoToItemSource") || Hooked(viewer, "ViewCleared") || Hooked(viewer, "ItemDoubleClicked"));
@@ -162,6 +163,12 @@ public unsafe class Part001HostTests
         double rate;
         Module1.getUpdateRate(variables, &rate);
         Assert.Equal(125.5, rate);
+        Assert.Equal(1, Module1.SharedVariableChanges[(uint)block]);
+        var control = new mxwSharedVariableView();
+        CSharedVariableBlockView* view = HostObjects.SharedVariableView(control, block);
+        Module1.UpdateView(view, default);
+        Assert.Equal(new[] { "b", "a" }, control.NetworkPathList);
+        Assert.Equal(125.5, control.UpdateRate);
         byte* data = HostLayout.Alloc(8);
         Module1.GetUInt32Data(variables, data, new NetworkVariableData<object>(7u));
         Assert.Equal(7u, *(uint*)data);
@@ -169,8 +176,6 @@ public unsafe class Part001HostTests
         Module1.getVariableNumber(variables, &count);
         Assert.Equal(0u, count);
 
-        var control = new mxwSharedVariableView();
-        CSharedVariableBlockView* view = HostObjects.SharedVariableView(control, block);
         Module1.OnDestroy(view);
         Assert.True(control.Destroyed);
         Assert.False(Hooked(control, "ApplyEvent") || Hooked(control, "MouseEnterEvent"));
@@ -199,6 +204,13 @@ public unsafe class Part001HostTests
         Assert.Equal("*.csv", Bstr(p => Module1.GetDataFileFilter(file, (char**)p)));
         Assert.Equal("csv", Bstr(p => Module1.GetDataFileExtension(file, (char**)p)));
         Assert.Equal("third", Bstr(p => Module1.GetDataFileThirdValue(file, (char**)p)));
+        DataFilePlugItem* typed = HostObjects.Descriptor<DataFilePlugItem>(16, new Dictionary<int, string>(),
+            "00000001-0000-0000-0000-000000000000", "00000002-0000-0000-0000-000000000000");
+        _GUID* ids;
+        uint count;
+        Module1.GetDataFileCategoryIds(typed, &ids, &count);
+        Assert.Equal(2u, count);
+        Assert.Equal(new Guid("00000002-0000-0000-0000-000000000000"), Module1.FromGUID(ids + 1));
     }
 
     [Fact]
