@@ -139,7 +139,8 @@ internal static unsafe class Program
         Module1.ycy(tool);
         Print("clear", viewer.Items.Count + " events left, then hint " + Module1.EventViewerHints.Last().Hint);
         Module1.ygu(view);
-        Print("events hooked after destroy", Hooked(viewer, "GoToItemSource", "ViewCleared", "ItemDoubleClicked"));
+        Print("events hooked after destroy", Hooked(viewer, "GoToItemSource", "ViewCleared", "ItemDoubleClicked")
+            + ", window destroyed " + Module1.DestroyedWindows.Contains((uint)view));
         form.Close();
     }
 
@@ -165,7 +166,10 @@ internal static unsafe class Program
         Print("machines after Remove Machine", string.Join(", ", channels.SharedVarTable.Machines));
         Module1.ImportTableFromExcel(view);
         Print("rows after import from Excel", channels.Controls.OfType<DataGridView>().Single().Rows.Count);
+        Module1.WindowRects[(uint)view] = new Module1.WindowRect { X = 40, Y = 30, Width = 200, Height = 100 };
         Print("resize to default returns", Module1.ResizeToDefault(view, 0, 0));
+        Module1.WindowRect rect = Module1.WindowRects[(uint)view];
+        Print("window after resize", $"at {rect.X},{rect.Y} size {rect.Width}x{rect.Height}");
         Module1.yzo(view);
         Print("validate returns", Module1.yzq(view) + ", validated " + channels.ValidateCount + " times");
     }
@@ -416,6 +420,7 @@ internal static unsafe class Program
         Module1.ppq(module);
         Print("lock count after 2 locks and 1 unlock", Module1.ppr(module));
         Print("register returns", Module1.ppx((ATL.CComModule*)module, 101u, 1, null));
+        Print("registry updates", string.Join(", ", Module1.RegistryUpdates.Select(u => u.Resource + (u.Register ? " registered" : " unregistered"))));
         Print("unregister (ppy) returns", Module1.ppy((ATL.CComModule*)module, 101u, 0, null).ToString("X8"));
         // Each tool the host creates is initialised, then destroyed through its object, in a
         // zeroed block as large as the largest tool.

@@ -78,6 +78,7 @@ public unsafe class Part001HostTests
 
         Module1.ygu(view);
         Assert.False(Hooked(viewer, "GoToItemSource") || Hooked(viewer, "ViewCleared") || Hooked(viewer, "ItemDoubleClicked"));
+        Assert.Contains((uint)view, Module1.DestroyedWindows);
     }
 
     private static void Answer(string name, DialogResult result)
@@ -119,7 +120,10 @@ public unsafe class Part001HostTests
         Module1.ImportTableFromExcel(view);
         Assert.Equal("rig-a", channels.Controls.OfType<DataGridView>().Single().Rows[0].Cells[0].Value);
 
+        Module1.WindowRects[(uint)view] = new Module1.WindowRect { X = 3, Y = 4, Width = 10, Height = 10 };
         Assert.Equal(1, Module1.ResizeToDefault(view, 0, 0));
+        Module1.WindowRect rect = Module1.WindowRects[(uint)view];
+        Assert.Equal((3, 4, 500, 500), (rect.X, rect.Y, rect.Width, rect.Height));
         Assert.Equal(0, Module1.yzq(view));
         Assert.Equal(1, channels.ValidateCount);
     }
