@@ -422,25 +422,29 @@ internal static unsafe class Program
         Print("register returns", Module1.ppx((ATL.CComModule*)module, 101u, 1, null));
         Print("registry updates", string.Join(", ", Module1.RegistryUpdates.Select(u => u.Resource + (u.Register ? " registered" : " unregistered"))));
         Print("unregister (ppy) returns", Module1.ppy((ATL.CComModule*)module, 101u, 0, null).ToString("X8"));
-        // Each tool the host creates is initialised, then destroyed through its object, in a
-        // zeroed block as large as the largest tool.
+        // Each tool is initialised (its init info attached), then destroyed through its object at
+        // the same address, which releases the info; the other objects are destroyed on their own.
         BindingFlags statics = BindingFlags.Static | BindingFlags.NonPublic;
-        var initialised = new List<string>();
+        var tools = new List<string>();
+        var destroyed = new HashSet<string>();
         foreach (MethodInfo init in typeof(Module1).GetMethods(statics).Where(m => m.Name.StartsWith("Init")
             && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType.IsPointer))
         {
-            init.Invoke(null, new object[] { (IntPtr)HostLayout.Alloc(1024) });
-            initialised.Add(init.Name.Substring(4));
+            IntPtr tool = (IntPtr)HostLayout.Alloc(1024);
+            init.Invoke(null, new object[] { tool });
+            bool attached = Module1.ToolInitInfos.ContainsKey((uint)tool);
+            string destroy = "Destroy" + init.Name.Substring(4) + "Object";
+            typeof(Module1).GetMethod(destroy, statics).Invoke(null, new object[] { tool });
+            destroyed.Add(destroy);
+            tools.Add(init.Name.Substring(4) + (attached && !Module1.ToolInitInfos.ContainsKey((uint)tool) ? "" : " (init info not attached and released)"));
         }
-        Print("initialised " + initialised.Count + " tools", string.Join(", ", initialised));
-        var destroyed = new List<string>();
+        Print("initialised and destroyed " + tools.Count + " tools", string.Join(", ", tools));
         foreach (MethodInfo destroy in typeof(Module1).GetMethods(statics).Where(m => m.Name.StartsWith("Destroy")
-            && m.Name.EndsWith("Object") && m.GetParameters().Length == 1))
+            && m.Name.EndsWith("Object") && m.GetParameters().Length == 1 && !destroyed.Contains(m.Name)))
         {
             destroy.Invoke(null, new object[] { (IntPtr)HostLayout.Alloc(1024) });
-            destroyed.Add(destroy.Name.Substring(7));
         }
-        Print("destroyed " + destroyed.Count + " objects", string.Join(", ", destroyed));
+        Print("objects destroyed in all", Module1.DestroyedObjects.Count);
         Module1.mxwFinalize();
         Print("finalize: Uninitialize calls, UI manager", NationalInstruments.SignalExpress.Plugins.DotNetCSHelpers.UninitializeCount + ", " + HostCalls.NetUIManager);
     }

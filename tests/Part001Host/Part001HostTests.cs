@@ -312,6 +312,12 @@ public unsafe class Part001HostTests
         Module1.ppq(module);
         Assert.Equal(1, Module1.ppr(module));
         Assert.Equal(unchecked((int)0x80004005), Module1.ppy((ATL.CComModule*)module, 1u, 1, null));
+        CmxwTankTool* tank = (CmxwTankTool*)HostLayout.Alloc(512);
+        Module1.InitTankTool(tank);
+        Assert.True(Module1.ToolInitInfos.ContainsKey((uint)tank));
+        Module1.DestroyTankToolObject((TankToolObject*)tank);
+        Assert.False(Module1.ToolInitInfos.ContainsKey((uint)tank));
+        Assert.Contains(("TankTool", (uint)tank), Module1.DestroyedObjects);
         int before = DotNetCSHelpers.UninitializeCount;
         Module1.mxwFinalize();
         Assert.Equal(before + 1, DotNetCSHelpers.UninitializeCount);
