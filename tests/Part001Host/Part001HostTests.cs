@@ -12,7 +12,11 @@ using NationalInstruments.SignalExpress.Plugins.Designer;
 using Xunit;
 
 // Part 001's jobs through its own entry functions, on native objects laid out as the host example
-// lays them out (HostLayout, HostObjects).
+// lays them out (HostLayout, HostObjects). The part's native heap and the stand-ins' records are
+// shared statics, so these run alone.
+[CollectionDefinition("Part001Host", DisableParallelization = true)]
+public class Part001HostCollection { }
+
 [Collection("Part001Host")]
 public unsafe class Part001HostTests
 {
