@@ -91,7 +91,10 @@ internal static unsafe class HostObjects
     /// description 112, filter 140, extension 168, the category GUID vector at 196 and three values
     /// at 424, 452 and 480.
     /// </summary>
-    public static T* Descriptor<T>(int ownerOffset, IDictionary<int, string> strings, params string[] categories) where T : unmanaged
+    public static T* Descriptor<T>(int ownerOffset, IDictionary<int, string> strings, params string[] categories) where T : unmanaged =>
+        (T*)Descriptor(ownerOffset, strings, categories);
+
+    public static byte* Descriptor(int ownerOffset, IDictionary<int, string> strings, params string[] categories)
     {
         byte* owner = HostLayout.Alloc(512);
         foreach (KeyValuePair<int, string> s in strings)
@@ -105,6 +108,6 @@ internal static unsafe class HostObjects
         }
         byte* item = HostLayout.Alloc(64);
         *(int*)(item + ownerOffset) = (int)owner;
-        return (T*)item;
+        return item;
     }
 }

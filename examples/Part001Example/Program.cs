@@ -42,8 +42,9 @@ internal static unsafe class Program
             {
                 job.Value();
             }
-            catch (Exception e)
+            catch (Exception caught)
             {
+                Exception e = caught is TargetInvocationException ? caught.InnerException : caught;
                 failed++;
                 Console.WriteLine("   FAILED: " + e.GetType().Name + ": " + e.Message);
                 Console.WriteLine("   at " + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim());
@@ -235,20 +236,31 @@ internal static unsafe class Program
 
     private static void DescriptorJob()
     {
-        var names = new Dictionary<int, string> { [20] = "Frequency Graph", [48] = "&Frequency Graph", [76] = "Shows spectra" };
-        FrequencyGraphPlugItem* graph = HostObjects.Descriptor<FrequencyGraphPlugItem>(16, names);
-        Print("graph menu", Text(p => Module1.GetFrequencyGraphMenu(graph, (char**)p)));
-        Print("graph text", Text(p => Module1.GetFrequencyGraphText(graph, (char**)p)));
-        ScalarChartPlugItem* chart = HostObjects.Descriptor<ScalarChartPlugItem>(16,
-            new Dictionary<int, string> { [20] = "Chart", [48] = "Scalar &Chart", [76] = "Plots scalars over time" });
-        Print("chart name, menu, text", Text(p => Module1.GetScalarChartName(chart, (char**)p)) + " / "
-            + Text(p => Module1.GetScalarChartMenu(chart, (char**)p)) + " / " + Text(p => Module1.GetScalarChartText(chart, (char**)p)));
-        LogTablePlugItem* log = HostObjects.Descriptor<LogTablePlugItem>(16,
-            new Dictionary<int, string> { [20] = "Log Table", [48] = "&Log Table", [76] = "Logged data as a table" });
-        Print("log table name", Text(p => Module1.GetLogTableName(log, (char**)p)));
-        TimeWaveformGraphToolItem* tool = HostObjects.Descriptor<TimeWaveformGraphToolItem>(12,
-            new Dictionary<int, string> { [56] = "TimeWaveformGraph.ico" });
-        Print("tool item icon file", Text(p => Module1.GetTimeWaveformGraphToolIconFileName(tool, (char**)p)));
+        // Every graph, chart, log table and tool item descriptor, with the strings the host set at
+        // the offsets of its kind; each getter of the part is asked for its string.
+        var offsets = new Dictionary<string, int> { ["IconFileName"] = 56, ["Name"] = 20, ["Menu"] = 48, ["Text"] = 76 };
+        foreach (IGrouping<Type, MethodInfo> getters in typeof(Module1).GetMethods(BindingFlags.Static | BindingFlags.NonPublic)
+            .Where(m => m.Name.StartsWith("Get") && m.GetParameters().Length == 2 && m.GetParameters()[1].ParameterType == typeof(char**)
+                && m.GetParameters()[0].ParameterType.IsPointer && m.GetParameters()[0].ParameterType.GetElementType().Name.EndsWith("Item")
+                && m.GetParameters()[0].ParameterType.GetElementType().Name != "DataFilePlugItem")
+            .GroupBy(m => m.GetParameters()[0].ParameterType.GetElementType()))
+        {
+            string kind = System.Text.RegularExpressions.Regex.Replace(getters.Key.Name.Replace("PlugItem", "").Replace("ToolItem", ""), "(?<=[a-z])(?=[A-Z])", " ");
+            bool toolItem = getters.Key.Name.EndsWith("ToolItem");
+            var strings = toolItem ? new Dictionary<int, string> { [56] = kind.Replace(" ", "") + ".ico" }
+                : new Dictionary<int, string> { [20] = kind, [48] = "&" + kind, [76] = "Shows a " + kind.ToLowerInvariant() };
+            byte* item = HostObjects.Descriptor(toolItem ? 12 : 16, strings);
+            var answers = new List<string>();
+            foreach (MethodInfo getter in getters)
+            {
+                char** text = (char**)HostLayout.Alloc(8);
+                getter.Invoke(null, new object[] { (IntPtr)item, (IntPtr)text });
+                string field = offsets.Keys.First(k => getter.Name.EndsWith(k));
+                string answer = *text == null ? null : new string(*text);
+                answers.Add(field + (answer == strings[offsets[field]] ? " \"" + answer + "\"" : " WRONG: " + (answer ?? "null")));
+            }
+            Print(getters.Key.Name, string.Join(", ", answers));
+        }
         DataFilePlugItem* file = HostObjects.Descriptor<DataFilePlugItem>(16, new Dictionary<int, string>
         {
             [84] = "Text File", [112] = "Tab-separated measurement text", [140] = "Text files (*.txt)|*.txt", [168] = "txt",
@@ -378,9 +390,21 @@ internal static unsafe class Program
             Print(display.name, "create views " + hr + (views == null ? ", no views" : ", views point back " + (*(int*)((byte*)views + 128) == (int)tool))
                 + ", data view found " + (display.dataView((IntPtr)window) == dataView));
         }
-        byte* dataViewTool = HostLayout.Alloc(512);
-        IUnknown* dataViews = null;
-        Print("data view tool create views", Module1.DataViewToolCreateToolViews((CmxwDataViewTool*)(dataViewTool + 4), null, null, &dataViews));
+        var others = new (string name, Func<IntPtr, IntPtr, int> create)[]
+        {
+            ("data view", (t, v) => Module1.DataViewToolCreateToolViews((CmxwDataViewTool*)t, null, null, (IUnknown**)v)),
+            ("toolbox", (t, v) => Module1.xwr((CmxwToolboxTool*)t, null, null, (IUnknown**)v)),
+            ("designer", (t, v) => Module1.xhf((CmxwDesignerTool*)t, null, null, (IUnknown**)v)),
+            ("table", (t, v) => Module1.yus((CmxwTableTool*)t, null, null, (IUnknown**)v)),
+            ("event viewer", (t, v) => Module1.ycv((CmxwBaseEventViewer*)t, null, null, (IUnknown**)v)),
+        };
+        foreach (var other in others)
+        {
+            byte* tool = HostLayout.Alloc(512);
+            IUnknown* views = null;
+            int hr = other.create((IntPtr)(tool + 4), (IntPtr)(&views));
+            Print(other.name, "create views " + hr + (views == null ? ", no views" : ", views point back " + (*(int*)((byte*)views + 128) == (int)tool)));
+        }
 
         var properties = new PropertyView();
         byte* propertiesView = HostLayout.Alloc(400);
