@@ -96,13 +96,7 @@ namespace TELRAVIK.UpdateService.UpdateView
                 Resources.HelpDocumentNotFoundTitle,
                 AstMessageBoxIcon.Warning,
                 AstMessageBoxButtons.OK,
-                theme: null,
-                minimizable: null,
-                movable: null,
                 showInTaskbar: true,
-                showSystemMenu: true,
-                sizable: false,
-                transparentBackground: false,
                 owner: control);
         }        
 

@@ -376,7 +376,7 @@ namespace TELRAVIK.UpdateService.UpdateView
 
                 // The folder is stored only when it passed both checks. On failure the previous
                 // folder is kept.
-                this.engine.Context.UpdateTempFileDir = dxDirectoryTextEdit;
+                this.engine.Context.InstallerCacheDir = dxDirectoryTextEdit;
                 this.invalidPath = false;
             }
             catch (Exception ex)

@@ -1,5 +1,3 @@
-using DevExpress.Skins;
-using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;
 using System;
 using System.Windows.Forms;

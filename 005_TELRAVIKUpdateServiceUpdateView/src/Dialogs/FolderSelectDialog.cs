@@ -28,8 +28,12 @@ namespace TELRAVIK.UpdateService.UpdateView.Dialogs
         public static String ShowFolderSelectDialog(String initialDirectory, IReport report)
         {
             // Owner is the calling thread's active window, so the dialog is modal to it; with no
-            // active window the handle is zero and the dialog has no owner.
-            return ShowFolderSelectDialog(SafeNativeMethods.GetActiveWindow(), initialDirectory, report);
+            // active window, or where user32 is missing (Mono), the handle is zero and the dialog
+            // has no owner.
+            IntPtr owner;
+            try { owner = SafeNativeMethods.GetActiveWindow(); }
+            catch (TypeLoadException) { owner = IntPtr.Zero; }
+            return ShowFolderSelectDialog(owner, initialDirectory, report);
         }
 
         // We are using the most general exception handling that catches all possible exceptions because in case of an exception
