@@ -14,9 +14,17 @@ static class DialogDriver
 {
     public static DialogResult ShowDriven(Form dialog, params Action[] steps)
     {
+        return Drive(() => dialog.ShowDialog(), steps);
+    }
+
+    /// <summary>Runs a call that shows a modal window, with the steps run while it is open.</summary>
+    public static T Drive<T>(Func<T> call, params Action[] steps)
+    {
         var queue = new Queue<Action>(steps);
         Exception failure = null;
         int idle = 0;
+        var invoker = new Control();
+        invoker.CreateControl();
         var timer = new Timer { Interval = 150 };
         timer.Tick += (s, e) =>
         {
@@ -25,19 +33,19 @@ static class DialogDriver
                 // Run outside the tick: a step may open a modal box, and the timer only ticks
                 // again once its handler has returned.
                 Action step = queue.Dequeue();
-                dialog.BeginInvoke((Action)(() => { try { step(); } catch (Exception ex) { failure = ex; } }));
+                invoker.BeginInvoke((Action)(() => { try { step(); } catch (Exception ex) { failure = ex; } }));
             }
             else if (++idle > 10)
             {
-                // Left open by a failed step: answer any box, then close the dialog.
-                failure = failure ?? new Exception("the dialog stayed open after its steps");
-                Form box = OpenBox();
-                if (box != null) box.Close(); else dialog.Dispose();
+                // Left open by a failed step: close the topmost window.
+                failure = failure ?? new Exception("a window stayed open after the steps");
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault();
+                if (top != null) top.Dispose();
             }
         };
         timer.Start();
-        DialogResult result;
-        try { result = dialog.ShowDialog(); } finally { timer.Dispose(); }
+        T result;
+        try { result = call(); } finally { timer.Dispose(); invoker.Dispose(); }
         if (failure != null) throw new Exception("step failed", failure);
         return result;
     }
