@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using TELRAVIK.UpdateService.Common;
@@ -117,5 +118,66 @@ public class UpdateOptionsDialogTests
         Assert.Equal(7, engine.Options.ScheduleHour);
         Assert.Empty(engine.Scheduled);
         Assert.False(engine.Context.NoSsp);
+    }
+
+    [Fact]
+    public void WeeklyTaskGivesDayAndHourFromItsNextRunAndNeverTaskCountsAsNone()
+    {
+        var engine = new TestEngine();
+        using (var scheduler = new TaskScheduler(engine.Context))
+            scheduler.SaveScheduledTask(new SchedulableTask { Name = "NIUpdateServiceCheckTask", Frequency = ScheduledExecutionFrequency.StartWeekly, NextExecutionDate = new DateTime(2026, 12, 17, 15, 0, 0) });
+        var weekly = new UpdateOptionsDialog(engine, engine);
+        ShowDriven(weekly, () =>
+        {
+            Assert.True(Find<CheckEdit>(weekly, "dxEnableCheckingCheckEdit").Checked);
+            Assert.Equal((int)DayOfWeek.Thursday, Number(weekly, "dxDayComboBoxEdit"));
+            Assert.Equal(15, Number(weekly, "dxHourComboBoxEdit"));
+            Find<CheckEdit>(weekly, "dxEnableCheckingCheckEdit").Checked = false;
+            Assert.False(Find<ComboBoxEdit>(weekly, "dxHourComboBoxEdit").Enabled);
+            Find<SimpleButton>(weekly, "okButton").PerformClick();
+        });
+        Assert.Equal("False Thursday 15", engine.Scheduled.Single());
+
+        using (var scheduler = new TaskScheduler(engine.Context))
+            scheduler.SaveScheduledTask(new SchedulableTask { Name = "NIUpdateServiceCheckTask", Frequency = ScheduledExecutionFrequency.Never, NextExecutionDate = new DateTime(2026, 12, 17, 15, 0, 0) });
+        engine.Options.ScheduleDay = OptionsScheduleDay.Sunday;
+        engine.Options.ScheduleHour = 22;
+        var never = new UpdateOptionsDialog(engine, engine);
+        ShowDriven(never, () =>
+        {
+            Assert.False(Find<CheckEdit>(never, "dxEnableCheckingCheckEdit").Checked);
+            Assert.Equal((int)OptionsScheduleDay.Sunday, Number(never, "dxDayComboBoxEdit"));
+            Assert.Equal(22, Number(never, "dxHourComboBoxEdit"));
+            Find<SimpleButton>(never, "cancelButton").PerformClick();
+        });
+    }
+
+    [Fact]
+    public void FolderButtonReachesTheManagedFolderBrowser()
+    {
+        var engine = new TestEngine();
+        var dialog = new UpdateOptionsDialog(engine, engine);
+        ButtonEdit folder = null;
+        ShowDriven(dialog,
+            () =>
+            {
+                folder = Find<ButtonEdit>(dialog, "dxDirectoryTextEdit");
+                folder.Text = engine.Context.UpdateServicePath + "/";
+                folder.Controls.OfType<Button>().Single().PerformClick();
+            },
+            () =>
+            {
+                // The managed folder browser opens at the folder in the box; OK chooses it.
+                Form browser = Application.OpenForms.Cast<Form>().Last();
+                Assert.NotNull(browser.Controls.OfType<TreeView>().Single());
+                browser.AcceptButton.PerformClick();
+            },
+            () =>
+            {
+                Assert.Equal(engine.Context.UpdateServicePath + "/", folder.Text);
+                Assert.True(Find<SimpleButton>(dialog, "okButton").Enabled);
+                Find<SimpleButton>(dialog, "okButton").PerformClick();
+            });
+        Assert.Equal(folder.Text, engine.Context.InstallerCacheDir);
     }
 }
