@@ -172,8 +172,8 @@ static class Program
         var locked = new UpdateBase { DisplayName = "Module 1.2", DownloadUrl = "http://127.0.0.1/m", DownloadSize = 2048, Severity = UpdateSeverity.Critical, CanBeDownloaded = true, Warnings = UpdateWarnings.SspResultsRevisionMismatch, SoftwareType = UpdateSoftwareType.GlobalResourceExplorer, State = UpdateState.VerifyComplete };
 
         var grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, RowHeadersVisible = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells };
-        grid.Columns.Add(new DataGridViewImageColumn { HeaderText = "", Name = "icon" });
-        grid.Columns.Add(new DataGridViewImageColumn { HeaderText = "Section", Name = "section" });
+        grid.Columns.Add(new DataGridViewImageColumn { HeaderText = "", Name = "icon", DefaultCellStyle = { NullValue = null } });
+        grid.Columns.Add(new DataGridViewImageColumn { HeaderText = "Section", Name = "section", DefaultCellStyle = { NullValue = null } });
         grid.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Install", Name = "check" });
         foreach (string name in new[] { "Update", "Size", "Group", "Type", "Status", "Checkbox", "Tooltip" })
             grid.Columns.Add(name, name);

@@ -185,7 +185,7 @@ namespace DevExpress.XtraEditors
 
         private void AddButton(EditorButton editorButton)
         {
-            var button = new Button { Dock = DockStyle.Right, Width = 24, Text = editorButton.Kind == ButtonPredefines.Ellipsis ? "..." : "v" };
+            var button = new Button { Dock = DockStyle.Right, Width = 28, Font = new Font(Font.FontFamily, 7f), Text = editorButton.Kind == ButtonPredefines.Ellipsis ? "..." : "v" };
             button.Click += (s, e) => ButtonClick?.Invoke(this, new ButtonPressedEventArgs(editorButton));
             Controls.Add(button);
         }
