@@ -2,6 +2,7 @@
 // and report, and shows the dialog named on the command line.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using TELRAVIK.UpdateService.Common;
@@ -172,8 +173,8 @@ static class Program
         var locked = new UpdateBase { DisplayName = "Module 1.2", DownloadUrl = "http://127.0.0.1/m", DownloadSize = 2048, Severity = UpdateSeverity.Critical, CanBeDownloaded = true, Warnings = UpdateWarnings.SspResultsRevisionMismatch, SoftwareType = UpdateSoftwareType.GlobalResourceExplorer, State = UpdateState.VerifyComplete };
 
         var grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, RowHeadersVisible = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells };
-        grid.Columns.Add(new DataGridViewImageColumn { HeaderText = "", Name = "icon", DefaultCellStyle = { NullValue = null } });
-        grid.Columns.Add(new DataGridViewImageColumn { HeaderText = "Section", Name = "section", DefaultCellStyle = { NullValue = null } });
+        grid.Columns.Add(new DataGridViewImageColumn { HeaderText = "", Name = "icon" });
+        grid.Columns.Add(new DataGridViewImageColumn { HeaderText = "Section", Name = "section" });
         grid.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Install", Name = "check" });
         foreach (string name in new[] { "Update", "Size", "Group", "Type", "Status", "Checkbox", "Tooltip" })
             grid.Columns.Add(name, name);
@@ -182,7 +183,9 @@ static class Program
             var row = new DisplayUpdate(update, true, false);
             row.SetGroupSeverity(1);
             row.SetHighestSeverityIcon();
-            grid.Rows.Add(row.SeverityIcon, UpdateSeverityResources.GetSectionIconForUpdate(update), row.Checked, row.DisplayTitle, row.DisplaySize,
+            // No icon is shown as an empty cell (Mono's grid draws a cross for null).
+            Image none = new Bitmap(16, 16);
+            grid.Rows.Add(row.SeverityIcon ?? none, UpdateSeverityResources.GetSectionIconForUpdate(update) ?? none, row.Checked, row.DisplayTitle, row.DisplaySize,
                 row.Severity, row.SoftwareType, row.StatusIndicator, row.GetUpdateCheckboxBehavior(engine), row.SeverityIconTooltip);
         }
         using (var form = new Form { Text = "Updates", Width = 900, Height = 220 })
