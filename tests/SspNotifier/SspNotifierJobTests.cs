@@ -152,28 +152,36 @@ namespace Tests.SspNotifier
         [Fact]
         public void Locale_SwitchesTheStringsForTheRun()
         {
+            // Its own domain: Mono ends a message loop through the first thread that used Windows
+            // Forms in the domain, and other tests' windows may have come first in this one.
+            var domain = AppDomain.CreateDomain("Locale", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(RunWithLocale);
+                Assert.Equal(true, domain.GetData("exited"));
+                Assert.Equal("de-DE", domain.GetData("culture"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void RunWithLocale()
+        {
             InitializePreferences();
-            string runCulture = null;
             var run = new Thread(() =>
             {
                 using (var context = new SystemTrayApplicationContext(new CommandLineHelper(new CommandLineArguments("-Locale", "de-DE", "-Products", "200s"))))
                 {
                     Application.Run(context);
-                    runCulture = LocalizedStrings.Culture?.Name;
+                    AppDomain.CurrentDomain.SetData("culture", LocalizedStrings.Culture?.Name);
                 }
             });
             run.IsBackground = true;
             run.SetApartmentState(ApartmentState.STA);
-            try
-            {
-                run.Start();
-                Assert.True(run.Join(TimeSpan.FromSeconds(30)));
-                Assert.Equal("de-DE", runCulture);
-            }
-            finally
-            {
-                LocalizedStrings.Culture = null;
-            }
+            run.Start();
+            AppDomain.CurrentDomain.SetData("exited", run.Join(TimeSpan.FromSeconds(30)));
         }
 
         [Theory]
