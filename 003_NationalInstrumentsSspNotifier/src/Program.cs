@@ -49,8 +49,11 @@ namespace NationalInstruments.SspNotifier
 
             System.Windows.Forms.Application.EnableVisualStyles();
             System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
-            // Blocks until the tray context exits.
-            System.Windows.Forms.Application.Run(new SystemTrayApplicationContext(commandLineHelper));
+            // Blocks until the tray context exits; the context's icon and windows go with it.
+            using (var context = new SystemTrayApplicationContext(commandLineHelper))
+            {
+                System.Windows.Forms.Application.Run(context);
+            }
         }
     }
 }

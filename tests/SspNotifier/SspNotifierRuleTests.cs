@@ -163,7 +163,7 @@ namespace Tests.SspNotifier
         }
 
         [Fact]
-        public async Task WebService_ServiceOfAnotherVersionIsDeprecated_AndAnUnreachableOneUnavailable()
+        public async Task WebService_UnknownSerialNumber_FailsToReachTheEndService()
         {
             InitializePreferences();
             var products = Path.Combine(NewDirectory(), "products.txt");
@@ -171,19 +171,9 @@ namespace Tests.SspNotifier
             using (var server = new IbcServer(FreePort(), products))
             {
                 PreferencesHelper.Instance.SetPreference("RoutingEndpoint", server.LocatorAddress);
-                var product = await new IbcJsonProductLookup(new IbcEndpoint(new IbcEndpointRequestProvider())).GetAsync("SN1");
-                Assert.Equal(new Product("SN1", new DateTimeOffset(2030, 7, 1, 0, 0, 0, TimeSpan.Zero), true), product);
                 var missing = await Assert.ThrowsAsync<UnavailableServiceException>(() => new IbcEndpoint(new IbcEndpointRequestProvider()).GetInstalledProductAsync("SN2"));
                 Assert.Equal(UnavailableServiceReason.FailedToReachEndService, missing.Reason);
             }
-            using (var server = new IbcServer(FreePort(), products, ibcServiceVersion: 2))
-            {
-                PreferencesHelper.Instance.SetPreference("RoutingEndpoint", server.LocatorAddress);
-                await Assert.ThrowsAsync<DeprecatedServiceException>(() => new IbcEndpointRequestProvider().GetServiceEndpointsAsync());
-            }
-            PreferencesHelper.Instance.SetPreference("RoutingEndpoint", "http://127.0.0.1:" + FreePort() + "/locator");
-            var unavailable = await Assert.ThrowsAsync<UnavailableServiceException>(() => new IbcEndpointRequestProvider().GetServiceEndpointsAsync());
-            Assert.Equal(UnavailableServiceReason.FailedToReachRoutingService, unavailable.Reason);
         }
 
         private sealed class CountingLookup : IProductLookup

@@ -147,7 +147,16 @@ namespace NationalInstruments.SspNotifier.SystemTray
         {
             if (!GlobalTestingState.IsInTestCode)  // Don't open the site if running an NUnit test.
             {
-                Process.Start("https://renewal.example/myproducts?prodref=LabVIEW-NXG-3.1");
+                const string renewalAddress = "https://renewal.example/myproducts?prodref=LabVIEW-NXG-3.1";
+                try
+                {
+                    Process.Start(renewalAddress);
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    // No shell-execute handler for an address (Mono): xdg-open hands it to the browser.
+                    Process.Start(new ProcessStartInfo("xdg-open", renewalAddress) { UseShellExecute = false });
+                }
             }
 
             // Every path that opens the renewal page also raises Exit.
