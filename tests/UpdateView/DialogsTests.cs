@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using TELRAVIK.UpdateService.Common;
@@ -48,21 +49,43 @@ public class DialogsTests
     }
 
     [Fact]
-    public void MessageBoxReturnsButtonAndCheckBoxState()
+    public void MessageBoxReturnsButtonAndCheckBoxState_AndItsLinkOpensTheAddress()
     {
-        AstDialogResult result = Drive(() => AstMessageBox.Show("Install now?", "Updates", AstMessageBoxIcon.Question,
-            AstMessageBoxButtons.YesNoCancel, hyperlink: "http://127.0.0.1/", hyperlinkText: "Details",
-            checkBoxText: "Don't ask again", checkBoxChecked: false), () =>
+        // The address goes to the xdg-open first on PATH: here one that records it.
+        string bin = Path.Combine(Path.GetTempPath(), "UpdateViewTests", Guid.NewGuid().ToString("N"));
+        string opened = Path.Combine(bin, "opened.txt");
+        Directory.CreateDirectory(bin);
+        File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$@\" >> '" + opened + "'\n");
+        Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+        string path = Environment.GetEnvironmentVariable("PATH");
+        Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+        AstDialogResult result;
+        try
         {
-            Form box = OpenBox();
-            Assert.Equal("Updates", box.Text);
-            Assert.NotNull(Find<PictureBox>(box, "iconPictureBox").Image);
-            Assert.Equal("Details", Find<LinkLabel>(box, "hyperlinkLabel").Text);
-            var check = Find<CheckBox>(box, "messageCheckBox");
-            Assert.False(check.Checked);
-            check.Checked = true;
-            Assert.Equal("Install now?", Answer("noButton"));
-        });
+            result = Drive(() => AstMessageBox.Show("Install now?", "Updates", AstMessageBoxIcon.Question,
+                AstMessageBoxButtons.YesNoCancel, hyperlink: "http://127.0.0.1/", hyperlinkText: "Details",
+                checkBoxText: "Don't ask again", checkBoxChecked: false), () =>
+            {
+                Form box = OpenBox();
+                Assert.Equal("Updates", box.Text);
+                Assert.NotNull(Find<PictureBox>(box, "iconPictureBox").Image);
+                var link = Find<LinkLabel>(box, "hyperlinkLabel");
+                Assert.Equal("Details", link.Text);
+                typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                for (int i = 0; i < 50 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(100);
+                Assert.Equal(new[] { "http://127.0.0.1/" }, File.ReadAllLines(opened));
+                Assert.Same(box, OpenBox());
+                var check = Find<CheckBox>(box, "messageCheckBox");
+                Assert.False(check.Checked);
+                check.Checked = true;
+                Assert.Equal("Install now?", Answer("noButton"));
+            });
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("PATH", path);
+        }
         Assert.Equal(DialogResult.No, result.Result);
         Assert.True(result.CheckboxChecked);
     }

@@ -68,7 +68,18 @@ namespace TELRAVIK.UpdateService.UpdateView.Dialogs
             if (!String.IsNullOrEmpty(hyperlink))
             {
                 var link = new LinkLabel { Name = "hyperlinkLabel", Text = hyperlinkText ?? hyperlink, AutoSize = true, Location = new Point(left, top) };
-                link.LinkClicked += (s, e) => Process.Start(hyperlink);
+                link.LinkClicked += (s, e) =>
+                {
+                    try
+                    {
+                        Process.Start(hyperlink);
+                    }
+                    catch (System.ComponentModel.Win32Exception)
+                    {
+                        // No shell-execute handler for an address (Mono): xdg-open hands it to the browser.
+                        Process.Start(new ProcessStartInfo("xdg-open", hyperlink) { UseShellExecute = false });
+                    }
+                };
                 this.Controls.Add(link);
                 width = Math.Max(width, left + link.PreferredWidth);
                 top += link.PreferredHeight + Spacing;
