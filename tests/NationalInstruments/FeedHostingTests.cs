@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -97,7 +98,22 @@ namespace Tests.NationalInstruments
                 var port = FreePort();
                 try
                 {
-                    Assert.Equal(0, (await RunOnTargetAsync("-host", "-port", port.ToString())).Code);
+                    // Run as its own program by a caller reading its output: the output ends when
+                    // the program does, while the web server it started goes on.
+                    var program = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NationalInstruments.exe");
+                    var start = new ProcessStartInfo("mono", $"{program} -host {Address} -user {User} -password {Password} -port {port}")
+                    {
+                        UseShellExecute = false,
+                        RedirectStandardOutput = true
+                    };
+                    using (var process = Process.Start(start))
+                    {
+                        var output = process.StandardOutput.ReadToEndAsync();
+                        Assert.True(output.Wait(TimeSpan.FromSeconds(60)), "the output stays open after the program");
+                        process.WaitForExit();
+                        Assert.Equal(0, process.ExitCode);
+                        Assert.Contains($"NI Web Server started on port {port}.", output.Result);
+                    }
 
                     // Only the programming environment feed the target has installed is hosted.
                     Assert.Equal(new[]
