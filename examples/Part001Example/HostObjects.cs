@@ -27,23 +27,27 @@ internal static unsafe class HostObjects
         return (CmxwEventView*)view;
     }
 
-    /// <summary>A table tool view with the channel view at +180 (and at +64, where validation reads it).</summary>
+    /// <summary>A table tool view with the channel view at +180.</summary>
     public static CmxwTableToolView* TableToolView(ChannelView control)
     {
         byte* view = HostLayout.Alloc(440);
         HostLayout.PlaceControl(view + 180, control);
-        HostLayout.PlaceControl(view + 64, control);
         return (CmxwTableToolView*)view;
     }
 
-    /// <summary>A designer tool view with the designer at +180 (and at +64, where validation reads it).</summary>
+    /// <summary>A designer tool view with the designer at +180.</summary>
     public static CmxwDesignerToolView* DesignerToolView(DesignerView control)
     {
         byte* view = HostLayout.Alloc(300);
         HostLayout.PlaceControl(view + 180, control);
-        HostLayout.PlaceControl(view + 64, control);
         return (CmxwDesignerToolView*)view;
     }
+
+    /// <summary>
+    /// The tool-view interface the host calls Refresh and GetStatus through: it sits 116 bytes
+    /// into the view, so the control at +180 is at +64 of it.
+    /// </summary>
+    public static T* ToolViewInterface<T>(T* view) where T : unmanaged => (T*)((byte*)view + 116);
 
     /// <summary>A tool object whose state slot (a GCHandle) sits at the given offset.</summary>
     public static byte* ToolWithState(int size, int stateOffset)

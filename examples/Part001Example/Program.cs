@@ -162,7 +162,7 @@ internal static unsafe class Program
         Print("machines after Add Machine twice", string.Join(", ", channels.SharedVarTable.Machines));
         Module1.ExportTableToExcel(view);
         Print("exported " + channels.ExcelFileName, File.ReadAllText(channels.ExcelFileName).Replace("\n", " | ").Replace("\t", ","));
-        AnswerDialog("rack-pc-01", "removemachine");
+        AnswerDialog("rack-pc-01", null);
         Module1.yzw(view);
         Print("machines after Remove Machine", string.Join(", ", channels.SharedVarTable.Machines));
         Module1.ImportTableFromExcel(view);
@@ -171,8 +171,8 @@ internal static unsafe class Program
         Print("resize to default returns", Module1.ResizeToDefault(view, 0, 0));
         Module1.WindowRect rect = Module1.WindowRects[(uint)view];
         Print("window after resize", $"at {rect.X},{rect.Y} size {rect.Width}x{rect.Height}");
-        Module1.yzo(view);
-        Print("validate returns", Module1.yzq(view) + ", validated " + channels.ValidateCount + " times");
+        Module1.yzo(HostObjects.ToolViewInterface(view));
+        Print("validate returns", Module1.yzq(HostObjects.ToolViewInterface(view)) + ", validated " + channels.ValidateCount + " times");
     }
 
     private static void DesignerJob()
@@ -187,7 +187,7 @@ internal static unsafe class Program
         Print("commands invoked", string.Join(", ", designer.Invoked.Select(c => c.ID)));
         Module1.xky(view, null);
         Print("selected on focus", designer.SelectCount);
-        Print("validate returns", Module1.xlc(view) + ", validated " + designer.ValidateCount);
+        Print("validate returns", Module1.xlc(HostObjects.ToolViewInterface(view)) + ", validated " + designer.ValidateCount);
         byte* tool = HostObjects.ToolWithState(128, 56);
         Module1.StateHandleSet((ael*)(tool + 56), new byte[] { 1, 2, 3 });
         Print("get state", string.Join(",", Module1.xhi((CmxwDesignerTool*)tool)));

@@ -11,7 +11,7 @@ internal unsafe partial class Module1
 {
     internal static _GUID GUID_NULL;
 
-    // Exit handlers registered with _atexit_m, run last-registered first by RunExitHandlers.
+    // Exit handlers registered with _atexit_m, in order of registration.
     private static readonly List<IntPtr> exitHandlers = new List<IntPtr>();
     // Windows whose drag-and-drop registration was revoked, and icons destroyed, by handle.
     internal static readonly List<int> RevokedDropTargets = new List<int>();
@@ -83,26 +83,6 @@ internal unsafe partial class Module1
         lock (exitHandlers)
         {
             exitHandlers.Add((IntPtr)handler);
-        }
-    }
-
-    // Runs the registered exit handlers in reverse order of registration, each once, as the C
-    // runtime does when the module unloads.
-    internal static void RunExitHandlers()
-    {
-        while (true)
-        {
-            IntPtr handler;
-            lock (exitHandlers)
-            {
-                if (exitHandlers.Count == 0)
-                {
-                    return;
-                }
-                handler = exitHandlers[exitHandlers.Count - 1];
-                exitHandlers.RemoveAt(exitHandlers.Count - 1);
-            }
-            ((delegate*<void>)handler)();
         }
     }
 

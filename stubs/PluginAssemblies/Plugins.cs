@@ -133,14 +133,7 @@ namespace NationalInstruments.SignalExpress.Plugins
             list.Columns.Add("Message", 300);
             list.Columns.Add("Source", 80);
             list.SelectedIndexChanged += (s, e) => selected = list.SelectedItems.Count > 0 ? (EventItem)list.SelectedItems[0].Tag : null;
-            list.DoubleClick += (s, e) =>
-            {
-                ItemDoubleClicked?.Invoke(this, e);
-                if (SelectedItem != null)
-                {
-                    GoToItemSource?.Invoke(this, SelectedItem.SourceItem.Unknown);
-                }
-            };
+            list.DoubleClick += (s, e) => ItemDoubleClicked?.Invoke(this, e);
             Controls.Add(list);
             Controls.Add(summary);
         }

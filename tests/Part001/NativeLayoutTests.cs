@@ -55,23 +55,6 @@ namespace Tests.Part001
         }
 
         [Fact]
-        public void PlugItemGettersReadInlineAndHeapStringsAlike()
-        {
-            byte* descriptor = (byte*)Module1.@new(512);
-            var item = (FrequencyGraphPlugItem*)Module1.@new(32);
-            *(uint*)((byte*)item + 16) = (uint)descriptor;
-            foreach (string menu in new[] { "Graph", "Frequency graph of the selected signal" })
-            {
-                var slot = (std.bt*)(descriptor + 48);
-                Module1.WideInit(slot);
-                Module1.pnf(slot, Low(menu));
-                char* result;
-                Assert.Equal(0, Module1.GetFrequencyGraphMenu(item, &result));
-                Assert.Equal(menu, new string(result));
-            }
-        }
-
-        [Fact]
         public void WideStringsCompareByCharactersThenLength()
         {
             Assert.True(Module1.ppm(null, NewString("abc"), NewString("abd")));

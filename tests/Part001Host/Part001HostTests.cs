@@ -69,7 +69,9 @@ public unsafe class Part001HostTests
         Assert.Empty(HostCalls.Log);
         viewer.ViewOnly = (EventType)127;
         viewer.SelectedItem = viewer.Items[1];
-        Module1.yhp(view);
+        // A double click on the list: the part goes to the item's source, once.
+        typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(viewer.Controls.OfType<ListView>().Single(), new object[] { EventArgs.Empty });
         Assert.Equal(new[] { "GoToItem(5, 44)" }, HostCalls.Log);
 
         *((byte*)view + 304) = 0;
@@ -128,7 +130,7 @@ public unsafe class Part001HostTests
         Assert.Equal(1, Module1.ResizeToDefault(view, 0, 0));
         Module1.WindowRect rect = Module1.WindowRects[(uint)view];
         Assert.Equal((3, 4, 500, 500), (rect.X, rect.Y, rect.Width, rect.Height));
-        Assert.Equal(0, Module1.yzq(view));
+        Assert.Equal(0, Module1.yzq(HostObjects.ToolViewInterface(view)));
         Assert.Equal(1, channels.ValidateCount);
     }
 
