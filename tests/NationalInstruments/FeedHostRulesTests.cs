@@ -36,9 +36,12 @@ namespace Tests.NationalInstruments
             public int? ReadServerPortFromRegistry(RegistryHive hive) => RegistryPorts.TryGetValue(hive, out var port) ? port : (int?)null;
             public void WriteServerPortToRegistry(RegistryHive hive, int port) => RegistryPorts[hive] = port;
 
-            /// <summary>The started server writes its pid file at once.</summary>
+            public bool ServerExitsAtStartup;
+
+            /// <summary>The started server writes its pid file at once, unless it exits at startup.</summary>
             public int StartServerProcess(string configurationFilePath, bool stopServerOnDispose)
             {
+                if (ServerExitsAtStartup) return 4243;
                 File.WriteAllText(Path.Combine(TemporaryDirectory, "MAX Web Server", "httpd.pid"), "4242");
                 return 4242;
             }
@@ -84,7 +87,7 @@ namespace Tests.NationalInstruments
             Assert.Equal(FeedHostReturnCode.UnableToFindUnusedPort, error.ReturnCode);
         }
 
-        [Fact]
+        [Fact(Timeout = 60000)]
         public async Task StartServer_WritesConfiguration_WithOneProxySectionPerDomain()
         {
             var computer = new FakeComputer();
@@ -114,6 +117,13 @@ namespace Tests.NationalInstruments
             computer.Ports.Add(9310);
             var inUse = await Assert.ThrowsAsync<FeedHostException>(() => host.StartServerAsync(endpoint, new string[0], false, false));
             Assert.Equal(FeedHostReturnCode.PortInUse, inUse.ReturnCode);
+
+            // A server that exits before writing its pid file fails the start instead of being
+            // waited for.
+            computer.Ports.Clear();
+            computer.ServerExitsAtStartup = true;
+            var exited = await Assert.ThrowsAsync<FeedHostException>(() => host.StartServerAsync(endpoint, new string[0], false, false));
+            Assert.Equal(FeedHostReturnCode.UnableToStartWebServer, exited.ReturnCode);
             Directory.Delete(computer.TemporaryDirectory, true);
         }
 

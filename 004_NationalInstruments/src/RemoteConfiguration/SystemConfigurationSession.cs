@@ -158,8 +158,8 @@ namespace NationalInstruments.RemoteConfiguration
                 SystemResource.DeviceClass,
                 SystemResource.OperatingSystem,
                 SystemResource.ProductId));
-            // Select is deferred, so the conversion runs again each time the result is enumerated.
-            return sets.Select(ConvertSetToComponent);
+            // Each set is converted once and then disposed; the components are copies that outlive it.
+            return sets.Select(set => { using (set) return ConvertSetToComponent(set); }).ToList();
         }
 
         public Task<IEnumerable<SoftwareComponent>> GetRepositoryLegacyStartupComponentsAsync()

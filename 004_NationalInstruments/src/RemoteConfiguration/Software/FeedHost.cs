@@ -141,9 +141,14 @@ namespace NationalInstruments.RemoteConfiguration.Software
             // Check that PID file exists and contents matches process id returned by StartProcess.
             while (!TryGetPidFromFile(out int processIdFromPidFile) || processIdFromPidFile != pid)
             {
-                // Polls every 500 ms with no upper bound. It completes only once the pid file
+                // Polls every 500 ms while the process runs. It completes only once the pid file
                 // names the process just started, so a file holding some other pid is not taken as
-                // success.
+                // success; a process that exits before writing it failed to start.
+                if (!_systemUtilities.IsProcessRunning(pid))
+                {
+                    throw new FeedHostException(FeedHostReturnCode.UnableToStartWebServer);
+                }
+
                 await Task.Delay(WaitForServerStartupDelay);
             }
         }
