@@ -23,6 +23,11 @@ namespace TELRAVIK.UpdateService.UpdateView
         /// The privately held help file location, containing the full help file path.
         /// </summary>
         private readonly string helpFileLocation;
+
+        /// <summary>
+        /// The hidden form that owns the help window, created on the first call and kept for later ones.
+        /// </summary>
+        private static Form helpForm;
         #endregion
 
         #region Constructors
@@ -107,14 +112,14 @@ namespace TELRAVIK.UpdateService.UpdateView
         private static Form GetHelpForm()
         {
             // A hidden form created with a window handle serves as the help owner, so the help
-            // window never depends on the caller's control.
-            return AstDisposable.Create(new Form(), (form) =>
+            // window never depends on the caller's control. One form serves every call.
+            return helpForm ?? (helpForm = AstDisposable.Create(new Form(), (form) =>
             {
                 // CreateControl forces the handle to exist before Help.ShowHelp uses the form as
                 // its parent.
                 form.CreateControl();
                 return form;
-            });
+            }));
         }
         #endregion
     }

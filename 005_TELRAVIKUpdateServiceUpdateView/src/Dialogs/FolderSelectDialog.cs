@@ -90,6 +90,9 @@ namespace TELRAVIK.UpdateService.UpdateView.Dialogs
                             {
                                 dialog.SetFolder(defaultFolder);
                             }
+
+                            // The shell item holds its own copy of the ID list.
+                            Marshal.FreeCoTaskMem(idl);
                         }
                     }
 
@@ -106,7 +109,14 @@ namespace TELRAVIK.UpdateService.UpdateView.Dialogs
                         throw Marshal.GetExceptionForHR((int)show);
                     }
 
-                    // The result item goes into defaultFolder so the finally block releases it.
+                    // The initial folder's item is released here, and the result item takes its
+                    // place in defaultFolder so the finally block releases it.
+                    if (defaultFolder != null)
+                    {
+                        Marshal.ReleaseComObject(defaultFolder);
+                        defaultFolder = null;
+                    }
+
                     dialog.GetResult(out defaultFolder);
                     String directory;
                     defaultFolder.GetDisplayName(SIGDN.SIGDN_FILESYSPATH, out directory);
