@@ -16,7 +16,8 @@ namespace NationalInstruments.SspNotifier
     {
         /// <summary>
         /// Option names for test overrides. LastRun sets the last attempt and Now sets the current
-        /// time; both use the date formats that CommandLineHelper accepts.
+        /// time, from which the clock runs on; both use the date formats that CommandLineHelper
+        /// accepts.
         /// </summary>
         private const string LastNotificationAttemptArgument = "LastRun";
         private const string NowArgument = "Now";
@@ -42,7 +43,8 @@ namespace NationalInstruments.SspNotifier
             var nowOverride = commandLineHelper.GetDate(NowArgument, assumeNegative: false);
             if (nowOverride.HasValue)
             {
-                OverrideNow(() => nowOverride.Value);
+                var started = DateTimeOffset.UtcNow;
+                OverrideNow(() => nowOverride.Value + (DateTimeOffset.UtcNow - started));
             }
         }
 
@@ -75,10 +77,10 @@ namespace NationalInstruments.SspNotifier
         /// <inheritdoc/>
         public void PermanentlyDisableApplication()
         {
-            var currentUserRegistryKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry32);
+            using var currentUserRegistryKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry32);
             // Writes only under the current user, so it never needs write access to the machine
             // hive. The key is created on first use.
-            var applicationRegistryKey = currentUserRegistryKey.OpenSubKey(NotifierApplicationRegistryPath, true) ?? currentUserRegistryKey.CreateSubKey(NotifierApplicationRegistryPath);
+            using var applicationRegistryKey = currentUserRegistryKey.OpenSubKey(NotifierApplicationRegistryPath, true) ?? currentUserRegistryKey.CreateSubKey(NotifierApplicationRegistryPath);
             applicationRegistryKey.SetValue(KillSwitchValueName, 1, RegistryValueKind.DWord);
         }
 
