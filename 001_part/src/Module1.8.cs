@@ -56,8 +56,9 @@ internal unsafe partial class Module1
 
     internal static int xlc(CmxwDesignerToolView* d)
     {
-        // This reads the control at offset 64, whereas the other handlers use offset 180. It
-        // always returns 0.
+        // d is the view's tool-view interface, 116 bytes into the view, so the control at offset
+        // 64 here is the one the other handlers read at offset 180 of the view. It always
+        // returns 0.
         xpd((ayf*)((byte*)d + 64L)).ValidateState();
         return 0;
     }
