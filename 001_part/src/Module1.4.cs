@@ -905,11 +905,11 @@ internal partial class Module1
 	{
 		mxwSharedVariableView view = null;
 		Microsoft.VisualC.MFC.CWinFormsControlSite* site =
-			(Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((IntPtr)pThis + 108));
+			(Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((IntPtr)pThis + ControlSiteOffset));
 		if (site != null)
 		{
 			Microsoft.VisualC.MFC.CWinFormsControlSite* ptr =
-				(Microsoft.VisualC.MFC.CWinFormsControlSite*)((IntPtr)site + 240);
+				(Microsoft.VisualC.MFC.CWinFormsControlSite*)((IntPtr)site + SiteControlOffset);
 			Control control = GetEventsHelperTarget((cp*)ptr).m_pControl;
 			if (GetEventsHelper((cp*)ptr) == null || control == null)
 			{

@@ -229,10 +229,10 @@ partial class Module1 {
         Microsoft.VisualC.MFC.CWinFormsControlSite* site;
         NationalInstruments.SignalExpress.Plugins.DataView1OrN dataView;
         Microsoft.VisualC.MFC.CWinFormsControlSite* ownerSite;
-        ownerSite = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)self + 108);
+        ownerSite = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)self + ControlSiteOffset);
         dataView = null;
         if (ownerSite != null) {
-            site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)((nint)ownerSite + 240);
+            site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)((nint)ownerSite + SiteControlOffset);
             // The control is read before the null check, but it is only used after both values
             // pass that check.
             control = GetEventsHelperTarget((cp*)site).m_pControl;

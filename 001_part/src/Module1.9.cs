@@ -511,12 +511,12 @@ internal partial class Module1
         Control wVwrCtl;
         Microsoft.VisualC.MFC.CWinFormsControlSite* controlSite;
         EventViewer eVwr;
-        Microsoft.VisualC.MFC.CWinFormsControlSite* site = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)d + 108);
+        Microsoft.VisualC.MFC.CWinFormsControlSite* site = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)d + ControlSiteOffset);
         eVwr = null;
         if (site != null)
         {
             // The WinForms control lives in a site embedded 240 bytes into the native site object.
-            controlSite = (Microsoft.VisualC.MFC.CWinFormsControlSite*)((nint)site + 240);
+            controlSite = (Microsoft.VisualC.MFC.CWinFormsControlSite*)((nint)site + SiteControlOffset);
             wVwrCtl = GetEventsHelperTarget((cp*)controlSite).m_pControl;
             // A site with no control is treated as an invalid argument and throws; a missing site
             // instead returns null, which callers check.
@@ -1002,7 +1002,7 @@ internal partial class Module1
         // Focus is passed to the control only when the flag at offset 436 is clear.
         if (*(byte*)((nint)d + 436) == 0)
         {
-            GetChannelView((byte*)((nint)d + 180)).Focus();
+            GetChannelView((byte*)((nint)d + ChannelViewControlOffset)).Focus();
         }
     }
 
@@ -1051,7 +1051,7 @@ internal partial class Module1
         // unchanged.
         if (addMachine.ShowDialog() == DialogResult.OK)
         {
-            GetChannelView((byte*)((nint)d + 180)).SharedVarTable.AddMachine(addMachine.MachineName);
+            GetChannelView((byte*)((nint)d + ChannelViewControlOffset)).SharedVarTable.AddMachine(addMachine.MachineName);
         }
     }
 
@@ -1063,7 +1063,7 @@ internal partial class Module1
         addMachine.DeleteDialog = true;
         if (addMachine.ShowDialog() == DialogResult.OK)
         {
-            GetChannelView((byte*)((nint)d + 180)).SharedVarTable.RemoveMachine(addMachine.MachineName);
+            GetChannelView((byte*)((nint)d + ChannelViewControlOffset)).SharedVarTable.RemoveMachine(addMachine.MachineName);
         }
     }
 }

@@ -1,4 +1,4 @@
-// The plug-in's own native code that the decompiled files call but do not hold: object
+// The plug-in's own native code that the part's other files call but do not hold: object
 // destructors, interface queries, the tool init info, message maps, start-up values, view layouts,
 // the shared variable block's notify, path list and rate, the event viewer refresh and the event
 // handlers the managed delegate proxies forward to.
@@ -254,8 +254,8 @@ internal unsafe partial class Module1
 
     internal static Control HostedControl(byte* host)
     {
-        uint site = *(uint*)(host + 108);
-        return site == 0 ? null : GetEventsHelperTarget((cp*)(site + 240))?.m_pControl;
+        uint site = *(uint*)(host + ControlSiteOffset);
+        return site == 0 ? null : GetEventsHelperTarget((cp*)(site + SiteControlOffset))?.m_pControl;
     }
 
     private static void FillView(void* view, int hostOffset)
