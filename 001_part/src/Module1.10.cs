@@ -65,8 +65,8 @@ internal unsafe partial class Module1
         if (site != null)
         {
             byte* controlSite = site + SiteControlOffset;
-            Control hosted = GetEventsHelperTarget((cp*)controlSite).m_pControl;
-            if (GetEventsHelper((cp*)controlSite) == null || hosted == null)
+            Control hosted = GetEventsHelperTarget((EventsHelperHandle*)controlSite).m_pControl;
+            if (GetEventsHelper((EventsHelperHandle*)controlSite) == null || hosted == null)
             {
                 AfxThrowInvalidArgException();
             }

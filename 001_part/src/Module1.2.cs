@@ -4,7 +4,7 @@ internal unsafe partial class Module1
 {
     internal static void ReleaseAtlModule(ATL.br* module)
     {
-        ppo((ATL.CAtlModule*)module);
+        AtlModuleTerm((ATL.CAtlModule*)module);
     }
 
     internal static int GetAppFlag1(CWinApp* app)
@@ -86,7 +86,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyDotNetPluginsApp(CmxwDotNetPluginsApp* app)
     {
-        zuj((CWinApp*)app);
+        WinAppDestroy((CWinApp*)app);
     }
 
     /// <summary>
@@ -98,10 +98,10 @@ internal unsafe partial class Module1
         // manager is cleared by passing 0, then the final cleanup runs.
         DotNetCSHelpers.Uninitialize();
         mxwSetNetUIManager(0);
-        trz();
+        HostFinalCleanup();
     }
 
-    internal static ImxwPluginManager6* GetPluginManager(qy* holder)
+    internal static ImxwPluginManager6* GetPluginManager(PluginManagerAutoPtr* holder)
     {
         // The holder's first field is read as the plugin manager pointer; no reference count is
         // added here.
@@ -125,7 +125,7 @@ internal unsafe partial class Module1
         bool constructed = false;
         try
         {
-            CmxwToolInitInfo* info = zty(memory, 1);
+            CmxwToolInitInfo* info = ConstructToolInitInfo(memory, 1);
             constructed = true;
             return info;
         }
@@ -143,121 +143,121 @@ internal unsafe partial class Module1
         // The info object is passed to two calls in a fixed order, and nothing here frees it, so
         // its lifetime rests with those callees.
         CmxwToolInitInfo* info = NewToolInitInfo();
-        pvp(info, tool);
-        pvq(info, tool);
+        DescribeHWTableTool(info, tool);
+        AttachHWTableToolInitInfo(info, tool);
     }
 
     internal static void InitEventViewer(CmxwEventViewer* tool)
     {
         CmxwToolInitInfo* info = NewToolInitInfo();
-        pvr(info, tool);
-        pvs(info, tool);
+        DescribeEventViewer(info, tool);
+        AttachEventViewerInitInfo(info, tool);
     }
 
     internal static void InitDataViewTool(CmxwDataViewTool* tool)
     {
         CmxwToolInitInfo* info = NewToolInitInfo();
-        pvt(info, tool);
-        pvu(info, tool);
+        DescribeDataViewTool(info, tool);
+        AttachDataViewToolInitInfo(info, tool);
     }
 
     internal static void InitDesignerTool(CmxwDesignerTool* tool)
     {
         CmxwToolInitInfo* info = NewToolInitInfo();
-        pvv(info, tool);
-        pvw(info, tool);
+        DescribeDesignerTool(info, tool);
+        AttachDesignerToolInitInfo(info, tool);
     }
 
     internal static void InitPropertiesTool(CmxwPropertiesTool* tool)
     {
         CmxwToolInitInfo* info = NewToolInitInfo();
-        pvx(info, tool);
-        pvy(info, tool);
+        DescribePropertiesTool(info, tool);
+        AttachPropertiesToolInitInfo(info, tool);
     }
 
     internal static void InitToolboxTool(CmxwToolboxTool* tool)
     {
         CmxwToolInitInfo* info = NewToolInitInfo();
-        pvz(info, tool);
-        pwa(info, tool);
+        DescribeToolboxTool(info, tool);
+        AttachToolboxToolInitInfo(info, tool);
     }
 
     internal static void InitGaugeTool(CmxwGaugeTool* tool)
     {
         CmxwToolInitInfo* info = NewToolInitInfo();
-        pwb(info, tool);
-        pwc(info, tool);
+        DescribeGaugeTool(info, tool);
+        AttachGaugeToolInitInfo(info, tool);
     }
 
     internal static void InitLargeDisplayTool(CmxwLargeDisplayTool* tool)
     {
         CmxwToolInitInfo* info = NewToolInitInfo();
-        pwd(info, tool);
-        pwe(info, tool);
+        DescribeLargeDisplayTool(info, tool);
+        AttachLargeDisplayToolInitInfo(info, tool);
     }
 
     internal static void InitLEDTool(CmxwLEDTool* tool)
     {
         CmxwToolInitInfo* info = NewToolInitInfo();
-        pwf(info, tool);
-        pwg(info, tool);
+        DescribeLEDTool(info, tool);
+        AttachLEDToolInitInfo(info, tool);
     }
 
     internal static void InitMeterTool(CmxwMeterTool* tool)
     {
         CmxwToolInitInfo* info = NewToolInitInfo();
-        pwh(info, tool);
-        pwi(info, tool);
+        DescribeMeterTool(info, tool);
+        AttachMeterToolInitInfo(info, tool);
     }
 
     internal static void InitSliderTool(CmxwSliderTool* tool)
     {
         CmxwToolInitInfo* info = NewToolInitInfo();
-        pwj(info, tool);
-        pwk(info, tool);
+        DescribeSliderTool(info, tool);
+        AttachSliderToolInitInfo(info, tool);
     }
 
     internal static void InitTableDisplayTool(CmxwTableDisplayTool* tool)
     {
         CmxwToolInitInfo* info = NewToolInitInfo();
-        pwl(info, tool);
-        pwm(info, tool);
+        DescribeTableDisplayTool(info, tool);
+        AttachTableDisplayToolInitInfo(info, tool);
     }
 
     internal static void InitTankTool(CmxwTankTool* tool)
     {
         CmxwToolInitInfo* info = NewToolInitInfo();
-        pwn(info, tool);
-        pwo(info, tool);
+        DescribeTankTool(info, tool);
+        AttachTankToolInitInfo(info, tool);
     }
 
     internal static void InitThermometerTool(CmxwThermometerTool* tool)
     {
         CmxwToolInitInfo* info = NewToolInitInfo();
-        pwp(info, tool);
-        pwq(info, tool);
+        DescribeThermometerTool(info, tool);
+        AttachThermometerToolInitInfo(info, tool);
     }
 
     internal static void InitLogTableTool(CmxwLogTableTool* tool)
     {
         CmxwToolInitInfo* info = NewToolInitInfo();
-        pws(info, tool);
-        pwt(info, tool);
+        DescribeLogTableTool(info, tool);
+        AttachLogTableToolInitInfo(info, tool);
     }
 
     internal static void InitLogEventViewer(CmxwLogEventViewer* tool)
     {
         CmxwToolInitInfo* info = NewToolInitInfo();
-        pwu(info, tool);
-        pwv(info, tool);
+        DescribeLogEventViewer(info, tool);
+        AttachLogEventViewerInitInfo(info, tool);
     }
 
-    internal static int UserOptionQueryInterface(ra* option, _GUID* iid, void** ppvObject)
+    internal static int UserOptionQueryInterface(UserOptionObject* option, _GUID* iid, void** ppvObject)
     {
-        return pqq((CmxwUserOption*)option, iid, ppvObject);
+        return QueryUserOptionInterface((CmxwUserOption*)option, iid, ppvObject);
     }
 
-    internal static int GetIndexedString(ra* option, uint index, char** text, uint* length)
+    internal static int GetIndexedString(UserOptionObject* option, uint index, char** text, uint* length)
     {
         return 0;
     }
@@ -269,7 +269,7 @@ internal unsafe partial class Module1
 
     internal static int QueryInterface(rc* item, _GUID* iid, void** ppvObject)
     {
-        return pxs((rd*)item, iid, ppvObject);
+        return QueryRdItemInterface((rd*)item, iid, ppvObject);
     }
 
     internal static int GetIndexedString(rc* item, uint index, char** text, uint* length)
@@ -337,7 +337,7 @@ internal unsafe partial class Module1
         // Category ids are read from the same owner pointer at offset 16, with the container at
         // byte 196 of that owner.
         byte* owner = *(byte**)((byte*)wrapper + 16);
-        sdm((std.cv*)(owner + 196), categoryIDs, numCategoryIDs);
+        CopyCategoryIds((std.cv*)(owner + 196), categoryIDs, numCategoryIDs);
         return 0;
     }
 
@@ -385,7 +385,7 @@ internal unsafe partial class Module1
     internal static int GetCategoryIds(rh* wrapper, _GUID** categoryIDs, uint* numCategoryIDs)
     {
         byte* owner = *(byte**)((byte*)wrapper + 16);
-        sdm((std.cv*)(owner + 196), categoryIDs, numCategoryIDs);
+        CopyCategoryIds((std.cv*)(owner + 196), categoryIDs, numCategoryIDs);
         return 0;
     }
 

@@ -737,9 +737,9 @@ internal partial class Module1
 	}
 	internal static unsafe int GetDataFileCategoryIds(DataFilePlugItem* d, _GUID** categoryIDs, uint* numCategoryIDs)
 	{
-		// Hands the category list at offset 196 of the descriptor to sdm. That call
+		// Hands the category list at offset 196 of the descriptor to CopyCategoryIds. That call
 		// fills both the array pointer and the count.
-		sdm((std.cv*)(*(int*)((byte*)d + 16) + 196), categoryIDs, numCategoryIDs);
+		CopyCategoryIds((std.cv*)(*(int*)((byte*)d + 16) + 196), categoryIDs, numCategoryIDs);
 		return 0;
 	}
 	internal static unsafe int GetDataFileFirstValue(DataFilePlugItem* d, char** value)
@@ -1235,7 +1235,7 @@ internal partial class Module1
 		uint num = (uint)((int)ptr - (int)_Ptr >> 1);
 		// Compares the whole current contents, from position 0 for the current size stored at
 		// offset 16, with the new characters.
-		return pfv((std.bt*)d, 0u, (uint)*(int*)((byte*)d + 16), _Ptr, num);
+		return WideCompare((std.bt*)d, 0u, (uint)*(int*)((byte*)d + 16), _Ptr, num);
 	}
 	internal static unsafe void DestroyString(std.StringValue* d)
 	{

@@ -20,7 +20,7 @@ using Microsoft.VisualC;
 internal partial class Module1
 {
 	[SecuritySafeCritical]
-	internal unsafe static PropertySpec GetPropertySpec(mr* pThis)
+	internal unsafe static PropertySpec GetPropertySpec(PropertySpecHandle* pThis)
 	{
 		// The managed object sits behind a GCHandle whose value is stored as a 32-bit int in the
 		// first field of the native slot. Every Get/Set/Free helper below reads the handle back
@@ -32,7 +32,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static ms* AllocObserverHandle(ms* pThis)
+	internal unsafe static ObserverHandle* AllocObserverHandle(ObserverHandle* pThis)
 	{
 		// The handle is allocated with no target and filled in later by SetObserver. Until then
 		// GetObserver returns null.
@@ -43,7 +43,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static ms* SetObserver(ms* pThis,
+	internal unsafe static ObserverHandle* SetObserver(ObserverHandle* pThis,
 		DotNetObserver pmanagedInstance)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)pThis);
@@ -53,7 +53,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static DotNetObserver GetObserver(ms* pThis)
+	internal unsafe static DotNetObserver GetObserver(ObserverHandle* pThis)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)pThis);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -68,7 +68,7 @@ internal partial class Module1
 	{
 		if (*(int*)pThis != 0)
 		{
-			zse((std._Container_base0*)pThis);
+			ContainerOrphanAll((std._Container_base0*)pThis);
 			std.bt* ptr;
 			std.bt* ptr2 = (std.bt*)(*(int*)((IntPtr)pThis + 4));
 			ptr = (std.bt*)(*(int*)pThis);
@@ -103,7 +103,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static mv* AllocOptionsProxyHandle(mv* pThis)
+	internal unsafe static OptionsDlgProxyHandle* AllocOptionsProxyHandle(OptionsDlgProxyHandle* pThis)
 	{
 		IntPtr value = GCHandle.ToIntPtr(GCHandle.Alloc(null));
 		*(int*)pThis = value.ToInt32();
@@ -112,7 +112,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static mv* SetOptionsProxy(mv* pThis,
+	internal unsafe static OptionsDlgProxyHandle* SetOptionsProxy(OptionsDlgProxyHandle* pThis,
 		CmxwOptionsDlg.delegate_proxy_type pmanagedInstance)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)pThis);
@@ -122,23 +122,23 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The value is inserted at the position found by tve. The result goes into pOut, and pOut is
+	/// The value is inserted at the position found by MyTreeBuyNode. The result goes into pOut, and pOut is
 	/// returned so calls can be chained.
 	/// </summary>
 	internal unsafe static std.aaq* InsertValue(std.mo* pThis, std.aaq* pOut, std.ns* _Val)
 	{
-		tuq(pThis, pOut, tve((std.my*)pThis, _Val), false);
+		MoTreeInsert(pThis, pOut, MyTreeBuyNode((std.my*)pThis, _Val), false);
 		return pOut;
 	}
 
 	internal unsafe static void CopyRange(std.of* _Alval, std.nr* _Pdest, std.nr* _Src)
 	{
-		tvo(_Alval, _Pdest, _Src);
+		NrCopyConstruct(_Alval, _Pdest, _Src);
 	}
 
 	internal unsafe static void MoveRange(std.oe* _Alval, std.nq* _Pdest, std.nq* _Src)
 	{
-		tvn(_Alval, _Pdest, _Src);
+		NqCopyConstruct(_Alval, _Pdest, _Src);
 	}
 
 	internal unsafe static void ConstructElement(std.og* _Alval, std.ns* _Pdest,
@@ -152,7 +152,7 @@ internal partial class Module1
 		{
 			if (_Pdest != null)
 			{
-				tvp((std.oi*)_Pdest, (std.bt*)_Src,
+				OiConstruct((std.oi*)_Pdest, (std.bt*)_Src,
 					(CmxwOptionsDlg.StrVal*)((IntPtr)_Src + 28));
 			}
 			ptrFlag = 1;
@@ -181,7 +181,7 @@ internal partial class Module1
 	internal unsafe static void CopyMessageInfo(CmxwMsgInfo* pMsgInfo,
 		__MIDL___MIDL_itf_PluginInterface_0000_0000_0049* message)
 	{
-		oux(pMsgInfo);
+		MsgInfoReset(pMsgInfo);
 		*(int*)((IntPtr)pMsgInfo + 4) = *(int*)((IntPtr)message + 4);
 		*(int*)((IntPtr)pMsgInfo + 8) = SysAllocString(*(int*)((IntPtr)message +
 			8));
@@ -208,12 +208,12 @@ internal partial class Module1
 
 	internal unsafe static void Unmap(std.aax* pThis)
 	{
-		txw((std.abc*)pThis);
+		AbcTreeClear((std.abc*)pThis);
 	}
 
 	internal unsafe static int DataSource(CSharedVariableBlock* pThis)
 	{
-		return zvf((CmxwBlock*)pThis);
+		return BlockDataSource((CmxwBlock*)pThis);
 	}
 
 	internal unsafe static int GetUInt32Data(CSharedVariableBlock* pThis,
@@ -225,14 +225,14 @@ internal partial class Module1
 
 	internal unsafe static void Unmap(std.aay* pThis)
 	{
-		tws((std.aaz*)pThis);
+		AazDestroy((std.aaz*)pThis);
 	}
 
 	internal unsafe static int ReadConfiguration(CSharedVariableBlock* pThis,
 		IniStream* stream)
 	{
-		twh((CSharedVariableBlock*)((IntPtr)pThis - 4));
-		return zvg((CmxwBlock*)pThis, stream);
+		SharedVariableBlockNotifyChanged((CSharedVariableBlock*)((IntPtr)pThis - 4));
+		return BlockReadConfiguration((CmxwBlock*)pThis, stream);
 	}
 
 	internal unsafe static int getConnectionCount(CSharedVariableBlock* pThis,
@@ -253,7 +253,7 @@ internal partial class Module1
 		char* path)
 	{
 		// List.Add keeps duplicates. Adding the same path twice gives two entries.
-		GetVariableList((abe*)((IntPtr)pThis + 76)).Add(ToNETString(path));
+		GetVariableList((VariableListHandle*)((IntPtr)pThis + 76)).Add(ToNETString(path));
 		return 0;
 	}
 
@@ -261,7 +261,7 @@ internal partial class Module1
 		char* path)
 	{
 		// List.Remove drops only the first matching path and does nothing if the path is absent.
-		GetVariableList((abe*)((IntPtr)pThis + 76)).Remove(ToNETString(path));
+		GetVariableList((VariableListHandle*)((IntPtr)pThis + 76)).Remove(ToNETString(path));
 		return 0;
 	}
 
@@ -269,7 +269,7 @@ internal partial class Module1
 		double updateRate)
 	{
 		*(double*)((IntPtr)pThis + 80) = updateRate;
-		twh((CSharedVariableBlock*)((IntPtr)pThis - 80));
+		SharedVariableBlockNotifyChanged((CSharedVariableBlock*)((IntPtr)pThis - 80));
 		return 0;
 	}
 
@@ -282,14 +282,14 @@ internal partial class Module1
 
 	internal unsafe static int clearVariableList(CSharedVariableBlock* pThis)
 	{
-		GetVariableList((abe*)((IntPtr)pThis + 76)).Clear();
+		GetVariableList((VariableListHandle*)((IntPtr)pThis + 76)).Clear();
 		return 0;
 	}
 
 	internal unsafe static int getVariableNumber(CSharedVariableBlock* pThis,
 		uint* numPaths)
 	{
-		*(int*)numPaths = GetVariableList((abe*)((IntPtr)pThis + 76)).Count;
+		*(int*)numPaths = GetVariableList((VariableListHandle*)((IntPtr)pThis + 76)).Count;
 		return 0;
 	}
 
@@ -305,7 +305,7 @@ internal partial class Module1
 			*(int*)((IntPtr)_Myvec + 20) != (int)_Newcap)
 		{
 			uint num = size;
-			if (oyy(_Myvec, _Newcap, true))
+			if (WideGrow(_Myvec, _Newcap, true))
 			{
 				*(int*)((IntPtr)_Myvec + 16) = (int)num;
 				if (8u <= (uint)(*(int*)((IntPtr)_Myvec + 20)))
@@ -319,7 +319,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static aba* AllocSubscriberHandle(aba* pThis)
+	internal unsafe static SubscriberHandle* AllocSubscriberHandle(SubscriberHandle* pThis)
 	{
 		IntPtr value = GCHandle.ToIntPtr(GCHandle.Alloc(null));
 		*(int*)pThis = value.ToInt32();
@@ -328,7 +328,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void FreeSubscriberHandle(aba* pThis)
+	internal unsafe static void FreeSubscriberHandle(SubscriberHandle* pThis)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)pThis);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -338,7 +338,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static aba* SetSubscriber(aba* pThis,
+	internal unsafe static SubscriberHandle* SetSubscriber(SubscriberHandle* pThis,
 		NetworkVariableBufferedSubscriber<object> pmanagedInstance)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)pThis);
@@ -348,7 +348,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static NetworkVariableBufferedSubscriber<object> GetSubscriber(aba*
+	internal unsafe static NetworkVariableBufferedSubscriber<object> GetSubscriber(SubscriberHandle*
 		pThis)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)pThis);
@@ -358,7 +358,7 @@ internal partial class Module1
 
 	internal unsafe static void Tidy(std.abb* pThis)
 	{
-		tyi(pThis);
+		AbbTreeClear(pThis);
 	}
 
 	internal unsafe static std.abd* Begin(std.abc* pThis, std.abd* pIterOut)
@@ -369,7 +369,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static abe* AllocVariableListHandle(abe* pThis)
+	internal unsafe static VariableListHandle* AllocVariableListHandle(VariableListHandle* pThis)
 	{
 		IntPtr value = GCHandle.ToIntPtr(GCHandle.Alloc(null));
 		*(int*)pThis = value.ToInt32();
@@ -378,7 +378,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void FreeVariableListHandle(abe* pThis)
+	internal unsafe static void FreeVariableListHandle(VariableListHandle* pThis)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)pThis);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -388,7 +388,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static abe* SetVariableList(abe* pThis, List<string> pmanagedInstance)
+	internal unsafe static VariableListHandle* SetVariableList(VariableListHandle* pThis, List<string> pmanagedInstance)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)pThis);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -397,7 +397,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static List<string> GetVariableListTarget(abe* pThis)
+	internal unsafe static List<string> GetVariableListTarget(VariableListHandle* pThis)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)pThis);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -405,7 +405,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static List<string> GetVariableList(abe* pThis)
+	internal unsafe static List<string> GetVariableList(VariableListHandle* pThis)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)pThis);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -414,7 +414,7 @@ internal partial class Module1
 
 	internal unsafe static void Unmap(std.abg* pThis)
 	{
-		tyg((std.abh*)pThis);
+		AbhTreeClear((std.abh*)pThis);
 	}
 
 	/// <summary>
@@ -492,7 +492,7 @@ internal partial class Module1
 			EraseTree(pThis, (std.abj._Node*)(*(int*)((IntPtr)node + 8)));
 			node = (std.abj._Node*)(*(int*)node);
 			// The stored value is destroyed before its node memory is released.
-			tws((std.aaz*)((IntPtr)_Rootnode + 12));
+			AazDestroy((std.aaz*)((IntPtr)_Rootnode + 12));
 			delete((void*)_Rootnode);
 			_Rootnode = node;
 		}
@@ -550,7 +550,7 @@ internal partial class Module1
 
 	internal unsafe static std.aav* Advance(std.aav* pThis)
 	{
-		tze((std.abn*)pThis);
+		AbnIteratorIncrement((std.abn*)pThis);
 		return pThis;
 	}
 
@@ -566,7 +566,7 @@ internal partial class Module1
 		return (std.abj._Node*)(*(int*)pThis);
 	}
 
-	internal unsafe static ImxwBlockContainer6* GetContainer(abo* pThis)
+	internal unsafe static ImxwBlockContainer6* GetContainer(BlockContainerAutoPtr* pThis)
 	{
 		return (ImxwBlockContainer6*)(*(int*)pThis);
 	}
@@ -587,19 +587,19 @@ internal partial class Module1
 		return ((byte)(flag ? 1 : 0)) != 0;
 	}
 
-	internal unsafe static void DestroyParametersView(abp* pThis)
+	internal unsafe static void DestroyParametersView(SharedVariableBlockViews* pThis)
 	{
-		zvb((CmxwBaseBlockViews*)pThis);
+		BaseBlockViewsConstruct((CmxwBaseBlockViews*)pThis);
 		*(int*)((IntPtr)pThis + 140) = 0;
 	}
 
-	internal unsafe static void DestroyPreviewView(abp* pThis)
+	internal unsafe static void DestroyPreviewView(SharedVariableBlockViews* pThis)
 	{
-		zvc((CmxwBaseBlockViews*)pThis);
+		BaseBlockViewsDestroy((CmxwBaseBlockViews*)pThis);
 		*(int*)((IntPtr)pThis + 144) = 0;
 	}
 
-	internal unsafe static int AttachParametersWindow(abp* pThis,
+	internal unsafe static int AttachParametersWindow(SharedVariableBlockViews* pThis,
 		ImxwBlockViews* previousViews,
 		HWND__* previousParametersWnd,
 		__MIDL___MIDL_itf_PluginInterface_0000_0000_0004* currentReason)
@@ -607,7 +607,7 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal unsafe static int AttachPreviewWindow(abp* pThis,
+	internal unsafe static int AttachPreviewWindow(SharedVariableBlockViews* pThis,
 		ImxwBlockViews* previousViews,
 		HWND__* previousPreviewWnd,
 		__MIDL___MIDL_itf_PluginInterface_0000_0000_0004* currentReason)
@@ -615,17 +615,17 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal unsafe static int getClassID(abp* pThis)
+	internal unsafe static int getClassID(SharedVariableBlockViews* pThis)
 	{
 		return -2147467259;
 	}
 
-	internal unsafe static int load(abp* pThis)
+	internal unsafe static int load(SharedVariableBlockViews* pThis)
 	{
 		return 0;
 	}
 
-	internal unsafe static IniLVBroker* GetBroker(fv* pThis)
+	internal unsafe static IniLVBroker* GetBroker(BrokerAutoPtr* pThis)
 	{
 		return (IniLVBroker*)(*(int*)pThis);
 	}
@@ -644,7 +644,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyElement(std.abi* _Alval, std.aay* _Pdest)
 	{
-		tws((std.aaz*)_Pdest);
+		AazDestroy((std.aaz*)_Pdest);
 	}
 
 	internal unsafe static std.bt* AsString(std.aay* _Val)
@@ -660,7 +660,7 @@ internal partial class Module1
 
 	internal unsafe static std.aav* MoveToFirst(std.aav* pThis)
 	{
-		ubz((std.abn*)pThis);
+		AbnIteratorDecrement((std.abn*)pThis);
 		return pThis;
 	}
 
@@ -673,7 +673,7 @@ internal partial class Module1
 		{
 			if (_Pdest != null)
 			{
-				ucl(_Pdest, _Src);
+				AayCopyConstruct(_Pdest, _Src);
 			}
 			ptrFlag = 1;
 		}
@@ -695,7 +695,7 @@ internal partial class Module1
 		{
 			if (_Pdest != null)
 			{
-				aaic(_Pdest, _Src);
+				AayMoveConstruct(_Pdest, _Src);
 			}
 			ptrFlag = 1;
 		}
@@ -717,7 +717,7 @@ internal partial class Module1
 		{
 			if (_Pdest != null)
 			{
-				ucm(_Pdest, _Src);
+				AayConstructFromAbg(_Pdest, _Src);
 			}
 			ptrFlag = 1;
 		}
@@ -744,17 +744,17 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetMessageMap(CSharedVariableBlockView* pThis)
 	{
-		return udp();
+		return SharedVariableBlockViewGetThisMessageMap();
 	}
 
 	internal unsafe static void DestroyBlockWindow(CmxwBlockWnd* pThis)
 	{
-		zwa((CmxItemUITearoff*)pThis);
+		ItemUITearoffDestroy((CmxItemUITearoff*)pThis);
 	}
 
-	internal unsafe static void DestroyControlHost(Microsoft.VisualC.MFC.acd* pThis)
+	internal unsafe static void DestroyControlHost(Microsoft.VisualC.MFC.SharedVariableViewControlHost* pThis)
 	{
-		zuu((CWnd*)pThis);
+		WinFormsControlDestroy((CWnd*)pThis);
 	}
 
 	/// <summary>
@@ -773,8 +773,8 @@ internal partial class Module1
 		// The proxy is created if it is absent, so the same proxy object is used for both
 		// unsubscriptions.
 		CSharedVariableBlockView* events = (CSharedVariableBlockView*)((IntPtr)pThis + 136);
-		abm* proxyHandle = (abm*)((IntPtr)events + 4);
-		Microsoft.VisualC.MFC.acd* host = (Microsoft.VisualC.MFC.acd*)((IntPtr)pThis + 168);
+		SharedVariableViewProxyHandle* proxyHandle = (SharedVariableViewProxyHandle*)((IntPtr)events + 4);
+		Microsoft.VisualC.MFC.SharedVariableViewControlHost* host = (Microsoft.VisualC.MFC.SharedVariableViewControlHost*)((IntPtr)pThis + 168);
 		if (GetViewProxy(proxyHandle) == null)
 		{
 			SetViewProxy(proxyHandle, new CSharedVariableBlockView.delegate_proxy_type(pThis));
@@ -791,22 +791,22 @@ internal partial class Module1
 		GetControl(host).MouseEnterEvent -= new mxwSharedVariableView.MouseEnterEventHandler(mouseProxy.OnMouseEnter);
 		GetControl(host).Destroy();
 		// The base window's destroy handler runs last, after the hosted control is gone.
-		zus((CWnd*)pThis);
+		WndOnDestroy((CWnd*)pThis);
 	}
 
 	internal unsafe static void OnSize(CSharedVariableBlockView* pThis, uint nType, int cx, int cy)
 	{
-		ueb(pThis);
+		SharedVariableBlockViewFitControl(pThis);
 	}
 
 	internal unsafe static int UpdateView(CSharedVariableBlockView* pThis,
 		__MIDL___MIDL_itf_PluginInterface_0000_0000_0004 why)
 	{
-		Microsoft.VisualC.MFC.acd* host = (Microsoft.VisualC.MFC.acd*)((IntPtr)pThis + 52);
+		Microsoft.VisualC.MFC.SharedVariableViewControlHost* host = (Microsoft.VisualC.MFC.SharedVariableViewControlHost*)((IntPtr)pThis + 52);
 		// The control is refreshed from the block on every update: its path list and its rate both
 		// come from the block stored at offset 28.
-		GetControl(host).NetworkPathList = twi(*(int*)((IntPtr)pThis + 28));
-		GetControl(host).UpdateRate = twm(*(int*)((IntPtr)pThis + 28));
+		GetControl(host).NetworkPathList = SharedVariableBlockGetPathList(*(int*)((IntPtr)pThis + 28));
+		GetControl(host).UpdateRate = SharedVariableBlockGetUpdateRate(*(int*)((IntPtr)pThis + 28));
 		return 0;
 	}
 
@@ -834,7 +834,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static Microsoft.VisualC.MFC.CWinFormsEventsHelper GetEventsHelper(cp* pThis)
+	internal unsafe static Microsoft.VisualC.MFC.CWinFormsEventsHelper GetEventsHelper(EventsHelperHandle* pThis)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)pThis);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -842,7 +842,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static Microsoft.VisualC.MFC.CWinFormsEventsHelper GetEventsHelperTarget(cp* pThis)
+	internal unsafe static Microsoft.VisualC.MFC.CWinFormsEventsHelper GetEventsHelperTarget(EventsHelperHandle* pThis)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)pThis);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -851,7 +851,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static abm* AllocViewProxyHandle(abm* pThis)
+	internal unsafe static SharedVariableViewProxyHandle* AllocViewProxyHandle(SharedVariableViewProxyHandle* pThis)
 	{
 		IntPtr value = GCHandle.ToIntPtr(GCHandle.Alloc(null));
 		*(int*)pThis = value.ToInt32();
@@ -860,7 +860,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void FreeViewProxyHandle(abm* pThis)
+	internal unsafe static void FreeViewProxyHandle(SharedVariableViewProxyHandle* pThis)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)pThis);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -870,7 +870,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static abm* SetViewProxy(abm* pThis,
+	internal unsafe static SharedVariableViewProxyHandle* SetViewProxy(SharedVariableViewProxyHandle* pThis,
 		CSharedVariableBlockView.delegate_proxy_type pmanagedInstance)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)pThis);
@@ -881,7 +881,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	internal unsafe static CSharedVariableBlockView.delegate_proxy_type
-		GetViewProxy(abm* pThis)
+		GetViewProxy(SharedVariableViewProxyHandle* pThis)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)pThis);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -890,7 +890,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	internal unsafe static CSharedVariableBlockView.delegate_proxy_type
-		GetViewProxyTarget(abm* pThis)
+		GetViewProxyTarget(SharedVariableViewProxyHandle* pThis)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)pThis);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -901,7 +901,7 @@ internal partial class Module1
 	/// Returns null when no control site exists. It throws through AfxThrowInvalidArgException when
 	/// the site has no events helper or no control.
 	/// </summary>
-	internal unsafe static mxwSharedVariableView GetControl(Microsoft.VisualC.MFC.acd* pThis)
+	internal unsafe static mxwSharedVariableView GetControl(Microsoft.VisualC.MFC.SharedVariableViewControlHost* pThis)
 	{
 		mxwSharedVariableView view = null;
 		Microsoft.VisualC.MFC.CWinFormsControlSite* site =
@@ -910,8 +910,8 @@ internal partial class Module1
 		{
 			Microsoft.VisualC.MFC.CWinFormsControlSite* ptr =
 				(Microsoft.VisualC.MFC.CWinFormsControlSite*)((IntPtr)site + SiteControlOffset);
-			Control control = GetEventsHelperTarget((cp*)ptr).m_pControl;
-			if (GetEventsHelper((cp*)ptr) == null || control == null)
+			Control control = GetEventsHelperTarget((EventsHelperHandle*)ptr).m_pControl;
+			if (GetEventsHelper((EventsHelperHandle*)ptr) == null || control == null)
 			{
 				AfxThrowInvalidArgException();
 			}
@@ -976,27 +976,27 @@ internal partial class Module1
 
 	internal static void InitializeGuid3()
 	{
-		hgn = GUID_NULL;
+		SharedVariableBlockViewGuid = GUID_NULL;
 	}
 
 	internal unsafe static CmxProvider* EnsureProvider(CmxFloatingPopupMenu* pThis)
 	{
-		return zwf(0);
+		return GetHostProvider(0);
 	}
 
 	internal unsafe static void RegisterArrayFinalizer1()
 	{
-		_atexit_m((delegate*<void>)(&ufi));
+		_atexit_m((delegate*<void>)(&SharedVariableBlockViewExitHandler1));
 	}
 
 	internal unsafe static void RegisterArrayFinalizer2()
 	{
-		_atexit_m((delegate*<void>)(&ufk));
+		_atexit_m((delegate*<void>)(&SharedVariableBlockViewExitHandler2));
 	}
 
 	internal static void InitializeStaticValue()
 	{
-		hje = ufr();
+		SharedVariableBlockViewMessage = RegisterSharedVariableBlockViewMessage();
 	}
 
 	internal unsafe static void OnSendToAddBlock(
@@ -1007,11 +1007,11 @@ internal partial class Module1
 
 	internal unsafe static void Unmap(std.cr* pThis)
 	{
-		ugw(pThis);
+		CrVectorTidy(pThis);
 	}
 
 	/// <summary>
-	/// If _Val points into this vector, its slot index is saved before growth. ugz may reallocate
+	/// If _Val points into this vector, its slot index is saved before growth. AcwVectorReserve may reallocate
 	/// the array, and the value is then read again from the new block.
 	/// </summary>
 	internal unsafe static void PushBack(std.acw* pThis, acy** _Val)
@@ -1027,7 +1027,7 @@ internal partial class Module1
 		// When last equals end the array is full, and one more slot is reserved first.
 		if ((int)last == *(int*)((IntPtr)pThis + 8))
 		{
-			ugz(pThis, 1u);
+			AcwVectorReserve(pThis, 1u);
 		}
 		acy** source = inside ? (acy**)(index * 4 + *(int*)pThis) : _Val;
 		acy** target = (acy**)(*(int*)((IntPtr)pThis + 4));
@@ -1068,7 +1068,7 @@ internal partial class Module1
 	{
 		if (*(int*)pThis != 0)
 		{
-			zse((std._Container_base0*)pThis);
+			ContainerOrphanAll((std._Container_base0*)pThis);
 			delete((void*)(*(int*)pThis));
 		}
 		*(int*)pThis = 0;

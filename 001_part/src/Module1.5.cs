@@ -188,7 +188,7 @@ internal partial class Module1
 
     internal unsafe static void AcqConstruct(std.adl* _Alval, std.acq* _Pdest, std.acq* _Src)
     {
-        uka(_Alval, _Pdest, _Src);
+        AcqCopyConstruct(_Alval, _Pdest, _Src);
     }
 
     internal static void InitializeGuidHkw()
@@ -197,11 +197,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Saves the shared tool state and reports success (0) no matter what zwo does.
+    /// Saves the shared tool state and reports success (0) no matter what ToolSaveState does.
     /// </summary>
     internal unsafe static int BaseViewerToolSaveState(CmxwBaseViewerTool* self, IniStream* storage)
     {
-        zwo((CmxwTool*)self, storage);
+        ToolSaveState((CmxwTool*)self, storage);
         return 0;
     }
 
@@ -210,7 +210,7 @@ internal partial class Module1
         // Bookmark, item-list and export calls go to the helper at offset 4, while drag and copy
         // calls use offset 56 and Update uses offset 8. These offsets must match the native object
         // layout.
-        return zxa((CewbSharedViewerHelper*)((byte*)self + 4), recursive, includeGroups, data, count);
+        return SharedViewerHelperGetItemList((CewbSharedViewerHelper*)((byte*)self + 4), recursive, includeGroups, data, count);
     }
 
     internal unsafe static int BaseViewerToolGetBookmarkList(CmxwBaseViewerTool* self, ImxwEData** data, uint count)
@@ -220,27 +220,27 @@ internal partial class Module1
 
     internal unsafe static int BaseViewerToolSetBookmarkList(CmxwBaseViewerTool* self, ImxwEData** data, uint count)
     {
-        return zxc((CewbSharedViewerHelper*)((byte*)self + 4), data, count);
+        return SharedViewerHelperSetBookmarkList((CewbSharedViewerHelper*)((byte*)self + 4), data, count);
     }
 
     internal unsafe static int BaseViewerToolToggleBookmark(CmxwBaseViewerTool* self)
     {
-        return zxd((CewbSharedViewerHelper*)((byte*)self + 4));
+        return SharedViewerHelperToggleBookmark((CewbSharedViewerHelper*)((byte*)self + 4));
     }
 
     internal unsafe static int BaseViewerToolGetTransferItems(CmxwBaseViewerTool* self, IUnknown** items, uint count, int x, int y)
     {
-        return zxe((CewbSharedViewerHelper*)((byte*)self + 4), items, count, x, y);
+        return SharedViewerHelperGetTransferItems((CewbSharedViewerHelper*)((byte*)self + 4), items, count, x, y);
     }
 
     internal unsafe static void BaseViewerToolCopyText(CmxwBaseViewerTool* self)
     {
-        zxl((CewbSharedViewerHelper*)((byte*)self + 56));
+        SharedViewerHelperCopyText((CewbSharedViewerHelper*)((byte*)self + 56));
     }
 
     internal unsafe static int BaseViewerToolGetTransferData(CmxwBaseViewerTool* self, std.cr* data, int x, int y)
     {
-        return zxn((CewbSharedViewerHelper*)((byte*)self + 56), data, x, y) ? 1 : 0;
+        return SharedViewerHelperGetTransferData((CewbSharedViewerHelper*)((byte*)self + 56), data, x, y) ? 1 : 0;
     }
 
     /// <summary>
@@ -249,11 +249,11 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int BaseViewerToolUpdate(CmxwBaseViewerTool* self, ImxwUpdateHint* _hint)
     {
-        zwz((CewbSharedViewerHelper*)((byte*)self + 8), _hint);
+        SharedViewerHelperUpdate((CewbSharedViewerHelper*)((byte*)self + 8), _hint);
         uint view = (uint)*(int*)((byte*)self + 144);
         if (view != 0u)
         {
-            unt(view, _hint);
+            ToolViewUpdate(view, _hint);
         }
         return 0;
     }
@@ -261,7 +261,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool BaseViewerToolCanDragItem(CmxwBaseViewerTool* self, ImxwEData* data)
     {
-        return zxi((CewbSharedViewerHelper*)((byte*)self + 56), data);
+        return SharedViewerHelperCanDragItem((CewbSharedViewerHelper*)((byte*)self + 56), data);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -273,30 +273,30 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool BaseViewerToolCanToggleBookmark(CmxwBaseViewerTool* self)
     {
-        return zxh((CewbSharedViewerHelper*)((byte*)self + 56));
+        return SharedViewerHelperCanToggleBookmark((CewbSharedViewerHelper*)((byte*)self + 56));
     }
 
     internal unsafe static int BaseViewerToolGetExportText(CmxwBaseViewerTool* self, char** exportStr)
     {
-        return zxf((CewbSharedViewerHelper*)((byte*)self + 4), exportStr);
+        return SharedViewerHelperGetExportText((CewbSharedViewerHelper*)((byte*)self + 4), exportStr);
     }
 
     internal unsafe static int BaseViewerToolMoveFirstBookmark(CmxwBaseViewerTool* self)
     {
-        zxq((CewbSharedViewerHelper*)((byte*)self + 4));
+        SharedViewerHelperMoveFirstBookmark((CewbSharedViewerHelper*)((byte*)self + 4));
         return 0;
     }
 
     internal unsafe static int BaseViewerToolMoveLastBookmark(CmxwBaseViewerTool* self)
     {
-        zxr((CewbSharedViewerHelper*)((byte*)self + 4));
+        SharedViewerHelperMoveLastBookmark((CewbSharedViewerHelper*)((byte*)self + 4));
         return 0;
     }
 
     internal unsafe static int BaseViewerToolHasNextBookmark(CmxwBaseViewerTool* self)
     {
-        // Inverts zxm's result. Returns 1 when zxm reports false.
-        return ((!zxm((CewbSharedViewerHelper*)((byte*)self + 4))) ? 1 : 0);
+        // Inverts SharedViewerHelperIsLastBookmark's result. Returns 1 when SharedViewerHelperIsLastBookmark reports false.
+        return ((!SharedViewerHelperIsLastBookmark((CewbSharedViewerHelper*)((byte*)self + 4))) ? 1 : 0);
     }
 
     internal unsafe static int BaseViewerToolIsSupported(CmxwBaseViewerTool* self)
@@ -315,12 +315,12 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void BaseViewerToolSetState(CmxwBaseViewerTool* self, byte[] newState)
     {
-        Module1.StateHandleSet((ael*)((byte*)self + 188), newState);
+        Module1.StateHandleSet((ToolStateHandle*)((byte*)self + 188), newState);
     }
 
     internal unsafe static byte[] BaseViewerToolGetState(CmxwBaseViewerTool* self)
     {
-        return Module1.StateHandleGet((ael*)((byte*)self + 188));
+        return Module1.StateHandleGet((ToolStateHandle*)((byte*)self + 188));
     }
 
     /// <summary>
@@ -334,7 +334,7 @@ internal partial class Module1
 
     internal unsafe static void BaseViewerToolModifyInPlace(CmxwBaseViewerTool* self, ImxwEData** data, uint count)
     {
-        zxs((CewbSharedViewerHelper*)((byte*)self + 56), data, count);
+        SharedViewerHelperModifyInPlace((CewbSharedViewerHelper*)((byte*)self + 56), data, count);
     }
 
     /// <summary>
@@ -343,7 +343,7 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal unsafe static ael* StateHandleCreate(ael* self)
+    internal unsafe static ToolStateHandle* StateHandleCreate(ToolStateHandle* self)
     {
         IntPtr pointer = (IntPtr)GCHandle.Alloc(null);
         *(int*)self = (int)pointer.ToPointer();
@@ -352,7 +352,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void StateHandleFree(ael* self)
+    internal unsafe static void StateHandleFree(ToolStateHandle* self)
     {
         // Frees the handle and zeroes the slot. Calling this twice, or calling Get or Set
         // afterwards, is invalid because the slot then holds 0.
@@ -364,7 +364,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static ael* StateHandleSet(ael* self, byte[] t)
+    internal unsafe static ToolStateHandle* StateHandleSet(ToolStateHandle* self, byte[] t)
     {
         IntPtr pointer = new IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)pointer;
@@ -375,7 +375,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static byte[] StateHandleGet(ael* self)
+    internal unsafe static byte[] StateHandleGet(ToolStateHandle* self)
     {
         IntPtr pointer = new IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)pointer;
@@ -384,7 +384,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static byte[] StateHandleGetConst(ael* self)
+    internal unsafe static byte[] StateHandleGetConst(ToolStateHandle* self)
     {
         IntPtr pointer = new IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)pointer;
@@ -398,42 +398,42 @@ internal partial class Module1
 
     internal unsafe static CmxProvider* ItemUIGetDataProvider(CmxItemUITearoff* self)
     {
-        return zwf(0);
+        return GetHostProvider(0);
     }
 
-    internal static void InitializeGuidHoc()
+    internal static void InitializeBaseViewerViewGuid()
     {
-        hoc = GUID_NULL;
+        BaseViewerViewGuid = GUID_NULL;
     }
 
     internal unsafe static void RegisterViewerExitHandler1()
     {
-        _atexit_m((delegate*<void>)(&umo));
+        _atexit_m((delegate*<void>)(&BaseViewerViewExitHandler1));
     }
 
     internal unsafe static void RegisterViewerExitHandler2()
     {
-        _atexit_m((delegate*<void>)(&umq));
+        _atexit_m((delegate*<void>)(&BaseViewerViewExitHandler2));
     }
 
-    internal static void InitializeHoa()
+    internal static void InitializeBaseViewerViewMessage()
     {
-        hoa = Module1.umx();
+        BaseViewerViewMessage = Module1.RegisterBaseViewerViewMessage();
     }
 
     internal unsafe static int BaseViewerViewIsCommandEnabled(CmxwBaseViewerView* self, _mxCmdID* cmd)
     {
-        return ((Module1.zyh((CmxItemUITearoff*)self, cmd) != 0) ? 1 : 0);
+        return ((Module1.ItemUITearoffIsCommandEnabled((CmxItemUITearoff*)self, cmd) != 0) ? 1 : 0);
     }
 
     internal unsafe static int BaseViewerViewIsCommandChecked(CmxwBaseViewerView* self, _mxCmdID* cmd)
     {
-        return ((Module1.zyg((CmxItemUITearoff*)self, cmd) != 0) ? 1 : 0);
+        return ((Module1.ItemUITearoffIsCommandChecked((CmxItemUITearoff*)self, cmd) != 0) ? 1 : 0);
     }
 
     internal unsafe static AFX_MSGMAP* BaseViewerViewGetMessageMap(CmxwBaseViewerView* self)
     {
-        return Module1.unf();
+        return Module1.BaseViewerViewGetThisMessageMap();
     }
 
     internal unsafe static void BaseViewerViewOnFocus(CmxwBaseViewerView* self, CWnd* e)
@@ -456,7 +456,7 @@ internal partial class Module1
 
     internal unsafe static void BaseViewerViewOnEvent(CmxwBaseViewerView* self, object sender, EventArgs empty)
     {
-        Module1.uoa(self);
+        Module1.BaseViewerViewOnEventBase(self);
     }
 
     internal unsafe static void BaseViewerViewOnNotify(CmxwBaseViewerView* self, object sender, EventArgs args)
@@ -475,7 +475,7 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal unsafe static adj* BaseViewerViewProxyCreate(adj* self)
+    internal unsafe static BaseViewerViewProxyHandle* BaseViewerViewProxyCreate(BaseViewerViewProxyHandle* self)
     {
         IntPtr pointer = (IntPtr)GCHandle.Alloc(null);
         *(int*)self = (int)pointer.ToPointer();
@@ -484,7 +484,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void BaseViewerViewProxyFree(adj* self)
+    internal unsafe static void BaseViewerViewProxyFree(BaseViewerViewProxyHandle* self)
     {
         IntPtr pointer = new IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)pointer;
@@ -494,7 +494,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static adj* BaseViewerViewProxySet(adj* self, CmxwBaseViewerView.delegate_proxy_type t)
+    internal unsafe static BaseViewerViewProxyHandle* BaseViewerViewProxySet(BaseViewerViewProxyHandle* self, CmxwBaseViewerView.delegate_proxy_type t)
     {
         IntPtr pointer = new IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)pointer;
@@ -503,7 +503,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static CmxwBaseViewerView.delegate_proxy_type BaseViewerViewProxyGet(adj* self)
+    internal unsafe static CmxwBaseViewerView.delegate_proxy_type BaseViewerViewProxyGet(BaseViewerViewProxyHandle* self)
     {
         IntPtr pointer = new IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)pointer;
@@ -511,7 +511,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static CmxwBaseViewerView.delegate_proxy_type BaseViewerViewProxyGetConst(adj* self)
+    internal unsafe static CmxwBaseViewerView.delegate_proxy_type BaseViewerViewProxyGetConst(BaseViewerViewProxyHandle* self)
     {
         IntPtr pointer = new IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)pointer;
@@ -526,7 +526,7 @@ internal partial class Module1
     {
         if (*(int*)self != 0)
         {
-            zse((std._Container_base0*)self);
+            ContainerOrphanAll((std._Container_base0*)self);
             delete((void*)*(int*)self);
         }
         *(int*)self = 0;
@@ -640,7 +640,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static ImxwLVXDataManager4* DataManagerAutoPtrGet(agb* self)
+    internal unsafe static ImxwLVXDataManager4* DataManagerAutoPtrGet(DataManager4AutoPtr* self)
     {
         return (ImxwLVXDataManager4*)*(int*)self;
     }
@@ -652,7 +652,7 @@ internal partial class Module1
     internal unsafe static cg* CgCopy(std.cr* self, cg* _First, cg* _Last, cg* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag iteratorTag = default(std._Nonscalar_ptr_iterator_tag);
-        return usn(_First, _Last, _Ptr, (std.dy*)((byte*)self + 12), 0, iteratorTag);
+        return CgUninitializedCopy(_First, _Last, _Ptr, (std.dy*)((byte*)self + 12), 0, iteratorTag);
     }
 
     internal unsafe static afj** CopyAfjPointers(std.afc* self, afj** _First, afj** _Last, afj** _Ptr)
@@ -668,7 +668,7 @@ internal partial class Module1
 
     internal unsafe static int ViewerPopupMenuQueryInterface(agg* self, _GUID* iid, void** ppvObject)
     {
-        return Module1.umi((CmxFloatingPopupMenu*)self, iid, ppvObject);
+        return Module1.FloatingPopupMenuQueryInterface((CmxFloatingPopupMenu*)self, iid, ppvObject);
     }
 
     internal unsafe static int ViewerPopupMenuGetItemText(agg* self, uint itemId, char** buf, uint* length)
@@ -678,7 +678,7 @@ internal partial class Module1
 
     internal unsafe static void AexConstruct(std.afm* _Alval, std.aex* _Pdest, std.aex* _Src)
     {
-        uso(_Alval, _Pdest, _Src);
+        AexCopyConstruct(_Alval, _Pdest, _Src);
     }
 
     internal static void InitializeGuidHwd()
@@ -711,7 +711,7 @@ internal partial class Module1
         *(int*)((byte*)self + 148) = num;
     }
 
-    internal unsafe static ImxwContainer2* ContainerAutoPtrGet(agn* self)
+    internal unsafe static ImxwContainer2* ContainerAutoPtrGet(ContainerAutoPtr* self)
     {
         return (ImxwContainer2*)*(int*)self;
     }
@@ -721,70 +721,70 @@ internal partial class Module1
         NIIMCleanup((__MIDL___MIDL_itf_niim_0000_0000_0001*)self);
     }
 
-    internal static void InitializeGuidHyz()
+    internal static void InitializeDataViewToolGuid()
     {
-        hyz = GUID_NULL;
+        DataViewToolGuid = GUID_NULL;
     }
 
     internal unsafe static void RegisterDataViewExitHandler1()
     {
-        _atexit_m((delegate*<void>)(&utl));
+        _atexit_m((delegate*<void>)(&DataViewToolExitHandler1));
     }
 
     internal unsafe static void RegisterDataViewExitHandler2()
     {
-        _atexit_m((delegate*<void>)(&utn));
+        _atexit_m((delegate*<void>)(&DataViewToolExitHandler2));
     }
 
     internal unsafe static int DataViewToolSaveState(CmxwDataViewTool* self, IniStream* storage)
     {
-        zwo((CmxwTool*)self, storage);
+        ToolSaveState((CmxwTool*)self, storage);
         return 0;
     }
 
     internal unsafe static int DataViewToolSaveAllState(CmxwDataViewTool* self, IniStream* storage)
     {
-        zyp((CmxwTool*)self, storage);
+        ToolSaveAllState((CmxwTool*)self, storage);
         return 0;
     }
 
     internal unsafe static int DataViewToolSaveSomeState(CmxwDataViewTool* self, IniStream* storage, __MIDL___MIDL_itf_PluginInterface_0000_0000_0003 options)
     {
-        return zyq((CmxwTool*)self, storage, options);
+        return ToolSaveSomeState((CmxwTool*)self, storage, options);
     }
 
     internal unsafe static int DataViewToolCreateToolViews(CmxwDataViewTool* self, ImxwToolViewsContainer* container, IUnknown* outer, IUnknown** toolViews)
     {
-        ahc* views = uvk(outer, toolViews);
-        // The tool object starts 4 bytes before this interface pointer. That tool is passed to zyv
+        DataViewToolViews* views = CreateDataViewToolViews(outer, toolViews);
+        // The tool object starts 4 bytes before this interface pointer. That tool is passed to ToolViewsInit
         // and also stored at offset 128 of the new views.
         CmxwDataViewTool* tool = (CmxwDataViewTool*)((byte*)self - 4);
-        zyv((CmxwToolViews*)views, (CmxwTool*)tool, container);
+        ToolViewsInit((CmxwToolViews*)views, (CmxwTool*)tool, container);
         *(int*)((byte*)views + 128) = (int)tool;
         return 0;
     }
 
     internal unsafe static void DataViewToolRead(CmxwDataViewTool* self, CmxwInStream* ar)
     {
-        zwp((CmxwTool*)self, ar);
+        ToolRead((CmxwTool*)self, ar);
     }
 
     internal unsafe static void DataViewToolWrite(CmxwDataViewTool* self, CmxwOutStream* ar)
     {
-        zwq((CmxwTool*)self, ar);
+        ToolWrite((CmxwTool*)self, ar);
     }
 
     internal unsafe static int DataViewToolCreateTool(CmxwDataViewTool* self, _GUID id, ImxwETool** newTool)
     {
         // Adjusts back 48 bytes from this interface to the enclosing tool before creating the new
         // tool. The result is always reported as 0.
-        Module1.utt((CmxwDataViewTool*)((byte*)self - 48), id, newTool);
+        Module1.DataViewToolRequestTool((CmxwDataViewTool*)((byte*)self - 48), id, newTool);
         return 0;
     }
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal unsafe static qt* DataViewToolProxyCreate(qt* self)
+    internal unsafe static DataViewToolProxyHandle* DataViewToolProxyCreate(DataViewToolProxyHandle* self)
     {
         IntPtr pointer = (IntPtr)GCHandle.Alloc(null);
         *(int*)self = (int)pointer.ToPointer();
@@ -793,7 +793,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void DataViewToolProxyFree(qt* self)
+    internal unsafe static void DataViewToolProxyFree(DataViewToolProxyHandle* self)
     {
         IntPtr pointer = new IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)pointer;
@@ -803,7 +803,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static qt* DataViewToolProxySet(qt* self, CmxwDataViewTool.delegate_proxy_type t)
+    internal unsafe static DataViewToolProxyHandle* DataViewToolProxySet(DataViewToolProxyHandle* self, CmxwDataViewTool.delegate_proxy_type t)
     {
         IntPtr pointer = new IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)pointer;
@@ -812,7 +812,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static CmxwDataViewTool.delegate_proxy_type DataViewToolProxyGet(qt* self)
+    internal unsafe static CmxwDataViewTool.delegate_proxy_type DataViewToolProxyGet(DataViewToolProxyHandle* self)
     {
         IntPtr pointer = new IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)pointer;
@@ -820,7 +820,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static CmxwDataViewTool.delegate_proxy_type DataViewToolProxyGetConst(qt* self)
+    internal unsafe static CmxwDataViewTool.delegate_proxy_type DataViewToolProxyGetConst(DataViewToolProxyHandle* self)
     {
         IntPtr pointer = new IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)pointer;
@@ -910,7 +910,7 @@ internal partial class Module1
     /// <summary>
     /// Clears the two slots at offsets 132 and 104 and nothing else.
     /// </summary>
-    internal unsafe static void ToolViewsReset(ahc* self)
+    internal unsafe static void ToolViewsReset(DataViewToolViews* self)
     {
         *(int*)((byte*)self + 132) = 0;
         *(int*)((byte*)self + 104) = 0;
@@ -943,39 +943,39 @@ internal partial class Module1
         *(short*)text = 0;
     }
 
-    internal static void InitializeGuidIep()
+    internal static void InitializeDataViewToolViewGuid()
     {
-        iep = GUID_NULL;
+        DataViewToolViewGuid = GUID_NULL;
     }
 
     internal unsafe static void RegisterToolViewExitHandler1()
     {
-        _atexit_m((delegate*<void>)(&uyp));
+        _atexit_m((delegate*<void>)(&DataViewToolViewExitHandler1));
     }
 
     internal unsafe static void RegisterToolViewExitHandler2()
     {
-        _atexit_m((delegate*<void>)(&uyr));
+        _atexit_m((delegate*<void>)(&DataViewToolViewExitHandler2));
     }
 
-    internal static void InitializeIej()
+    internal static void InitializeDataViewToolViewMessage()
     {
-        iej = Module1.uyy();
+        DataViewToolViewMessage = Module1.RegisterDataViewToolViewMessage();
     }
 
     internal unsafe static int DataViewToolViewIsCommandEnabled(CmxwDataViewToolView* self, _mxCmdID* cmd)
     {
-        return ((Module1.zyh((CmxItemUITearoff*)self, cmd) != 0) ? 1 : 0);
+        return ((Module1.ItemUITearoffIsCommandEnabled((CmxItemUITearoff*)self, cmd) != 0) ? 1 : 0);
     }
 
     internal unsafe static int DataViewToolViewIsCommandChecked(CmxwDataViewToolView* self, _mxCmdID* cmd)
     {
-        return ((Module1.zyg((CmxItemUITearoff*)self, cmd) != 0) ? 1 : 0);
+        return ((Module1.ItemUITearoffIsCommandChecked((CmxItemUITearoff*)self, cmd) != 0) ? 1 : 0);
     }
 
     internal unsafe static AFX_MSGMAP* DataViewToolViewGetMessageMap(CmxwDataViewToolView* self)
     {
-        return Module1.uzg();
+        return Module1.DataViewToolViewGetThisMessageMap();
     }
 
     /// <summary>
@@ -993,7 +993,7 @@ internal partial class Module1
 
     internal unsafe static int DataViewToolViewOnCreate(CmxwDataViewToolView* self, tagCREATESTRUCTW* cs)
     {
-        return zut((CWnd*)self);
+        return WndOnCreate((CWnd*)self);
     }
 
     internal unsafe static void DataViewToolViewOnFocus(CmxwDataViewToolView* self, CWnd* e)
@@ -1002,7 +1002,7 @@ internal partial class Module1
 
     internal unsafe static void DataViewToolViewOnInitialUpdate(CmxwDataViewToolView* self)
     {
-        zus((CWnd*)self);
+        WndOnDestroy((CWnd*)self);
     }
 
     internal unsafe static void DataViewToolViewRefresh(CmxwDataViewToolView* self)
@@ -1021,7 +1021,7 @@ internal partial class Module1
     internal unsafe static void DataViewToolViewDelete(CmxwDataViewToolView* self)
     {
         // The enclosing view starts 116 bytes before this interface pointer.
-        uzx((CmxwDataViewToolView*)((byte*)self - 116));
+        DataViewToolViewDeletingDestroy((CmxwDataViewToolView*)((byte*)self - 116));
     }
 
     internal unsafe static void DataViewToolViewNotifyReason(CmxwDataViewToolView* self, __MIDL___MIDL_itf_PluginInterface_0000_0000_0004 reason)
@@ -1043,7 +1043,7 @@ internal partial class Module1
     {
         if (*(int*)self != 0)
         {
-            zse((std._Container_base0*)self);
+            ContainerOrphanAll((std._Container_base0*)self);
             delete((void*)*(int*)self);
         }
         *(int*)self = 0;

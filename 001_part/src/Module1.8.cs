@@ -22,48 +22,48 @@ internal unsafe partial class Module1
     /// <summary>
     /// Clears words 33 and 26. Nothing else in the object is touched.
     /// </summary>
-    internal static void xhp(axn* d)
+    internal static void DesignerToolViewsReset(DesignerToolViews* d)
     {
         *((int*)d + 33) = 0;
         *((int*)d + 26) = 0;
     }
 
-    internal static void xjr() => mla = GUID_NULL;
+    internal static void InitializeDesignerToolViewGuid() => DesignerToolViewGuid = GUID_NULL;
 
-    internal static void xjw() => _atexit_m((delegate*<void>)&xjx);
+    internal static void RegisterDesignerToolViewExitHandler1() => _atexit_m((delegate*<void>)&DesignerToolViewExitHandler1);
 
-    internal static void xjy() => _atexit_m((delegate*<void>)&xjz);
+    internal static void RegisterDesignerToolViewExitHandler2() => _atexit_m((delegate*<void>)&DesignerToolViewExitHandler2);
 
-    internal static void xka() => mkk = xkg();
+    internal static void InitializeDesignerToolViewMessage() => DesignerToolViewMessage = RegisterDesignerToolViewMessage();
 
-    internal static AFX_MSGMAP* xkn(CmxwDesignerToolView* d) => xko();
+    internal static AFX_MSGMAP* DesignerToolViewGetMessageMap(CmxwDesignerToolView* d) => DesignerToolViewGetThisMessageMap();
 
-    internal static void xkr(ayf* d) => zuu((CWnd*)d);
+    internal static void DestroyDesignerControlHost(DesignerViewControlHost* d) => WinFormsControlDestroy((CWnd*)d);
 
-    internal static int xkv(CmxwDesignerToolView* d, CDC* _dc) => 1;
+    internal static int DesignerToolViewOnEraseBackground(CmxwDesignerToolView* d, CDC* _dc) => 1;
 
-    internal static void xkw(CmxwDesignerToolView* d, uint nType, int cx, int cy) => xla(d);
+    internal static void DesignerToolViewOnSize(CmxwDesignerToolView* d, uint nType, int cx, int cy) => DesignerToolViewFitControl(d);
 
     /// <summary>
     /// The hosted designer gets keyboard focus first, and DoSelect runs after that.
     /// </summary>
-    internal static void xky(CmxwDesignerToolView* d, CWnd* e)
+    internal static void DesignerToolViewOnFocus(CmxwDesignerToolView* d, CWnd* e)
     {
         CmxwDesignerToolView* _local = (CmxwDesignerToolView*)((byte*)d + 180L);
-        ((Control)xpd((ayf*)_local)).Focus();
-        xpd((ayf*)_local).DoSelect();
+        ((Control)GetDesignerView((DesignerViewControlHost*)_local)).Focus();
+        GetDesignerView((DesignerViewControlHost*)_local).DoSelect();
     }
 
-    internal static int xlc(CmxwDesignerToolView* d)
+    internal static int DesignerToolViewGetStatus(CmxwDesignerToolView* d)
     {
         // d is the view's tool-view interface, 116 bytes into the view, so the control at offset
         // 64 here is the one the other handlers read at offset 180 of the view. It always
         // returns 0.
-        xpd((ayf*)((byte*)d + 64L)).ValidateState();
+        GetDesignerView((DesignerViewControlHost*)((byte*)d + 64L)).ValidateState();
         return 0;
     }
 
-    internal static void xld(CmxwDesignerToolView* d, __MIDL___MIDL_itf_PluginInterface_0000_0000_0004 reason)
+    internal static void DesignerToolViewNotifyReason(CmxwDesignerToolView* d, __MIDL___MIDL_itf_PluginInterface_0000_0000_0004 reason)
     {
     }
 
@@ -72,15 +72,15 @@ internal unsafe partial class Module1
     /// GlobalInvoke. Each one throws if the designer site exists without a control, and returns
     /// from a null reference if there is no site.
     /// </summary>
-    internal static void xlg(CmxwDesignerToolView* d) => xpd((ayf*)((byte*)d + 180L)).GlobalInvoke((CommandID)StandardCommands.Cut);
+    internal static void DesignerToolViewOnEditCut(CmxwDesignerToolView* d) => GetDesignerView((DesignerViewControlHost*)((byte*)d + 180L)).GlobalInvoke((CommandID)StandardCommands.Cut);
 
-    internal static void xlh(CmxwDesignerToolView* d) => xpd((ayf*)((byte*)d + 180L)).GlobalInvoke((CommandID)StandardCommands.Copy);
+    internal static void DesignerToolViewOnEditCopy(CmxwDesignerToolView* d) => GetDesignerView((DesignerViewControlHost*)((byte*)d + 180L)).GlobalInvoke((CommandID)StandardCommands.Copy);
 
-    internal static void xli(CmxwDesignerToolView* d) => xpd((ayf*)((byte*)d + 180L)).GlobalInvoke((CommandID)StandardCommands.Paste);
+    internal static void DesignerToolViewOnEditPaste(CmxwDesignerToolView* d) => GetDesignerView((DesignerViewControlHost*)((byte*)d + 180L)).GlobalInvoke((CommandID)StandardCommands.Paste);
 
-    internal static void xlj(CmxwDesignerToolView* d) => xpd((ayf*)((byte*)d + 180L)).GlobalInvoke((CommandID)StandardCommands.SelectAll);
+    internal static void DesignerToolViewOnEditSelectAll(CmxwDesignerToolView* d) => GetDesignerView((DesignerViewControlHost*)((byte*)d + 180L)).GlobalInvoke((CommandID)StandardCommands.SelectAll);
 
-    internal static void xlk(CmxwDesignerToolView* d) => xpd((ayf*)((byte*)d + 180L)).GlobalInvoke((CommandID)StandardCommands.Delete);
+    internal static void DesignerToolViewOnEditDelete(CmxwDesignerToolView* d) => GetDesignerView((DesignerViewControlHost*)((byte*)d + 180L)).GlobalInvoke((CommandID)StandardCommands.Delete);
 
     internal static void xlm(CmxwDesignerToolView* d, object sender, EventArgs empty)
     {
@@ -90,20 +90,20 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static DesignerView xlt(CmxwDesignerToolView* d) => xpd((ayf*)((byte*)d + 180L));
+    internal static DesignerView DesignerToolViewGetDesignerView(CmxwDesignerToolView* d) => GetDesignerView((DesignerViewControlHost*)((byte*)d + 180L));
 
     /// <summary>
     /// Two entries are compared by their first word only.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool xmf(ayp* d, ayp* _Right) => *(int*)d != *(int*)_Right;
+    internal static bool AypIteratorNotEqual(ayp* d, ayp* _Right) => *(int*)d != *(int*)_Right;
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static axm* xmi(axm* d)
+    internal static DesignerToolViewProxyHandle* DesignerToolViewProxyCreate(DesignerToolViewProxyHandle* d)
     {
         // Allocates a normal GCHandle with no target and keeps its IntPtr as a 32-bit int in the
-        // first word. This only holds where pointers are 4 bytes. xmj must free it later or the
+        // first word. This only holds where pointers are 4 bytes. DesignerToolViewProxyFree must free it later or the
         // handle leaks.
         int num = GCHandle.ToIntPtr(GCHandle.Alloc((object)null)).ToInt32();
         *(int*)d = num;
@@ -112,7 +112,7 @@ internal unsafe partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static void xmj(axm* d)
+    internal static void DesignerToolViewProxyFree(DesignerToolViewProxyHandle* d)
     {
         // Frees the handle, then zeroes the slot so the stale value is not reused. Calling this
         // again with the zeroed slot would fail in FromIntPtr.
@@ -123,7 +123,7 @@ internal unsafe partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static axm* xmk(axm* d, CmxwDesignerToolView.delegate_proxy_type t)
+    internal static DesignerToolViewProxyHandle* DesignerToolViewProxySet(DesignerToolViewProxyHandle* d, CmxwDesignerToolView.delegate_proxy_type t)
     {
         // Swaps the target in place. The handle itself stays the same, so callers holding the slot
         // see the new delegate proxy.
@@ -133,15 +133,15 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static CmxwDesignerToolView.delegate_proxy_type xml(axm* d)
+    internal static CmxwDesignerToolView.delegate_proxy_type xml(DesignerToolViewProxyHandle* d)
     {
-        // Returns null until xmk has stored a target.
+        // Returns null until DesignerToolViewProxySet has stored a target.
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)d));
         return (CmxwDesignerToolView.delegate_proxy_type)handle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static CmxwDesignerToolView.delegate_proxy_type xmm(axm* d)
+    internal static CmxwDesignerToolView.delegate_proxy_type DesignerToolViewProxyGetConst(DesignerToolViewProxyHandle* d)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)d));
         return (CmxwDesignerToolView.delegate_proxy_type)handle.Target;
@@ -151,11 +151,11 @@ internal unsafe partial class Module1
     /// Releases the buffer only when the first word is nonzero, but always clears all three words.
     /// A second call therefore finds an empty buffer and does nothing.
     /// </summary>
-    internal static void xmn(ayh* d)
+    internal static void AyhVectorTidy(ayh* d)
     {
         if (*(int*)d != 0)
         {
-            zse((_Container_base0*)d);
+            ContainerOrphanAll((_Container_base0*)d);
             delete(*(int*)d);
         }
         *(int*)d = 0;
@@ -163,55 +163,55 @@ internal unsafe partial class Module1
         *((int*)d + 2) = 0;
     }
 
-    internal static void xmo(ays* d, ayo** _Ptr, uint __unnamed001) => delete((void*)_Ptr);
+    internal static void AyoDeallocate(ays* d, ayo** _Ptr, uint __unnamed001) => delete((void*)_Ptr);
 
-    internal static void xmp(ayv* d) => delete(*((int*)d + 1));
+    internal static void AyvFreeHead(ayv* d) => delete(*((int*)d + 1));
 
-    internal static aye* xmq(ayu._Node* _Pnode) => (aye*)((byte*)_Pnode + 16L);
+    internal static aye* AyuNodeValue(ayu._Node* _Pnode) => (aye*)((byte*)_Pnode + 16L);
 
-    internal static void xmr(ayx* d) => delete(*((int*)d + 1));
+    internal static void AyxFreeHead(ayx* d) => delete(*((int*)d + 1));
 
-    internal static ayu._Node** xmv(ayu._Node* _Pnode) => (ayu._Node**)(void*)_Pnode;
+    internal static ayu._Node** AyuNodeLeft(ayu._Node* _Pnode) => (ayu._Node**)(void*)_Pnode;
 
-    internal static void xmw(azb* d, ayu._Node* _Ptr, uint __unnamed001) => delete((void*)_Ptr);
+    internal static void AyuNodeDeallocate(azb* d, ayu._Node* _Ptr, uint __unnamed001) => delete((void*)_Ptr);
 
-    internal static void xna(azc* d, ayy._Node* _Ptr, uint __unnamed001) => delete((void*)_Ptr);
+    internal static void AyyNodeDeallocate(azc* d, ayy._Node* _Ptr, uint __unnamed001) => delete((void*)_Ptr);
 
-    internal static ayu._Node** xnc(ayj* d) => (ayu._Node**)(*((int*)d + 1) + 4);
+    internal static ayu._Node** AyuTreeRoot(ayj* d) => (ayu._Node**)(*((int*)d + 1) + 4);
 
-    internal static sbyte* xnd(ayu._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 72L);
+    internal static sbyte* AyuNodeColor(ayu._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 72L);
 
-    internal static sbyte* xne(ayu._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 73L);
+    internal static sbyte* AyuNodeIsNil(ayu._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 73L);
 
-    internal static ayu._Node** xnf(ayu._Node* _Pnode) => (ayu._Node**)((byte*)_Pnode + 4L);
+    internal static ayu._Node** AyuNodeParent(ayu._Node* _Pnode) => (ayu._Node**)((byte*)_Pnode + 4L);
 
-    internal static ayu._Node** xng(ayu._Node* _Pnode) => (ayu._Node**)((byte*)_Pnode + 8L);
+    internal static ayu._Node** AyuNodeRight(ayu._Node* _Pnode) => (ayu._Node**)((byte*)_Pnode + 8L);
 
-    internal static ayy._Node** xnj(ayl* d) => (ayy._Node**)(*((int*)d + 1) + 4);
+    internal static ayy._Node** AyyTreeRoot(ayl* d) => (ayy._Node**)(*((int*)d + 1) + 4);
 
-    internal static sbyte* xnk(ayy._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 80L);
+    internal static sbyte* AyyNodeColor(ayy._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 80L);
 
-    internal static sbyte* xnl(ayy._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 81L);
+    internal static sbyte* AyyNodeIsNil(ayy._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 81L);
 
-    internal static ayy._Node** xnm(ayy._Node* _Pnode) => (ayy._Node**)(void*)_Pnode;
+    internal static ayy._Node** AyyNodeLeft(ayy._Node* _Pnode) => (ayy._Node**)(void*)_Pnode;
 
-    internal static ayy._Node** xnn(ayy._Node* _Pnode) => (ayy._Node**)((byte*)_Pnode + 4L);
+    internal static ayy._Node** AyyNodeParent(ayy._Node* _Pnode) => (ayy._Node**)((byte*)_Pnode + 4L);
 
-    internal static ayy._Node** xno(ayy._Node* _Pnode) => (ayy._Node**)((byte*)_Pnode + 8L);
+    internal static ayy._Node** AyyNodeRight(ayy._Node* _Pnode) => (ayy._Node**)((byte*)_Pnode + 8L);
 
     /// <summary>
     /// Deletes a tree without rebalancing. A byte at offset 81 that is nonzero marks the sentinel,
     /// so an empty tree returns at once. The child at offset 8 is freed recursively, and the loop
     /// walks the pointer at offset 0. Recursion depth follows one side of the tree only.
     /// </summary>
-    internal static void xnt(ayl* d, ayy._Node* _Rootnode)
+    internal static void AyyTreeErase(ayl* d, ayy._Node* _Rootnode)
     {
         ayy._Node* nodePtr1 = _Rootnode;
         if (*((byte*)_Rootnode + 81L) != 0)
             return;
         do
         {
-            xnt(d, *(ayy._Node**)((byte*)nodePtr1 + 8L));
+            AyyTreeErase(d, *(ayy._Node**)((byte*)nodePtr1 + 8L));
             // The next node is read before the current one is deleted, because the read would
             // touch freed memory afterwards.
             nodePtr1 = *(ayy._Node**)nodePtr1;
@@ -221,20 +221,20 @@ internal unsafe partial class Module1
         while (*((byte*)nodePtr1 + 81L) == 0);
     }
 
-    internal static DesignerView xoa(ayf* d) => xpd(d);
+    internal static DesignerView ToDesignerView(DesignerViewControlHost* d) => GetDesignerView(d);
 
     /// <summary>
     /// Moves pointer elements from _First up to _Last into _Ptr and returns the end of the written
     /// range. The byte count is rounded down to whole 4-byte pointers, so 12 bytes moves 3 elements
     /// and returns _Ptr + 12 bytes. memmove allows overlapping ranges.
     /// </summary>
-    internal static ayo** xok(ayh* d, ayo** _First, ayo** _Last, ayo** _Ptr)
+    internal static ayo** CopyAyoPointers(ayh* d, ayo** _First, ayo** _Last, ayo** _Ptr)
     {
         uint count = (uint)(((byte*)_Last - (byte*)_First) >> 2 << 2);
         return (ayo**)((byte*)memmove((void*)_Ptr, (void*)_First, count) + count);
     }
 
-    internal static aye* xom(aye* _Val) => _Val;
+    internal static aye* AyeUnchecked(aye* _Val) => _Val;
 
     internal static int xox(azl* d, uint e, char** h, uint* i) => 0;
 
@@ -243,7 +243,7 @@ internal unsafe partial class Module1
     /// without throwing. With a site but no control it throws through AfxThrowInvalidArgException.
     /// The cast throws InvalidCastException if the site holds some other Control type.
     /// </summary>
-    internal static DesignerView xpd(ayf* d)
+    internal static DesignerView GetDesignerView(DesignerViewControlHost* d)
     {
         Control proxy;
         if (*((int*)d + 27) != 0)
@@ -251,10 +251,10 @@ internal unsafe partial class Module1
             // The control site sits 240 bytes past the address stored in word 27, not at that
             // address itself.
             CWinFormsControlSite* cwinFormsControlSitePtr = (CWinFormsControlSite*)(*((int*)d + 27) + 240);
-            proxy = GetEventsHelperTarget((cp*)cwinFormsControlSitePtr).m_pControl;
+            proxy = GetEventsHelperTarget((EventsHelperHandle*)cwinFormsControlSitePtr).m_pControl;
             // The site and its control are both checked after the read, so a half-built site fails
             // loudly instead of returning null.
-            if (GetEventsHelper((cp*)cwinFormsControlSitePtr) == null || proxy == null)
+            if (GetEventsHelper((EventsHelperHandle*)cwinFormsControlSitePtr) == null || proxy == null)
                 AfxThrowInvalidArgException();
         }
         else
@@ -262,60 +262,60 @@ internal unsafe partial class Module1
         return (DesignerView)proxy;
     }
 
-    internal static void xpk(ayt* _Alval, aye* _Pdest, aye* _Src) => xpm(_Alval, _Pdest, _Src);
+    internal static void AyeConstruct(ayt* _Alval, aye* _Pdest, aye* _Src) => AyeCopyConstruct(_Alval, _Pdest, _Src);
 
-    internal static void xpo() => mpy = GUID_NULL;
+    internal static void InitializePropertiesToolGuid() => PropertiesToolGuid = GUID_NULL;
 
-    internal static void xpt() => _atexit_m((delegate*<void>)&xpu);
+    internal static void RegisterPropertiesToolExitHandler() => _atexit_m((delegate*<void>)&PropertiesToolExitHandler1);
 
-    internal static int xpz(CmxwPropertiesTool* d)
+    internal static int PropertiesToolFinalRelease(CmxwPropertiesTool* d)
     {
-        zwn((CmxwTool*)d);
+        ToolFinalRelease((CmxwTool*)d);
         return 0;
     }
 
-    internal static int xqa(CmxwPropertiesTool* d, IniStream* storage)
+    internal static int PropertiesToolSaveState(CmxwPropertiesTool* d, IniStream* storage)
     {
-        zwo((CmxwTool*)d, storage);
+        ToolSaveState((CmxwTool*)d, storage);
         return 0;
     }
 
-    internal static int xqb(CmxwPropertiesTool* d, IniStream* storage)
+    internal static int PropertiesToolSaveAllState(CmxwPropertiesTool* d, IniStream* storage)
     {
-        zyp((CmxwTool*)d, storage);
+        ToolSaveAllState((CmxwTool*)d, storage);
         return 0;
     }
 
     /// <summary>
     /// The tool pointer is d moved back 4 bytes. It is recorded in word 32 of the views object
-    /// after zyv has set up the views.
+    /// after ToolViewsInit has set up the views.
     /// </summary>
-    internal static int xqc(
+    internal static int PropertiesToolCreateToolViews(
         CmxwPropertiesTool* d,
         ImxwToolViewsContainer* container,
         IUnknown* outer,
         IUnknown** toolViews)
     {
-        azm* viewsPtr = xqo(outer, toolViews);
-        // Goes back 4 bytes from d to reach the CmxwPropertiesTool that zyv and word 32 expect.
+        PropertiesToolViews* viewsPtr = CreatePropertiesToolViews(outer, toolViews);
+        // Goes back 4 bytes from d to reach the CmxwPropertiesTool that ToolViewsInit and word 32 expect.
         CmxwPropertiesTool* toolPtr = (CmxwPropertiesTool*)((byte*)d - 4L);
-        zyv((CmxwToolViews*)viewsPtr, (CmxwTool*)toolPtr, container);
+        ToolViewsInit((CmxwToolViews*)viewsPtr, (CmxwTool*)toolPtr, container);
         *((int*)viewsPtr + 32) = (int)toolPtr;
         return 0;
     }
 
-    internal static void xqd(CmxwPropertiesTool* d, CmxwInStream* ar) => zwp((CmxwTool*)d, ar);
+    internal static void PropertiesToolRead(CmxwPropertiesTool* d, CmxwInStream* ar) => ToolRead((CmxwTool*)d, ar);
 
-    internal static void xqe(CmxwPropertiesTool* d, CmxwOutStream* ar) => zwq((CmxwTool*)d, ar);
+    internal static void PropertiesToolWrite(CmxwPropertiesTool* d, CmxwOutStream* ar) => ToolWrite((CmxwTool*)d, ar);
 
     internal static int xqg(CmxwPropertiesTool* d) => 1;
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static qu* xqj(qu* d)
+    internal static PropertiesToolProxyHandle* PropertiesToolProxyCreate(PropertiesToolProxyHandle* d)
     {
-        // Same handle lifecycle as xmi: allocate with a null target, set it with xql, and free it
-        // once with xqk.
+        // Same handle lifecycle as DesignerToolViewProxyCreate: allocate with a null target, set it with PropertiesToolProxySet, and free it
+        // once with PropertiesToolProxyFree.
         int num = GCHandle.ToIntPtr(GCHandle.Alloc((object)null)).ToInt32();
         *(int*)d = num;
         return d;
@@ -323,7 +323,7 @@ internal unsafe partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static void xqk(qu* d)
+    internal static void PropertiesToolProxyFree(PropertiesToolProxyHandle* d)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)d));
         handle.Free();
@@ -332,7 +332,7 @@ internal unsafe partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static qu* xql(qu* d, CmxwPropertiesTool.delegate_proxy_type t)
+    internal static PropertiesToolProxyHandle* PropertiesToolProxySet(PropertiesToolProxyHandle* d, CmxwPropertiesTool.delegate_proxy_type t)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)d));
         handle.Target = (object)t;
@@ -340,86 +340,86 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static CmxwPropertiesTool.delegate_proxy_type xqm(qu* d)
+    internal static CmxwPropertiesTool.delegate_proxy_type PropertiesToolProxyGet(PropertiesToolProxyHandle* d)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)d));
         return (CmxwPropertiesTool.delegate_proxy_type)handle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static CmxwPropertiesTool.delegate_proxy_type xqn(qu* d)
+    internal static CmxwPropertiesTool.delegate_proxy_type PropertiesToolProxyGetConst(PropertiesToolProxyHandle* d)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)d));
         return (CmxwPropertiesTool.delegate_proxy_type)handle.Target;
     }
 
     /// <summary>
-    /// Clears the same two words as xhp.
+    /// Clears the same two words as DesignerToolViewsReset.
     /// </summary>
-    internal static void xqq(azm* d)
+    internal static void PropertiesToolViewsReset(PropertiesToolViews* d)
     {
         *((int*)d + 33) = 0;
         *((int*)d + 26) = 0;
     }
 
-    internal static void xsr() => muh = GUID_NULL;
+    internal static void InitializePropertiesToolViewGuid() => PropertiesToolViewGuid = GUID_NULL;
 
-    internal static void xsw() => _atexit_m((delegate*<void>)&xsx);
+    internal static void RegisterPropertiesToolViewExitHandler1() => _atexit_m((delegate*<void>)&PropertiesToolViewExitHandler1);
 
-    internal static void xsy() => _atexit_m((delegate*<void>)&xsz);
-
-    /// <summary>
-    /// Turns any nonzero result from zyh into exactly 1.
-    /// </summary>
-    internal static int xtg(CmxwPropertiesToolView* d, _mxCmdID* cmd) => zyh((CmxItemUITearoff*)d, cmd) == 0 ? 0 : 1;
+    internal static void RegisterPropertiesToolViewExitHandler2() => _atexit_m((delegate*<void>)&PropertiesToolViewExitHandler2);
 
     /// <summary>
-    /// Turns any nonzero result from zyg into exactly 1.
+    /// Turns any nonzero result from ItemUITearoffIsCommandEnabled into exactly 1.
     /// </summary>
-    internal static int xth(CmxwPropertiesToolView* d, _mxCmdID* cmd) => zyg((CmxItemUITearoff*)d, cmd) == 0 ? 0 : 1;
-
-    internal static AFX_MSGMAP* xtl(CmxwPropertiesToolView* d) => xtm();
-
-    internal static void xtp(azu* d) => zuu((CWnd*)d);
-
-    internal static int xtt(CmxwPropertiesToolView* d, CDC* _dc) => 1;
-
-    internal static void xtu(CmxwPropertiesToolView* d, uint nType, int cx, int cy) => xty(d);
-
-    internal static void xtw(CmxwPropertiesToolView* d, CWnd* e) => ((Control)xwb((azu*)((byte*)d + 172L))).Focus();
+    internal static int PropertiesToolViewIsCommandEnabled(CmxwPropertiesToolView* d, _mxCmdID* cmd) => ItemUITearoffIsCommandEnabled((CmxItemUITearoff*)d, cmd) == 0 ? 0 : 1;
 
     /// <summary>
-    /// Drag-drop is revoked on the window handle in word 8 before zus runs.
+    /// Turns any nonzero result from ItemUITearoffIsCommandChecked into exactly 1.
     /// </summary>
-    internal static void xtx(CmxwPropertiesToolView* d)
+    internal static int PropertiesToolViewIsCommandChecked(CmxwPropertiesToolView* d, _mxCmdID* cmd) => ItemUITearoffIsCommandChecked((CmxItemUITearoff*)d, cmd) == 0 ? 0 : 1;
+
+    internal static AFX_MSGMAP* PropertiesToolViewGetMessageMap(CmxwPropertiesToolView* d) => PropertiesToolViewGetThisMessageMap();
+
+    internal static void DestroyPropertyViewControlHost(PropertyViewControlHost* d) => WinFormsControlDestroy((CWnd*)d);
+
+    internal static int PropertiesToolViewOnEraseBackground(CmxwPropertiesToolView* d, CDC* _dc) => 1;
+
+    internal static void PropertiesToolViewOnSize(CmxwPropertiesToolView* d, uint nType, int cx, int cy) => PropertiesToolViewFitControl(d);
+
+    internal static void PropertiesToolViewOnFocus(CmxwPropertiesToolView* d, CWnd* e) => ((Control)GetPropertyView((PropertyViewControlHost*)((byte*)d + 172L))).Focus();
+
+    /// <summary>
+    /// Drag-drop is revoked on the window handle in word 8 before WndOnDestroy runs.
+    /// </summary>
+    internal static void PropertiesToolViewOnDestroy(CmxwPropertiesToolView* d)
     {
         RevokeDragDrop(*((int*)d + 8));
-        zus((CWnd*)d);
+        WndOnDestroy((CWnd*)d);
     }
 
-    internal static void xua(CmxwPropertiesToolView* d)
+    internal static void PropertiesToolViewRefresh(CmxwPropertiesToolView* d)
     {
     }
 
-    internal static void xub(
+    internal static void PropertiesToolViewNotify(
         CmxwPropertiesToolView* d,
         __MIDL___MIDL_itf_PluginInterface_0000_0000_0004 why)
     {
     }
 
-    internal static int xuc(CmxwPropertiesToolView* d) => 0;
+    internal static int PropertiesToolViewGetStatus(CmxwPropertiesToolView* d) => 0;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool xuh(baf* d, baf* _Right) => *(int*)d != *(int*)_Right;
+    internal static bool BafIteratorNotEqual(baf* d, baf* _Right) => *(int*)d != *(int*)_Right;
 
     /// <summary>
-    /// Same release-and-clear as xmn, so calling it again is harmless.
+    /// Same release-and-clear as AyhVectorTidy, so calling it again is harmless.
     /// </summary>
-    internal static void xuj(azw* d)
+    internal static void AzwVectorTidy(azw* d)
     {
         if (*(int*)d != 0)
         {
-            zse((_Container_base0*)d);
+            ContainerOrphanAll((_Container_base0*)d);
             delete(*(int*)d);
         }
         *(int*)d = 0;
@@ -427,53 +427,53 @@ internal unsafe partial class Module1
         *((int*)d + 2) = 0;
     }
 
-    internal static void xuk(bah* d, bae** _Ptr, uint __unnamed001) => delete((void*)_Ptr);
+    internal static void BaeDeallocate(bah* d, bae** _Ptr, uint __unnamed001) => delete((void*)_Ptr);
 
-    internal static void xul(bak* d) => delete(*((int*)d + 1));
+    internal static void BakFreeHead(bak* d) => delete(*((int*)d + 1));
 
-    internal static bac* xum(baj._Node* _Pnode) => (bac*)((byte*)_Pnode + 16L);
+    internal static bac* BajNodeValue(baj._Node* _Pnode) => (bac*)((byte*)_Pnode + 16L);
 
-    internal static void xun(bam* d) => delete(*((int*)d + 1));
+    internal static void BamFreeHead(bam* d) => delete(*((int*)d + 1));
 
-    internal static baj._Node** xur(baj._Node* _Pnode) => (baj._Node**)(void*)_Pnode;
+    internal static baj._Node** BajNodeLeft(baj._Node* _Pnode) => (baj._Node**)(void*)_Pnode;
 
-    internal static void xus(baq* d, baj._Node* _Ptr, uint __unnamed001) => delete((void*)_Ptr);
+    internal static void BajNodeDeallocate(baq* d, baj._Node* _Ptr, uint __unnamed001) => delete((void*)_Ptr);
 
-    internal static void xuw(bar* d, ban._Node* _Ptr, uint __unnamed001) => delete((void*)_Ptr);
+    internal static void BanNodeDeallocate(bar* d, ban._Node* _Ptr, uint __unnamed001) => delete((void*)_Ptr);
 
-    internal static baj._Node** xuy(azy* d) => (baj._Node**)(*((int*)d + 1) + 4);
+    internal static baj._Node** BajTreeRoot(azy* d) => (baj._Node**)(*((int*)d + 1) + 4);
 
-    internal static sbyte* xuz(baj._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 72L);
+    internal static sbyte* BajNodeColor(baj._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 72L);
 
-    internal static sbyte* xva(baj._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 73L);
+    internal static sbyte* BajNodeIsNil(baj._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 73L);
 
-    internal static baj._Node** xvb(baj._Node* _Pnode) => (baj._Node**)((byte*)_Pnode + 4L);
+    internal static baj._Node** BajNodeParent(baj._Node* _Pnode) => (baj._Node**)((byte*)_Pnode + 4L);
 
-    internal static baj._Node** xvc(baj._Node* _Pnode) => (baj._Node**)((byte*)_Pnode + 8L);
+    internal static baj._Node** BajNodeRight(baj._Node* _Pnode) => (baj._Node**)((byte*)_Pnode + 8L);
 
-    internal static ban._Node** xvf(baa* d) => (ban._Node**)(*((int*)d + 1) + 4);
+    internal static ban._Node** BanTreeRoot(baa* d) => (ban._Node**)(*((int*)d + 1) + 4);
 
-    internal static sbyte* xvg(ban._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 80L);
+    internal static sbyte* BanNodeColor(ban._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 80L);
 
-    internal static sbyte* xvh(ban._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 81L);
+    internal static sbyte* BanNodeIsNil(ban._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 81L);
 
-    internal static ban._Node** xvi(ban._Node* _Pnode) => (ban._Node**)(void*)_Pnode;
+    internal static ban._Node** BanNodeLeft(ban._Node* _Pnode) => (ban._Node**)(void*)_Pnode;
 
-    internal static ban._Node** xvj(ban._Node* _Pnode) => (ban._Node**)((byte*)_Pnode + 4L);
+    internal static ban._Node** BanNodeParent(ban._Node* _Pnode) => (ban._Node**)((byte*)_Pnode + 4L);
 
-    internal static ban._Node** xvk(ban._Node* _Pnode) => (ban._Node**)((byte*)_Pnode + 8L);
+    internal static ban._Node** BanNodeRight(ban._Node* _Pnode) => (ban._Node**)((byte*)_Pnode + 8L);
 
     /// <summary>
-    /// Same tree teardown as xnt, for ban nodes.
+    /// Same tree teardown as AyyTreeErase, for ban nodes.
     /// </summary>
-    internal static void xvp(baa* d, ban._Node* _Rootnode)
+    internal static void BanTreeErase(baa* d, ban._Node* _Rootnode)
     {
         ban._Node* nodePtr1 = _Rootnode;
         if (*((byte*)_Rootnode + 81L) != 0)
             return;
         do
         {
-            xvp(d, *(ban._Node**)((byte*)nodePtr1 + 8L));
+            BanTreeErase(d, *(ban._Node**)((byte*)nodePtr1 + 8L));
             nodePtr1 = *(ban._Node**)nodePtr1;
             delete((void*)_Rootnode);
             _Rootnode = nodePtr1;
@@ -482,28 +482,28 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same pointer range move as xok.
+    /// Same pointer range move as CopyAyoPointers.
     /// </summary>
-    internal static bae** xvw(azw* d, bae** _First, bae** _Last, bae** _Ptr)
+    internal static bae** CopyBaePointers(azw* d, bae** _First, bae** _Last, bae** _Ptr)
     {
         uint count = (uint)(((byte*)_Last - (byte*)_First) >> 2 << 2);
         return (bae**)((byte*)memmove((void*)_Ptr, (void*)_First, count) + count);
     }
 
-    internal static bac* xvy(bac* _Val) => _Val;
+    internal static bac* BacUnchecked(bac* _Val) => _Val;
 
     /// <summary>
-    /// Same lookup as xpd, typed for PropertyView. A missing site gives null, and a site without a
+    /// Same lookup as GetDesignerView, typed for PropertyView. A missing site gives null, and a site without a
     /// control throws.
     /// </summary>
-    internal static PropertyView xwb(azu* d)
+    internal static PropertyView GetPropertyView(PropertyViewControlHost* d)
     {
         Control proxy;
         if (*((int*)d + 27) != 0)
         {
             CWinFormsControlSite* cwinFormsControlSitePtr = (CWinFormsControlSite*)(*((int*)d + 27) + 240);
-            proxy = GetEventsHelperTarget((cp*)cwinFormsControlSitePtr).m_pControl;
-            if (GetEventsHelper((cp*)cwinFormsControlSitePtr) == null || proxy == null)
+            proxy = GetEventsHelperTarget((EventsHelperHandle*)cwinFormsControlSitePtr).m_pControl;
+            if (GetEventsHelper((EventsHelperHandle*)cwinFormsControlSitePtr) == null || proxy == null)
                 AfxThrowInvalidArgException();
         }
         else
@@ -511,86 +511,86 @@ internal unsafe partial class Module1
         return (PropertyView)proxy;
     }
 
-    internal static void xwd() => mxj = GUID_NULL;
+    internal static void InitializeToolboxToolGuid() => ToolboxToolGuid = GUID_NULL;
 
-    internal static void xwi() => _atexit_m((delegate*<void>)&xwj);
+    internal static void RegisterToolboxToolExitHandler() => _atexit_m((delegate*<void>)&ToolboxToolExitHandler1);
 
-    internal static int xwn(CmxwToolboxTool* d)
+    internal static int ToolboxToolFinalConstruct(CmxwToolboxTool* d)
     {
-        zwm((CmxwTool*)d);
+        ToolFinalConstruct((CmxwTool*)d);
         return 0;
     }
 
-    internal static int xwo(CmxwToolboxTool* d)
+    internal static int ToolboxToolFinalRelease(CmxwToolboxTool* d)
     {
-        zwn((CmxwTool*)d);
+        ToolFinalRelease((CmxwTool*)d);
         return 0;
     }
 
-    internal static int xwp(CmxwToolboxTool* d, IniStream* storage)
+    internal static int ToolboxToolSaveState(CmxwToolboxTool* d, IniStream* storage)
     {
-        zwo((CmxwTool*)d, storage);
+        ToolSaveState((CmxwTool*)d, storage);
         return 0;
     }
 
-    internal static int xwq(CmxwToolboxTool* d, IniStream* storage)
+    internal static int ToolboxToolSaveAllState(CmxwToolboxTool* d, IniStream* storage)
     {
-        zyp((CmxwTool*)d, storage);
+        ToolSaveAllState((CmxwTool*)d, storage);
         return 0;
     }
 
     /// <summary>
-    /// Same views creation as xqc. The tool pointer here is also d minus 4 bytes.
+    /// Same views creation as PropertiesToolCreateToolViews. The tool pointer here is also d minus 4 bytes.
     /// </summary>
-    internal static int xwr(CmxwToolboxTool* d, ImxwToolViewsContainer* container, IUnknown* outer, IUnknown** toolViews)
+    internal static int ToolboxToolCreateToolViews(CmxwToolboxTool* d, ImxwToolViewsContainer* container, IUnknown* outer, IUnknown** toolViews)
     {
-        bba* viewsPtr = xwv(outer, toolViews);
+        ToolboxToolViews* viewsPtr = CreateToolboxToolViews(outer, toolViews);
         CmxwToolboxTool* toolPtr = (CmxwToolboxTool*)((byte*)d - 4L);
-        zyv((CmxwToolViews*)viewsPtr, (CmxwTool*)toolPtr, container);
+        ToolViewsInit((CmxwToolViews*)viewsPtr, (CmxwTool*)toolPtr, container);
         *((int*)viewsPtr + 32) = (int)toolPtr;
         return 0;
     }
 
-    internal static void xws(CmxwToolboxTool* d, CmxwInStream* ar) => zwp((CmxwTool*)d, ar);
+    internal static void ToolboxToolRead(CmxwToolboxTool* d, CmxwInStream* ar) => ToolRead((CmxwTool*)d, ar);
 
-    internal static void xwt(CmxwToolboxTool* d, CmxwOutStream* ar) => zwq((CmxwTool*)d, ar);
+    internal static void ToolboxToolWrite(CmxwToolboxTool* d, CmxwOutStream* ar) => ToolWrite((CmxwTool*)d, ar);
 
     internal static int xwu(CmxwToolboxTool* d) => 1;
 
     /// <summary>
-    /// Clears the same two words as xhp.
+    /// Clears the same two words as DesignerToolViewsReset.
     /// </summary>
-    internal static void xwx(bba* d)
+    internal static void ToolboxToolViewsReset(ToolboxToolViews* d)
     {
         *((int*)d + 33) = 0;
         *((int*)d + 26) = 0;
     }
 
-    internal static void xyy() => nbr = GUID_NULL;
+    internal static void InitializeToolboxToolViewGuid() => ToolboxToolViewGuid = GUID_NULL;
 
-    internal static void xzd() => _atexit_m((delegate*<void>)&xze);
+    internal static void RegisterToolboxToolViewExitHandler1() => _atexit_m((delegate*<void>)&ToolboxToolViewExitHandler1);
 
-    internal static void xzf() => _atexit_m((delegate*<void>)&xzg);
+    internal static void RegisterToolboxToolViewExitHandler2() => _atexit_m((delegate*<void>)&ToolboxToolViewExitHandler2);
 
-    internal static int xzn(CmxwToolboxToolView* d, _mxCmdID* cmd) => zyh((CmxItemUITearoff*)d, cmd) == 0 ? 0 : 1;
+    internal static int ToolboxToolViewIsCommandEnabled(CmxwToolboxToolView* d, _mxCmdID* cmd) => ItemUITearoffIsCommandEnabled((CmxItemUITearoff*)d, cmd) == 0 ? 0 : 1;
 
-    internal static int xzo(CmxwToolboxToolView* d, _mxCmdID* cmd) => zyg((CmxItemUITearoff*)d, cmd) == 0 ? 0 : 1;
+    internal static int ToolboxToolViewIsCommandChecked(CmxwToolboxToolView* d, _mxCmdID* cmd) => ItemUITearoffIsCommandChecked((CmxItemUITearoff*)d, cmd) == 0 ? 0 : 1;
 
-    internal static AFX_MSGMAP* xzs(CmxwToolboxToolView* d) => xzt();
+    internal static AFX_MSGMAP* ToolboxToolViewGetMessageMap(CmxwToolboxToolView* d) => ToolboxToolViewGetThisMessageMap();
 
-    internal static void xzw(bbh* d) => zuu((CWnd*)d);
+    internal static void DestroyToolboxControlHost(ToolboxControlHost* d) => WinFormsControlDestroy((CWnd*)d);
 
-    internal static int yaa(CmxwToolboxToolView* d, CDC* _dc) => 1;
+    internal static int ToolboxToolViewOnEraseBackground(CmxwToolboxToolView* d, CDC* _dc) => 1;
 
-    internal static void yab(CmxwToolboxToolView* d, uint nType, int cx, int cy) => yaf(d);
+    internal static void ToolboxToolViewOnSize(CmxwToolboxToolView* d, uint nType, int cx, int cy) => ToolboxToolViewFitControl(d);
 
-    internal static void yad(CmxwToolboxToolView* d, CWnd* e) => ((Control)ycn((bbh*)((byte*)d + 180L))).Focus();
+    internal static void ToolboxToolViewOnFocus(CmxwToolboxToolView* d, CWnd* e) => ((Control)GetToolbox((ToolboxControlHost*)((byte*)d + 180L))).Focus();
 
     /// <summary>
     /// Teardown order. Drag-drop is revoked on the handle in word 8 first, then ActivateMe is
-    /// unhooked, and only then does zus run.
+    /// unhooked, and only then does WndOnDestroy run.
     /// </summary>
-    internal static void yae(CmxwToolboxToolView* d)
+    internal static void ToolboxToolViewOnDestroy(CmxwToolboxToolView* d)
     {
         RevokeDragDrop(*((int*)d + 8));
         CmxwToolboxToolView* viewPtr = (CmxwToolboxToolView*)((byte*)d + 180L);
@@ -601,24 +601,24 @@ internal unsafe partial class Module1
             msclr.delegate_map.@internal.bay* bayPtr = (msclr.delegate_map.@internal.bay*)((byte*)d + 140L + 4L);
             // The proxy is created lazily. If nothing ever subscribed, a fresh proxy is stored so
             // the removal below has a delegate target to compare against.
-            if (yat((baz*)bayPtr) == null)
-                yas((baz*)bayPtr, new CmxwToolboxToolView.delegate_proxy_type(d));
-            CmxwToolboxToolView.delegate_proxy_type delegateProxyType = yat((baz*)bayPtr);
+            if (ToolboxToolViewProxyGet((ToolboxToolViewProxyHandle*)bayPtr) == null)
+                ToolboxToolViewProxySet((ToolboxToolViewProxyHandle*)bayPtr, new CmxwToolboxToolView.delegate_proxy_type(d));
+            CmxwToolboxToolView.delegate_proxy_type delegateProxyType = ToolboxToolViewProxyGet((ToolboxToolViewProxyHandle*)bayPtr);
             // Removal matches by target and method, so the proxy must be the same object that was
             // used when subscribing. A different proxy leaves the handler attached.
-            ycn((bbh*)viewPtr).ActivateMe -= new EventHandler(delegateProxyType.OnActivateMe);
+            GetToolbox((ToolboxControlHost*)viewPtr).ActivateMe -= new EventHandler(delegateProxyType.OnActivateMe);
         }
-        zus((CWnd*)d);
+        WndOnDestroy((CWnd*)d);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool yan(bbs* d, bbs* _Right) => *(int*)d != *(int*)_Right;
+    internal static bool BbsIteratorNotEqual(bbs* d, bbs* _Right) => *(int*)d != *(int*)_Right;
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static baz* yaq(baz* d)
+    internal static ToolboxToolViewProxyHandle* ToolboxToolViewProxyCreate(ToolboxToolViewProxyHandle* d)
     {
-        // Same handle lifecycle as xmi. yae relies on yat returning null before the first yas
+        // Same handle lifecycle as DesignerToolViewProxyCreate. ToolboxToolViewOnDestroy relies on ToolboxToolViewProxyGet returning null before the first ToolboxToolViewProxySet
         // call.
         int num = GCHandle.ToIntPtr(GCHandle.Alloc((object)null)).ToInt32();
         *(int*)d = num;
@@ -627,7 +627,7 @@ internal unsafe partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static void yar(baz* d)
+    internal static void ToolboxToolViewProxyFree(ToolboxToolViewProxyHandle* d)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)d));
         handle.Free();
@@ -636,7 +636,7 @@ internal unsafe partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static baz* yas(baz* d, CmxwToolboxToolView.delegate_proxy_type t)
+    internal static ToolboxToolViewProxyHandle* ToolboxToolViewProxySet(ToolboxToolViewProxyHandle* d, CmxwToolboxToolView.delegate_proxy_type t)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)d));
         handle.Target = (object)t;
@@ -644,27 +644,27 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static CmxwToolboxToolView.delegate_proxy_type yat(baz* d)
+    internal static CmxwToolboxToolView.delegate_proxy_type ToolboxToolViewProxyGet(ToolboxToolViewProxyHandle* d)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)d));
         return (CmxwToolboxToolView.delegate_proxy_type)handle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static CmxwToolboxToolView.delegate_proxy_type yau(baz* d)
+    internal static CmxwToolboxToolView.delegate_proxy_type ToolboxToolViewProxyGetConst(ToolboxToolViewProxyHandle* d)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)d));
         return (CmxwToolboxToolView.delegate_proxy_type)handle.Target;
     }
 
     /// <summary>
-    /// Same release-and-clear as xmn.
+    /// Same release-and-clear as AyhVectorTidy.
     /// </summary>
-    internal static void yav(bbj* d)
+    internal static void BbjVectorTidy(bbj* d)
     {
         if (*(int*)d != 0)
         {
-            zse((_Container_base0*)d);
+            ContainerOrphanAll((_Container_base0*)d);
             delete(*(int*)d);
         }
         *(int*)d = 0;
@@ -672,53 +672,53 @@ internal unsafe partial class Module1
         *((int*)d + 2) = 0;
     }
 
-    internal static void yaw(bbt* d, bbr** _Ptr, uint __unnamed001) => delete((void*)_Ptr);
+    internal static void BbrDeallocate(bbt* d, bbr** _Ptr, uint __unnamed001) => delete((void*)_Ptr);
 
-    internal static void yax(bbw* d) => delete(*((int*)d + 1));
+    internal static void BbwFreeHead(bbw* d) => delete(*((int*)d + 1));
 
-    internal static bbp* yay(bbv._Node* _Pnode) => (bbp*)((byte*)_Pnode + 16L);
+    internal static bbp* BbvNodeValue(bbv._Node* _Pnode) => (bbp*)((byte*)_Pnode + 16L);
 
-    internal static void yaz(bby* d) => delete(*((int*)d + 1));
+    internal static void BbyFreeHead(bby* d) => delete(*((int*)d + 1));
 
-    internal static bbv._Node** ybd(bbv._Node* _Pnode) => (bbv._Node**)(void*)_Pnode;
+    internal static bbv._Node** BbvNodeLeft(bbv._Node* _Pnode) => (bbv._Node**)(void*)_Pnode;
 
-    internal static void ybe(bcc* d, bbv._Node* _Ptr, uint __unnamed001) => delete((void*)_Ptr);
+    internal static void BbvNodeDeallocate(bcc* d, bbv._Node* _Ptr, uint __unnamed001) => delete((void*)_Ptr);
 
-    internal static void ybi(bcd* d, bbz._Node* _Ptr, uint __unnamed001) => delete((void*)_Ptr);
+    internal static void BbzNodeDeallocate(bcd* d, bbz._Node* _Ptr, uint __unnamed001) => delete((void*)_Ptr);
 
-    internal static bbv._Node** ybk(bbl* d) => (bbv._Node**)(*((int*)d + 1) + 4);
+    internal static bbv._Node** BbvTreeRoot(bbl* d) => (bbv._Node**)(*((int*)d + 1) + 4);
 
-    internal static sbyte* ybl(bbv._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 72L);
+    internal static sbyte* BbvNodeColor(bbv._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 72L);
 
-    internal static sbyte* ybm(bbv._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 73L);
+    internal static sbyte* BbvNodeIsNil(bbv._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 73L);
 
-    internal static bbv._Node** ybn(bbv._Node* _Pnode) => (bbv._Node**)((byte*)_Pnode + 4L);
+    internal static bbv._Node** BbvNodeParent(bbv._Node* _Pnode) => (bbv._Node**)((byte*)_Pnode + 4L);
 
-    internal static bbv._Node** ybo(bbv._Node* _Pnode) => (bbv._Node**)((byte*)_Pnode + 8L);
+    internal static bbv._Node** BbvNodeRight(bbv._Node* _Pnode) => (bbv._Node**)((byte*)_Pnode + 8L);
 
-    internal static bbz._Node** ybr(bbn* d) => (bbz._Node**)(*((int*)d + 1) + 4);
+    internal static bbz._Node** BbzTreeRoot(bbn* d) => (bbz._Node**)(*((int*)d + 1) + 4);
 
-    internal static sbyte* ybs(bbz._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 80L);
+    internal static sbyte* BbzNodeColor(bbz._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 80L);
 
-    internal static sbyte* ybt(bbz._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 81L);
+    internal static sbyte* BbzNodeIsNil(bbz._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 81L);
 
-    internal static bbz._Node** ybu(bbz._Node* _Pnode) => (bbz._Node**)(void*)_Pnode;
+    internal static bbz._Node** BbzNodeLeft(bbz._Node* _Pnode) => (bbz._Node**)(void*)_Pnode;
 
-    internal static bbz._Node** ybv(bbz._Node* _Pnode) => (bbz._Node**)((byte*)_Pnode + 4L);
+    internal static bbz._Node** BbzNodeParent(bbz._Node* _Pnode) => (bbz._Node**)((byte*)_Pnode + 4L);
 
-    internal static bbz._Node** ybw(bbz._Node* _Pnode) => (bbz._Node**)((byte*)_Pnode + 8L);
+    internal static bbz._Node** BbzNodeRight(bbz._Node* _Pnode) => (bbz._Node**)((byte*)_Pnode + 8L);
 
     /// <summary>
-    /// Same tree teardown as xnt, for bbz nodes.
+    /// Same tree teardown as AyyTreeErase, for bbz nodes.
     /// </summary>
-    internal static void ycb(bbn* d, bbz._Node* _Rootnode)
+    internal static void BbzTreeErase(bbn* d, bbz._Node* _Rootnode)
     {
         bbz._Node* nodePtr1 = _Rootnode;
         if (*((byte*)_Rootnode + 81L) != 0)
             return;
         do
         {
-            ycb(d, *(bbz._Node**)((byte*)nodePtr1 + 8L));
+            BbzTreeErase(d, *(bbz._Node**)((byte*)nodePtr1 + 8L));
             nodePtr1 = *(bbz._Node**)nodePtr1;
             delete((void*)_Rootnode);
             _Rootnode = nodePtr1;
@@ -727,28 +727,28 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same pointer range move as xok.
+    /// Same pointer range move as CopyAyoPointers.
     /// </summary>
-    internal static bbr** yci(bbj* d, bbr** _First, bbr** _Last, bbr** _Ptr)
+    internal static bbr** CopyBbrPointers(bbj* d, bbr** _First, bbr** _Last, bbr** _Ptr)
     {
         uint count = (uint)(((byte*)_Last - (byte*)_First) >> 2 << 2);
         return (bbr**)((byte*)memmove((void*)_Ptr, (void*)_First, count) + count);
     }
 
-    internal static bbp* yck(bbp* _Val) => _Val;
+    internal static bbp* BbpUnchecked(bbp* _Val) => _Val;
 
     /// <summary>
-    /// Same lookup as xpd, typed for Toolbox. yae and yad depend on it returning null when no site
+    /// Same lookup as GetDesignerView, typed for Toolbox. ToolboxToolViewOnDestroy and ToolboxToolViewOnFocus depend on it returning null when no site
     /// is attached.
     /// </summary>
-    internal static Toolbox ycn(bbh* d)
+    internal static Toolbox GetToolbox(ToolboxControlHost* d)
     {
         Control proxy;
         if (*((int*)d + 27) != 0)
         {
             CWinFormsControlSite* cwinFormsControlSitePtr = (CWinFormsControlSite*)(*((int*)d + 27) + 240);
-            proxy = GetEventsHelperTarget((cp*)cwinFormsControlSitePtr).m_pControl;
-            if (GetEventsHelper((cp*)cwinFormsControlSitePtr) == null || proxy == null)
+            proxy = GetEventsHelperTarget((EventsHelperHandle*)cwinFormsControlSitePtr).m_pControl;
+            if (GetEventsHelper((EventsHelperHandle*)cwinFormsControlSitePtr) == null || proxy == null)
                 AfxThrowInvalidArgException();
         }
         else
@@ -756,5 +756,5 @@ internal unsafe partial class Module1
         return (Toolbox)proxy;
     }
 
-    internal static void ycp() => nfd = GUID_NULL;
+    internal static void InitializeGuidNfd() => nfd = GUID_NULL;
 }

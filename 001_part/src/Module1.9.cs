@@ -5,57 +5,57 @@ using NationalInstruments.SignalExpress.Plugins;
 
 internal partial class Module1
 {
-    internal static unsafe int ycv(CmxwBaseEventViewer* d, ImxwToolViewsContainer* container, IUnknown* outer, IUnknown** toolViews)
+    internal static unsafe int BaseEventViewerCreateToolViews(CmxwBaseEventViewer* d, ImxwToolViewsContainer* container, IUnknown* outer, IUnknown** toolViews)
     {
         CmxwBaseEventViewer* _this;
-        bco* agg = ydh(outer, toolViews);
+        BaseEventViewerViews* agg = CreateBaseEventViewerViews(outer, toolViews);
         // The incoming pointer addresses an interface slot 4 bytes into the viewer object, so
-        // subtracting 4 recovers the object itself; passing d unadjusted would hand zyv a
+        // subtracting 4 recovers the object itself; passing d unadjusted would hand ToolViewsInit a
         // misaligned pointer.
         _this = (CmxwBaseEventViewer*)((nint)d - 4);
-        zyv((CmxwToolViews*)agg, (CmxwTool*)_this, container);
+        ToolViewsInit((CmxwToolViews*)agg, (CmxwTool*)_this, container);
         *(CmxwBaseEventViewer**)((nint)agg + 128) = _this;
         return 0;
     }
 
-    internal static unsafe int ycw(CmxwBaseEventViewer* d, ImxwUpdateHint* hint)
+    internal static unsafe int BaseEventViewerUpdate(CmxwBaseEventViewer* d, ImxwUpdateHint* hint)
     {
         return 0;
     }
 
-    internal static unsafe void ycx(CmxwBaseEventViewer* d, CmxwEventView* view)
+    internal static unsafe void BaseEventViewerSetView(CmxwBaseEventViewer* d, CmxwEventView* view)
     {
         *(CmxwEventView**)((nint)d + 52) = view;
     }
 
-    internal static unsafe void ycy(CmxwBaseEventViewer* d)
+    internal static unsafe void BaseEventViewerClear(CmxwBaseEventViewer* d)
     {
         CmxwEventView* eView = *(CmxwEventView**)((nint)d + 52);
         if (eView != null)
         {
-            ygx(eView);
+            EventViewClear(eView);
         }
-        // After clearing, the same hint 219 that ycz sends on becoming visible is raised, so the
+        // After clearing, the same hint 219 that BaseEventViewerOnVisibleChanged sends on becoming visible is raised, so the
         // view refreshes either way.
-        ydd(d, 219u);
+        BaseEventViewerSendUpdateHint(d, 219u);
     }
 
-    internal static unsafe void ycz(CmxwBaseEventViewer* d, [MarshalAs(UnmanagedType.U1)] bool visible)
+    internal static unsafe void BaseEventViewerOnVisibleChanged(CmxwBaseEventViewer* d, [MarshalAs(UnmanagedType.U1)] bool visible)
     {
         // A hidden viewer is not refreshed; the refresh waits until it becomes visible.
         if (visible)
         {
-            ydd(d, 219u);
+            BaseEventViewerSendUpdateHint(d, 219u);
         }
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool yda(CmxwBaseEventViewer* d)
+    internal static unsafe bool BaseEventViewerCanClear(CmxwBaseEventViewer* d)
     {
         CmxwEventView* eView = *(CmxwEventView**)((nint)d + 52);
         if (eView != null)
         {
-            return yhc(eView);
+            return EventViewCanClear(eView);
         }
         return false;
     }
@@ -69,45 +69,45 @@ internal partial class Module1
         return 1;
     }
 
-    internal static unsafe void ydg(CmxwBaseEventViewer* d, [MarshalAs(UnmanagedType.U1)] bool show)
+    internal static unsafe void BaseEventViewerSetShowSummary(CmxwBaseEventViewer* d, [MarshalAs(UnmanagedType.U1)] bool show)
     {
         CmxwEventView* eView = *(CmxwEventView**)((nint)d + 52);
         if (eView != null)
         {
-            yia(eView, show);
+            EventViewSetShowSummary(eView, show);
         }
     }
 
-    internal static unsafe void ydj(bco* d)
+    internal static unsafe void BaseEventViewerViewsReset(BaseEventViewerViews* d)
     {
         *(int*)((nint)d + 132) = 0;
         *(int*)((nint)d + 104) = 0;
     }
 
-    internal static void yfm()
+    internal static void InitializeEventViewGuid()
     {
-        njd = GUID_NULL;
+        EventViewGuid = GUID_NULL;
     }
 
-    internal static unsafe void yfr()
+    internal static unsafe void RegisterEventViewExitHandler1()
     {
-        _atexit_m(&yfs);
+        _atexit_m(&EventViewExitHandler1);
     }
 
-    internal static unsafe void yft()
+    internal static unsafe void RegisterEventViewExitHandler2()
     {
-        _atexit_m(&yfu);
+        _atexit_m(&EventViewExitHandler2);
     }
 
-    internal static void yfv()
+    internal static void InitializeEventViewMessage()
     {
-        nja = ygb();
+        EventViewMessage = RegisterEventViewMessage();
     }
 
-    internal static unsafe int ygd(CmxwEventView* d, _mxCmdID* cmd)
+    internal static unsafe int EventViewIsCommandEnabled(CmxwEventView* d, _mxCmdID* cmd)
     {
         int result;
-        if (zyh((CmxItemUITearoff*)d, cmd) != 0)
+        if (ItemUITearoffIsCommandEnabled((CmxItemUITearoff*)d, cmd) != 0)
         {
             result = 1;
         }
@@ -118,10 +118,10 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int yge(CmxwEventView* d, _mxCmdID* cmd)
+    internal static unsafe int EventViewIsCommandChecked(CmxwEventView* d, _mxCmdID* cmd)
     {
         int result;
-        if (zyg((CmxItemUITearoff*)d, cmd) != 0)
+        if (ItemUITearoffIsCommandChecked((CmxItemUITearoff*)d, cmd) != 0)
         {
             result = 1;
         }
@@ -132,101 +132,101 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe AFX_MSGMAP* ygi(CmxwEventView* d)
+    internal static unsafe AFX_MSGMAP* EventViewGetMessageMap(CmxwEventView* d)
     {
         AFX_MSGMAP* retVal;
-        retVal = ygj();
+        retVal = EventViewGetThisMessageMap();
         return retVal;
     }
 
-    internal static unsafe void ygm(Microsoft.VisualC.MFC.bdd* d)
+    internal static unsafe void DestroyEventViewerControlHost(Microsoft.VisualC.MFC.EventViewerControlHost* d)
     {
-        zuu((CWnd*)d);
+        WinFormsControlDestroy((CWnd*)d);
     }
 
-    internal static unsafe int ygq(CmxwEventView* d, CDC* _dc)
+    internal static unsafe int EventViewOnEraseBackground(CmxwEventView* d, CDC* _dc)
     {
         return 1;
     }
 
-    internal static unsafe void ygr(CmxwEventView* d, uint nType, int cx, int cy)
+    internal static unsafe void EventViewOnSize(CmxwEventView* d, uint nType, int cx, int cy)
     {
-        ygw(d);
+        EventViewFitControl(d);
     }
 
-    internal static unsafe void ygt(CmxwEventView* d, CWnd* e)
+    internal static unsafe void EventViewOnFocus(CmxwEventView* d, CWnd* e)
     {
-        ykg((Microsoft.VisualC.MFC.bdd*)((nint)d + 188)).Focus();
+        GetEventViewer((Microsoft.VisualC.MFC.EventViewerControlHost*)((nint)d + 188)).Focus();
     }
 
-    internal static unsafe void ygu(CmxwEventView* d)
+    internal static unsafe void EventViewOnDestroy(CmxwEventView* d)
     {
-        bcn* proxyRoot = (bcn*)((nint)d + 144);
-        Microsoft.VisualC.MFC.bdd* viewerControl = (Microsoft.VisualC.MFC.bdd*)((nint)d + 188);
+        EventViewProxyHandle* proxyRoot = (EventViewProxyHandle*)((nint)d + 144);
+        Microsoft.VisualC.MFC.EventViewerControlHost* viewerControl = (Microsoft.VisualC.MFC.EventViewerControlHost*)((nint)d + 188);
 
         // Each unsubscribe first makes sure the handle slot holds a proxy; removing a delegate
         // built from a null target would throw before the window is torn down.
-        if (yin(proxyRoot) == null)
+        if (EventViewProxyGet(proxyRoot) == null)
         {
-            yim(proxyRoot, new CmxwEventView.delegate_proxy_type(d));
+            EventViewProxySet(proxyRoot, new CmxwEventView.delegate_proxy_type(d));
         }
-        CmxwEventView.delegate_proxy_type goToProxy = yin(proxyRoot);
+        CmxwEventView.delegate_proxy_type goToProxy = EventViewProxyGet(proxyRoot);
         // Removal only matches if the proxy is the same kind of delegate target used at
         // subscription; otherwise the control keeps a reference to a destroyed view.
-        ykg(viewerControl).GoToItemSource -= new EventItem.GoToEventSourceHandler(goToProxy.OnGoToItem);
+        GetEventViewer(viewerControl).GoToItemSource -= new EventItem.GoToEventSourceHandler(goToProxy.OnGoToItem);
 
-        if (yin(proxyRoot) == null)
+        if (EventViewProxyGet(proxyRoot) == null)
         {
-            yim(proxyRoot, new CmxwEventView.delegate_proxy_type(d));
+            EventViewProxySet(proxyRoot, new CmxwEventView.delegate_proxy_type(d));
         }
-        CmxwEventView.delegate_proxy_type clearedProxy = yin(proxyRoot);
-        ykg(viewerControl).ViewCleared -= new EventHandler(clearedProxy.OnViewCleared);
+        CmxwEventView.delegate_proxy_type clearedProxy = EventViewProxyGet(proxyRoot);
+        GetEventViewer(viewerControl).ViewCleared -= new EventHandler(clearedProxy.OnViewCleared);
 
-        if (yin(proxyRoot) == null)
+        if (EventViewProxyGet(proxyRoot) == null)
         {
-            yim(proxyRoot, new CmxwEventView.delegate_proxy_type(d));
+            EventViewProxySet(proxyRoot, new CmxwEventView.delegate_proxy_type(d));
         }
-        CmxwEventView.delegate_proxy_type doubleClickProxy = yin(proxyRoot);
-        ykg(viewerControl).ItemDoubleClicked -= new EventHandler(doubleClickProxy.OnItemDoubleClicked);
+        CmxwEventView.delegate_proxy_type doubleClickProxy = EventViewProxyGet(proxyRoot);
+        GetEventViewer(viewerControl).ItemDoubleClicked -= new EventHandler(doubleClickProxy.OnItemDoubleClicked);
 
         // The window is destroyed only after all three handlers are detached, so no event can
         // reach a view whose window is already gone.
-        zus((CWnd*)d);
+        WndOnDestroy((CWnd*)d);
     }
 
-    internal static unsafe void ygx(CmxwEventView* d)
+    internal static unsafe void EventViewClear(CmxwEventView* d)
     {
-        // The control is cleared only when the flag at offset 304 is set; yhc reports the same
+        // The control is cleared only when the flag at offset 304 is set; EventViewCanClear reports the same
         // flag, so both stay consistent.
         if (*(byte*)((nint)d + 304) != 0)
         {
-            ykg((Microsoft.VisualC.MFC.bdd*)((nint)d + 188)).Clear();
+            GetEventViewer((Microsoft.VisualC.MFC.EventViewerControlHost*)((nint)d + 188)).Clear();
         }
     }
 
-    internal static unsafe void ygy(CmxwEventView* d, uint logSize)
+    internal static unsafe void EventViewSetLogSize(CmxwEventView* d, uint logSize)
     {
-        Microsoft.VisualC.MFC.bdd* viewerControl = (Microsoft.VisualC.MFC.bdd*)((nint)d + 188);
+        Microsoft.VisualC.MFC.EventViewerControlHost* viewerControl = (Microsoft.VisualC.MFC.EventViewerControlHost*)((nint)d + 188);
         // The unsigned size is cast to int; values above int.MaxValue would become negative.
-        ykg(viewerControl).LogSize = (int)logSize;
+        GetEventViewer(viewerControl).LogSize = (int)logSize;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool yhc(CmxwEventView* d)
+    internal static unsafe bool EventViewCanClear(CmxwEventView* d)
     {
         return *(byte*)((nint)d + 304) != 0;
     }
 
-    internal static unsafe void yhd(CmxwEventView* d, object sender, long id)
+    internal static unsafe void EventViewOnGoToItem(CmxwEventView* d, object sender, long id)
     {
         // The id is narrowed from long to int, so ids outside the int range wrap before reaching
         // GoToItem.
         GoToItem(*(int*)((nint)d + 152), (int)id);
     }
 
-    internal static unsafe void yhh(CmxwEventView* d)
+    internal static unsafe void EventViewToggleDebug(CmxwEventView* d)
     {
-        EventViewer eVwr = ykg((Microsoft.VisualC.MFC.bdd*)((nint)d + 188));
+        EventViewer eVwr = GetEventViewer((Microsoft.VisualC.MFC.EventViewerControlHost*)((nint)d + 188));
         if (eVwr != null)
         {
             // XOR toggles only the Debug bit, leaving every other event type filter as it was;
@@ -235,27 +235,27 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void yhi(CmxwEventView* d)
+    internal static unsafe void EventViewToggleWarning(CmxwEventView* d)
     {
-        EventViewer eVwr = ykg((Microsoft.VisualC.MFC.bdd*)((nint)d + 188));
+        EventViewer eVwr = GetEventViewer((Microsoft.VisualC.MFC.EventViewerControlHost*)((nint)d + 188));
         if (eVwr != null)
         {
             eVwr.ViewOnly = eVwr.ViewOnly ^ EventType.Warning;
         }
     }
 
-    internal static unsafe void yhj(CmxwEventView* d)
+    internal static unsafe void EventViewToggleInformation(CmxwEventView* d)
     {
-        EventViewer eVwr = ykg((Microsoft.VisualC.MFC.bdd*)((nint)d + 188));
+        EventViewer eVwr = GetEventViewer((Microsoft.VisualC.MFC.EventViewerControlHost*)((nint)d + 188));
         if (eVwr != null)
         {
             eVwr.ViewOnly = eVwr.ViewOnly ^ EventType.Information;
         }
     }
 
-    internal static unsafe void yhk(CmxwEventView* d)
+    internal static unsafe void EventViewToggleSteps(CmxwEventView* d)
     {
-        EventViewer eVwr = ykg((Microsoft.VisualC.MFC.bdd*)((nint)d + 188));
+        EventViewer eVwr = GetEventViewer((Microsoft.VisualC.MFC.EventViewerControlHost*)((nint)d + 188));
         if (eVwr != null)
         {
             // Both step bits flip together; if only one of them was set beforehand, they stay out
@@ -264,37 +264,37 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void yhl(CmxwEventView* d)
+    internal static unsafe void EventViewToggleError(CmxwEventView* d)
     {
-        EventViewer eVwr = ykg((Microsoft.VisualC.MFC.bdd*)((nint)d + 188));
+        EventViewer eVwr = GetEventViewer((Microsoft.VisualC.MFC.EventViewerControlHost*)((nint)d + 188));
         if (eVwr != null)
         {
             eVwr.ViewOnly = eVwr.ViewOnly ^ EventType.Error;
         }
     }
 
-    internal static unsafe void yhm(CmxwEventView* d)
+    internal static unsafe void EventViewToggleUser(CmxwEventView* d)
     {
-        EventViewer eVwr = ykg((Microsoft.VisualC.MFC.bdd*)((nint)d + 188));
+        EventViewer eVwr = GetEventViewer((Microsoft.VisualC.MFC.EventViewerControlHost*)((nint)d + 188));
         if (eVwr != null)
         {
             eVwr.ViewOnly = eVwr.ViewOnly ^ EventType.User;
         }
     }
 
-    internal static unsafe void yho(CmxwEventView* d)
+    internal static unsafe void EventViewShowProperties(CmxwEventView* d)
     {
-        EventViewer eVwr = ykg((Microsoft.VisualC.MFC.bdd*)((nint)d + 188));
+        EventViewer eVwr = GetEventViewer((Microsoft.VisualC.MFC.EventViewerControlHost*)((nint)d + 188));
         if (eVwr != null)
         {
             eVwr.ViewProperties();
         }
     }
 
-    internal static unsafe void yhp(CmxwEventView* d)
+    internal static unsafe void EventViewGoToSelectedSource(CmxwEventView* d)
     {
         EventItem eItem;
-        EventViewer eVwr = ykg((Microsoft.VisualC.MFC.bdd*)((nint)d + 188));
+        EventViewer eVwr = GetEventViewer((Microsoft.VisualC.MFC.EventViewerControlHost*)((nint)d + 188));
         if (eVwr != null)
         {
             eItem = eVwr.SelectedItem;
@@ -307,17 +307,17 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void yhq(CmxwEventView* d)
+    internal static unsafe void EventViewToggleSummary(CmxwEventView* d)
     {
-        Microsoft.VisualC.MFC.bdd* viewerControl = (Microsoft.VisualC.MFC.bdd*)((nint)d + 188);
+        Microsoft.VisualC.MFC.EventViewerControlHost* viewerControl = (Microsoft.VisualC.MFC.EventViewerControlHost*)((nint)d + 188);
         // Reads the current state and writes its inverse, so each call flips the summary panel.
-        bool showSummaryFlag = !ykg(viewerControl).ShowSummary;
-        ykg(viewerControl).ShowSummary = showSummaryFlag;
+        bool showSummaryFlag = !GetEventViewer(viewerControl).ShowSummary;
+        GetEventViewer(viewerControl).ShowSummary = showSummaryFlag;
     }
 
-    internal static unsafe void yia(CmxwEventView* d, [MarshalAs(UnmanagedType.U1)] bool show)
+    internal static unsafe void EventViewSetShowSummary(CmxwEventView* d, [MarshalAs(UnmanagedType.U1)] bool show)
     {
-        EventViewer eVwr = ykg((Microsoft.VisualC.MFC.bdd*)((nint)d + 188));
+        EventViewer eVwr = GetEventViewer((Microsoft.VisualC.MFC.EventViewerControlHost*)((nint)d + 188));
         if (eVwr != null)
         {
             eVwr.ShowSummary = show;
@@ -325,14 +325,14 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool yih(std.bdo* d, std.bdo* _Right)
+    internal static unsafe bool BdoIteratorNotEqual(std.bdo* d, std.bdo* _Right)
     {
         return *(int*)d != *(int*)_Right;
     }
 
     [System.Security.SecuritySafeCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe bcn* yik(bcn* d)
+    internal static unsafe EventViewProxyHandle* EventViewProxyCreate(EventViewProxyHandle* d)
     {
         *(int*)d = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt32();
         return d;
@@ -340,9 +340,9 @@ internal partial class Module1
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void yil(bcn* d)
+    internal static unsafe void EventViewProxyFree(EventViewProxyHandle* d)
     {
-        // The stored integer must come from yik and must not have been freed; freeing twice or
+        // The stored integer must come from EventViewProxyCreate and must not have been freed; freeing twice or
         // reading a zeroed slot fails in FromIntPtr.
         IntPtr ptr = new IntPtr(*(int*)d);
         GCHandle handle = GCHandle.FromIntPtr(ptr);
@@ -352,7 +352,7 @@ internal partial class Module1
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe bcn* yim(bcn* d, CmxwEventView.delegate_proxy_type t)
+    internal static unsafe EventViewProxyHandle* EventViewProxySet(EventViewProxyHandle* d, CmxwEventView.delegate_proxy_type t)
     {
         IntPtr ptr = new IntPtr(*(int*)d);
         GCHandle handle = GCHandle.FromIntPtr(ptr);
@@ -363,7 +363,7 @@ internal partial class Module1
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe CmxwEventView.delegate_proxy_type yin(bcn* d)
+    internal static unsafe CmxwEventView.delegate_proxy_type EventViewProxyGet(EventViewProxyHandle* d)
     {
         IntPtr ptr = new IntPtr(*(int*)d);
         GCHandle handle = GCHandle.FromIntPtr(ptr);
@@ -371,20 +371,20 @@ internal partial class Module1
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe CmxwEventView.delegate_proxy_type yio(bcn* d)
+    internal static unsafe CmxwEventView.delegate_proxy_type EventViewProxyGetConst(EventViewProxyHandle* d)
     {
         IntPtr ptr = new IntPtr(*(int*)d);
         GCHandle handle = GCHandle.FromIntPtr(ptr);
         return (CmxwEventView.delegate_proxy_type)handle.Target;
     }
 
-    internal static unsafe void yis(std.bdg* d)
+    internal static unsafe void BdgVectorTidy(std.bdg* d)
     {
         // Storage is released only if a buffer exists; the three words (first, last, end) are
         // zeroed in every case so the container reads as empty afterwards.
         if (*(int*)d != 0)
         {
-            zse((std._Container_base0*)d);
+            ContainerOrphanAll((std._Container_base0*)d);
             delete(*(void**)d);
         }
         *(int*)d = 0;
@@ -392,102 +392,102 @@ internal partial class Module1
         *(int*)((nint)d + 8) = 0;
     }
 
-    internal static unsafe void yit(std.bdt* d, bdn** _Ptr, uint count)
+    internal static unsafe void BdnDeallocate(std.bdt* d, bdn** _Ptr, uint count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void yiu(std.bdw* d)
+    internal static unsafe void BdwFreeHead(std.bdw* d)
     {
         delete(*(void**)((nint)d + 4));
     }
 
-    internal static unsafe std.bdc* yiv(std.bdv._Node* _Pnode)
+    internal static unsafe std.bdc* BdvNodeValue(std.bdv._Node* _Pnode)
     {
         return (std.bdc*)((nint)_Pnode + 16);
     }
 
-    internal static unsafe void yiw(std.bdy* d)
+    internal static unsafe void BdyFreeHead(std.bdy* d)
     {
         delete(*(void**)((nint)d + 4));
     }
 
-    internal static unsafe void yix(std.bdr* d, bec* _Ptr, uint count)
+    internal static unsafe void BecDeallocate(std.bdr* d, bec* _Ptr, uint count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe std.bdv._Node** yjc(std.bdv._Node* _Pnode)
+    internal static unsafe std.bdv._Node** BdvNodeLeft(std.bdv._Node* _Pnode)
     {
         return (std.bdv._Node**)_Pnode;
     }
 
-    internal static unsafe void yjd(std.bed* d, std.bdv._Node* _Ptr, uint count)
+    internal static unsafe void BdvNodeDeallocate(std.bed* d, std.bdv._Node* _Ptr, uint count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void yjh(std.bee* d, std.bdz._Node* _Ptr, uint count)
+    internal static unsafe void BdzNodeDeallocate(std.bee* d, std.bdz._Node* _Ptr, uint count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe std.bdv._Node** yjj(std.bdi* d)
+    internal static unsafe std.bdv._Node** BdvTreeRoot(std.bdi* d)
     {
         return (std.bdv._Node**)(*(byte**)((nint)d + 4) + 4);
     }
 
-    internal static unsafe sbyte* yjk(std.bdv._Node* _Pnode)
+    internal static unsafe sbyte* BdvNodeColor(std.bdv._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 72);
     }
 
-    internal static unsafe sbyte* yjl(std.bdv._Node* _Pnode)
+    internal static unsafe sbyte* BdvNodeIsNil(std.bdv._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 73);
     }
 
-    internal static unsafe std.bdv._Node** yjm(std.bdv._Node* _Pnode)
+    internal static unsafe std.bdv._Node** BdvNodeParent(std.bdv._Node* _Pnode)
     {
         return (std.bdv._Node**)((nint)_Pnode + 4);
     }
 
-    internal static unsafe std.bdv._Node** yjn(std.bdv._Node* _Pnode)
+    internal static unsafe std.bdv._Node** BdvNodeRight(std.bdv._Node* _Pnode)
     {
         return (std.bdv._Node**)((nint)_Pnode + 8);
     }
 
-    internal static unsafe std.bdz._Node** yjq(std.bdk* d)
+    internal static unsafe std.bdz._Node** BdzTreeRoot(std.bdk* d)
     {
         return (std.bdz._Node**)(*(byte**)((nint)d + 4) + 4);
     }
 
-    internal static unsafe sbyte* yjr(std.bdz._Node* _Pnode)
+    internal static unsafe sbyte* BdzNodeColor(std.bdz._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 80);
     }
 
-    internal static unsafe sbyte* yjs(std.bdz._Node* _Pnode)
+    internal static unsafe sbyte* BdzNodeIsNil(std.bdz._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 81);
     }
 
-    internal static unsafe std.bdz._Node** yjt(std.bdz._Node* _Pnode)
+    internal static unsafe std.bdz._Node** BdzNodeLeft(std.bdz._Node* _Pnode)
     {
         return (std.bdz._Node**)_Pnode;
     }
 
-    internal static unsafe std.bdz._Node** yju(std.bdz._Node* _Pnode)
+    internal static unsafe std.bdz._Node** BdzNodeParent(std.bdz._Node* _Pnode)
     {
         return (std.bdz._Node**)((nint)_Pnode + 4);
     }
 
-    internal static unsafe std.bdz._Node** yjv(std.bdz._Node* _Pnode)
+    internal static unsafe std.bdz._Node** BdzNodeRight(std.bdz._Node* _Pnode)
     {
         return (std.bdz._Node**)((nint)_Pnode + 8);
     }
 
-    internal static unsafe void yka(std.bdk* d, std.bdz._Node* _Rootnode)
+    internal static unsafe void BdzTreeErase(std.bdk* d, std.bdz._Node* _Rootnode)
     {
         std.bdz._Node* _Pnode = _Rootnode;
         // The byte at offset 81 marks the sentinel node; recursion goes right, then the loop walks
@@ -497,7 +497,7 @@ internal partial class Module1
         {
             do
             {
-                yka(d, *(std.bdz._Node**)((nint)_Pnode + 8));
+                BdzTreeErase(d, *(std.bdz._Node**)((nint)_Pnode + 8));
                 _Pnode = *(std.bdz._Node**)_Pnode;
                 delete(_Rootnode);
                 _Rootnode = _Pnode;
@@ -506,7 +506,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe EventViewer ykg(Microsoft.VisualC.MFC.bdd* d)
+    internal static unsafe EventViewer GetEventViewer(Microsoft.VisualC.MFC.EventViewerControlHost* d)
     {
         Control wVwrCtl;
         Microsoft.VisualC.MFC.CWinFormsControlSite* controlSite;
@@ -517,10 +517,10 @@ internal partial class Module1
         {
             // The WinForms control lives in a site embedded 240 bytes into the native site object.
             controlSite = (Microsoft.VisualC.MFC.CWinFormsControlSite*)((nint)site + SiteControlOffset);
-            wVwrCtl = GetEventsHelperTarget((cp*)controlSite).m_pControl;
+            wVwrCtl = GetEventsHelperTarget((EventsHelperHandle*)controlSite).m_pControl;
             // A site with no control is treated as an invalid argument and throws; a missing site
             // instead returns null, which callers check.
-            if (GetEventsHelper((cp*)controlSite) == null || wVwrCtl == null)
+            if (GetEventsHelper((EventsHelperHandle*)controlSite) == null || wVwrCtl == null)
             {
                 AfxThrowInvalidArgException();
             }
@@ -529,7 +529,7 @@ internal partial class Module1
         return eVwr;
     }
 
-    internal static unsafe bdn** ykl(std.bdg* d, bdn** _First, bdn** _Last, bdn** _Ptr)
+    internal static unsafe bdn** CopyBdnPointers(std.bdg* d, bdn** _First, bdn** _Last, bdn** _Ptr)
     {
         // Shifting right by 2 and multiplying by 4 rounds the distance down to whole 4-byte
         // pointers; memmove allows source and destination to overlap.
@@ -538,43 +538,43 @@ internal partial class Module1
         return (bdn**)((nint)memmove(_Ptr, _First, byteCount) + (int)byteCount);
     }
 
-    internal static unsafe std.bdc* yko(std.bdc* _Val)
+    internal static unsafe std.bdc* BdcUnchecked(std.bdc* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe void ylb(std.bdu* _Alval, std.bdc* _Pdest, std.bdc* _Src)
+    internal static unsafe void BdcConstruct(std.bdu* _Alval, std.bdc* _Pdest, std.bdc* _Src)
     {
-        yle(_Alval, _Pdest, _Src);
+        BdcCopyConstruct(_Alval, _Pdest, _Src);
     }
 
-    internal static void ylg()
+    internal static void InitializeEventViewerGuid()
     {
-        nnb = GUID_NULL;
+        EventViewerGuid = GUID_NULL;
     }
 
-    internal static unsafe void ylh()
+    internal static unsafe void RegisterEventViewerExitHandler1()
     {
-        _atexit_m(&yli);
+        _atexit_m(&EventViewerExitHandler1);
     }
 
-    internal static unsafe void ylj()
+    internal static unsafe void RegisterEventViewerExitHandler2()
     {
-        _atexit_m(&ylk);
+        _atexit_m(&EventViewerExitHandler2);
     }
 
-    internal static unsafe void yll()
+    internal static unsafe void RegisterEventViewerExitHandler3()
     {
-        _atexit_m(&ylm);
+        _atexit_m(&EventViewerExitHandler3);
     }
 
     internal static unsafe int ylq(CmxwEventViewer* d)
     {
-        yct((CmxwBaseEventViewer*)d);
+        BaseEventViewerRefresh((CmxwBaseEventViewer*)d);
         return 0;
     }
 
-    internal static void ylv()
+    internal static void InitializeGuidNpo()
     {
         npo = GUID_NULL;
     }
@@ -594,23 +594,23 @@ internal partial class Module1
         _atexit_m(&ymb);
     }
 
-    internal static unsafe void ymj(std.bel* d)
+    internal static unsafe void BelVectorDestroy(std.bel* d)
     {
-        ymm(d);
+        BelVectorTidy(d);
     }
 
-    internal static unsafe bec* ymv(std.bel* d, bec* _First, bec* _Last, bec* _Ptr)
+    internal static unsafe bec* BecCopy(std.bel* d, bec* _First, bec* _Last, bec* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return ync(_First, _Last, _Ptr, (std.bdr*)((nint)d + 12), 0, tag);
+        return BecUninitializedCopy(_First, _Last, _Ptr, (std.bdr*)((nint)d + 12), 0, tag);
     }
 
-    internal static void yng()
+    internal static void InitializeGuidNsj()
     {
         nsj = GUID_NULL;
     }
 
-    internal static void yni()
+    internal static void InitializeGuidNvp()
     {
         nvp = GUID_NULL;
     }
@@ -619,7 +619,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.beq* ynj(std.beq* d)
+    internal static unsafe std.beq* BeqVectorInit(std.beq* d)
     {
         *(int*)d = 0;
         *(int*)((nint)d + 4) = 0;
@@ -627,33 +627,33 @@ internal partial class Module1
         return d;
     }
 
-    internal static unsafe void ynl(std.beq* d)
+    internal static unsafe void BeqVectorDestroy(std.beq* d)
     {
-        ynr(d);
+        BeqVectorTidy(d);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ynm(std.bep* d, std.bep* _Right)
+    internal static unsafe bool BepIteratorNotEqual(std.bep* d, std.bep* _Right)
     {
         return *(int*)d != *(int*)_Right;
     }
 
-    internal static unsafe void ynn(std.bes* d)
+    internal static unsafe void BesVectorDestroy(std.bes* d)
     {
-        yns(d);
+        BesVectorTidy(d);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool yno(std.beu* d, std.beu* _Right)
+    internal static unsafe bool BeuIteratorNotEqual(std.beu* d, std.beu* _Right)
     {
         return *(int*)d != *(int*)_Right;
     }
 
-    internal static unsafe void yns(std.bes* d)
+    internal static unsafe void BesVectorTidy(std.bes* d)
     {
         if (*(int*)d != 0)
         {
-            zse((std._Container_base0*)d);
+            ContainerOrphanAll((std._Container_base0*)d);
             MenuBase* first;
             MenuBase* last = *(MenuBase**)((nint)d + 4);
             first = *(MenuBase**)d;
@@ -663,7 +663,7 @@ internal partial class Module1
             {
                 do
                 {
-                    yqi(first);
+                    MenuBaseDestroy(first);
                     first = (MenuBase*)((nint)first + 112);
                 }
                 while (first != last);
@@ -675,21 +675,21 @@ internal partial class Module1
         *(int*)((nint)d + 8) = 0;
     }
 
-    internal static unsafe void ynv(std.bev* d, cb* _Ptr, uint count)
+    internal static unsafe void CbDeallocate(std.bev* d, cb* _Ptr, uint count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe cb* yoq(std.beq* d, std.bep _First, std.bep _Last, cb* _Ptr)
+    internal static unsafe cb* CbCopyFromIterators(std.beq* d, std.bep _First, std.bep _Last, cb* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return yqe(_First, _Last, _Ptr, (std.bev*)((nint)d + 12), tag);
+        return BepUninitializedCopy(_First, _Last, _Ptr, (std.bev*)((nint)d + 12), tag);
     }
 
-    internal static unsafe cb* yos(std.beq* d, cb* _First, cb* _Last, cb* _Ptr)
+    internal static unsafe cb* CbCopy(std.beq* d, cb* _First, cb* _Last, cb* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return yqf(_First, _Last, _Ptr, (std.bev*)((nint)d + 12), 0, tag);
+        return CbUninitializedCopy(_First, _Last, _Ptr, (std.bev*)((nint)d + 12), 0, tag);
     }
 
     internal static unsafe int yoy(bfe* d, uint code, char** text, uint* result)
@@ -697,12 +697,12 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe int ypc(bff* d, _GUID* iid, void** ppvObject)
+    internal static unsafe int AsyncJobQueryInterface(AsyncJobObject* d, _GUID* iid, void** ppvObject)
     {
-        return ynh((CmxwAsyncJob*)d, iid, ppvObject);
+        return QueryAsyncJobInterface((CmxwAsyncJob*)d, iid, ppvObject);
     }
 
-    internal static unsafe int ypd(bff* d, uint code, char** text, uint* result)
+    internal static unsafe int ypd(AsyncJobObject* d, uint code, char** text, uint* result)
     {
         return 0;
     }
@@ -717,61 +717,61 @@ internal partial class Module1
         return 0;
     }
 
-    internal static void yqj()
+    internal static void InitializeChannelViewStyleGuid()
     {
-        nzj = GUID_NULL;
+        ChannelViewStyleGuid = GUID_NULL;
     }
 
-    internal static unsafe void yqk()
+    internal static unsafe void RegisterChannelViewStyleExitHandler1()
     {
-        _atexit_m(&yql);
+        _atexit_m(&ChannelViewStyleExitHandler1);
     }
 
-    internal static unsafe void yqm()
+    internal static unsafe void RegisterChannelViewStyleExitHandler2()
     {
-        _atexit_m(&yqn);
+        _atexit_m(&ChannelViewStyleExitHandler2);
     }
 
-    internal static unsafe void yqo()
+    internal static unsafe void RegisterChannelViewStyleExitHandler3()
     {
-        _atexit_m(&yqp);
+        _atexit_m(&ChannelViewStyleExitHandler3);
     }
 
-    internal static unsafe void yqq()
+    internal static unsafe void RegisterChannelViewStyleExitHandler4()
     {
-        _atexit_m(&yqr);
+        _atexit_m(&ChannelViewStyleExitHandler4);
     }
 
-    internal static unsafe void yqw()
+    internal static unsafe void RegisterChannelViewStyleExitHandler5()
     {
-        _atexit_m(&yqx);
+        _atexit_m(&ChannelViewStyleExitHandler5);
     }
 
-    internal static unsafe void yqy()
+    internal static unsafe void RegisterChannelViewStyleExitHandler6()
     {
-        _atexit_m(&yqz);
+        _atexit_m(&ChannelViewStyleExitHandler6);
     }
 
-    internal static unsafe int yrn(CmxwChannelViewStyle* d, ImxwUpdateHint* hint)
+    internal static unsafe int ChannelViewStyleUpdate(CmxwChannelViewStyle* d, ImxwUpdateHint* hint)
     {
         return 0;
     }
 
-    internal static unsafe int yrp(CmxwChannelViewStyle* d, _GUID* packageID, _GUID* codeGeneratorType, char** alternateMenuString)
+    internal static unsafe int ChannelViewStyleGetAlternateMenuString(CmxwChannelViewStyle* d, _GUID* packageID, _GUID* codeGeneratorType, char** alternateMenuString)
     {
         return 1;
     }
 
-    internal static unsafe std.bfx* yrv(std.bft* d)
+    internal static unsafe std.bfx* BftIteratorValue(std.bft* d)
     {
         return (std.bfx*)(*(byte**)d + 16);
     }
 
-    internal static unsafe void yrx(std.bfo* d)
+    internal static unsafe void BfoVectorTidy(std.bfo* d)
     {
         if (*(int*)d != 0)
         {
-            zse((std._Container_base0*)d);
+            ContainerOrphanAll((std._Container_base0*)d);
             delete(*(void**)d);
         }
         *(int*)d = 0;
@@ -779,105 +779,105 @@ internal partial class Module1
         *(int*)((nint)d + 8) = 0;
     }
 
-    internal static unsafe void yry(std.bfy* d, bfw** _Ptr, uint count)
+    internal static unsafe void BfwDeallocate(std.bfy* d, bfw** _Ptr, uint count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void yrz(std.bgb* d)
+    internal static unsafe void BgbFreeHead(std.bgb* d)
     {
         delete(*(void**)((nint)d + 4));
     }
 
-    internal static unsafe std.bfu* ysa(std.bga._Node* _Pnode)
+    internal static unsafe std.bfu* BgaNodeValue(std.bga._Node* _Pnode)
     {
         return (std.bfu*)((nint)_Pnode + 16);
     }
 
-    internal static unsafe void ysb(std.bgd* d)
+    internal static unsafe void BgdFreeHead(std.bgd* d)
     {
         delete(*(void**)((nint)d + 4));
     }
 
-    internal static unsafe std.bga._Node** ysf(std.bga._Node* _Pnode)
+    internal static unsafe std.bga._Node** BgaNodeLeft(std.bga._Node* _Pnode)
     {
         return (std.bga._Node**)_Pnode;
     }
 
-    internal static unsafe void ysg(std.bgh* d, std.bga._Node* _Ptr, uint count)
+    internal static unsafe void BgaNodeDeallocate(std.bgh* d, std.bga._Node* _Ptr, uint count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void ysk(std.bgi* d, std.bge._Node* _Ptr, uint count)
+    internal static unsafe void BgeNodeDeallocate(std.bgi* d, std.bge._Node* _Ptr, uint count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe std.bga._Node** ysm(std.bfq* d)
+    internal static unsafe std.bga._Node** BgaTreeRoot(std.bfq* d)
     {
         return (std.bga._Node**)(*(byte**)((nint)d + 4) + 4);
     }
 
-    internal static unsafe sbyte* ysn(std.bga._Node* _Pnode)
+    internal static unsafe sbyte* BgaNodeColor(std.bga._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 88);
     }
 
-    internal static unsafe sbyte* yso(std.bga._Node* _Pnode)
+    internal static unsafe sbyte* BgaNodeIsNil(std.bga._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 89);
     }
 
-    internal static unsafe std.bga._Node** ysp(std.bga._Node* _Pnode)
+    internal static unsafe std.bga._Node** BgaNodeParent(std.bga._Node* _Pnode)
     {
         return (std.bga._Node**)((nint)_Pnode + 4);
     }
 
-    internal static unsafe std.bga._Node** ysq(std.bga._Node* _Pnode)
+    internal static unsafe std.bga._Node** BgaNodeRight(std.bga._Node* _Pnode)
     {
         return (std.bga._Node**)((nint)_Pnode + 8);
     }
 
-    internal static unsafe std.bge._Node** yst(std.bfs* d)
+    internal static unsafe std.bge._Node** BgeTreeRoot(std.bfs* d)
     {
         return (std.bge._Node**)(*(byte**)((nint)d + 4) + 4);
     }
 
-    internal static unsafe sbyte* ysu(std.bge._Node* _Pnode)
+    internal static unsafe sbyte* BgeNodeColor(std.bge._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 112);
     }
 
-    internal static unsafe sbyte* ysv(std.bge._Node* _Pnode)
+    internal static unsafe sbyte* BgeNodeIsNil(std.bge._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 113);
     }
 
-    internal static unsafe std.bge._Node** ysw(std.bge._Node* _Pnode)
+    internal static unsafe std.bge._Node** BgeNodeLeft(std.bge._Node* _Pnode)
     {
         return (std.bge._Node**)_Pnode;
     }
 
-    internal static unsafe std.bge._Node** ysx(std.bge._Node* _Pnode)
+    internal static unsafe std.bge._Node** BgeNodeParent(std.bge._Node* _Pnode)
     {
         return (std.bge._Node**)((nint)_Pnode + 4);
     }
 
-    internal static unsafe std.bge._Node** ysy(std.bge._Node* _Pnode)
+    internal static unsafe std.bge._Node** BgeNodeRight(std.bge._Node* _Pnode)
     {
         return (std.bge._Node**)((nint)_Pnode + 8);
     }
 
-    internal static unsafe void ytd(std.bfs* d, std.bge._Node* _Rootnode)
+    internal static unsafe void BgeTreeErase(std.bfs* d, std.bge._Node* _Rootnode)
     {
         std.bge._Node* _Pnode = _Rootnode;
-        // Same post-order erase as yka but for nodes whose sentinel flag sits at offset 113.
+        // Same post-order erase as BdzTreeErase but for nodes whose sentinel flag sits at offset 113.
         if (*(sbyte*)((nint)_Rootnode + 113) == 0)
         {
             do
             {
-                ytd(d, *(std.bge._Node**)((nint)_Pnode + 8));
+                BgeTreeErase(d, *(std.bge._Node**)((nint)_Pnode + 8));
                 _Pnode = *(std.bge._Node**)_Pnode;
                 delete(_Rootnode);
                 _Rootnode = _Pnode;
@@ -886,60 +886,60 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe bfw** ytj(std.bfo* d, bfw** _First, bfw** _Last, bfw** _Ptr)
+    internal static unsafe bfw** CopyBfwPointers(std.bfo* d, bfw** _First, bfw** _Last, bfw** _Ptr)
     {
         uint byteCount = (uint)((((nint)_Last - (nint)_First) >> 2) * 4);
         return (bfw**)((nint)memmove(_Ptr, _First, byteCount) + (int)byteCount);
     }
 
-    internal static unsafe std.bfu* ytl(std.bfu* _Val)
+    internal static unsafe std.bfu* BfuUnchecked(std.bfu* _Val)
     {
         return _Val;
     }
 
-    internal static void ytq()
+    internal static void InitializeTableToolGuid()
     {
-        oda = GUID_NULL;
+        TableToolGuid = GUID_NULL;
     }
 
-    internal static unsafe void ytr()
+    internal static unsafe void RegisterTableToolExitHandler1()
     {
-        _atexit_m(&yts);
+        _atexit_m(&TableToolExitHandler1);
     }
 
-    internal static unsafe void ytt()
+    internal static unsafe void RegisterTableToolExitHandler2()
     {
-        _atexit_m(&ytu);
+        _atexit_m(&TableToolExitHandler2);
     }
 
-    internal static unsafe void ytv()
+    internal static unsafe void RegisterTableToolExitHandler3()
     {
-        _atexit_m(&ytw);
+        _atexit_m(&TableToolExitHandler3);
     }
 
-    internal static unsafe void ytz()
+    internal static unsafe void RegisterTableToolExitHandler4()
     {
-        _atexit_m(&yua);
+        _atexit_m(&TableToolExitHandler4);
     }
 
-    internal static unsafe void yub()
+    internal static unsafe void RegisterTableToolExitHandler5()
     {
-        _atexit_m(&yuc);
+        _atexit_m(&TableToolExitHandler5);
     }
 
-    internal static unsafe int yus(CmxwTableTool* d, ImxwToolViewsContainer* container, IUnknown* outer, IUnknown** toolViews)
+    internal static unsafe int TableToolCreateToolViews(CmxwTableTool* d, ImxwToolViewsContainer* container, IUnknown* outer, IUnknown** toolViews)
     {
         // Same layout rule as the event viewer: the interface slot sits 4 bytes past the start of
         // the object, so 4 is subtracted to reach the tool itself.
         CmxwTableTool* _this;
-        bgp* agg = yuw(outer, toolViews);
+        TableToolViews* agg = CreateTableToolViews(outer, toolViews);
         _this = (CmxwTableTool*)((nint)d - 4);
-        zyv((CmxwToolViews*)agg, (CmxwTool*)_this, container);
+        ToolViewsInit((CmxwToolViews*)agg, (CmxwTool*)_this, container);
         *(CmxwTableTool**)((nint)agg + 128) = _this;
         return 0;
     }
 
-    internal static unsafe void yuu(CmxwTableTool* d, CmxwTableToolView* view)
+    internal static unsafe void TableToolSetView(CmxwTableTool* d, CmxwTableToolView* view)
     {
         *(CmxwTableToolView**)((nint)d + 52) = view;
     }
@@ -949,55 +949,55 @@ internal partial class Module1
         return 1;
     }
 
-    internal static unsafe void yuy(bgp* d)
+    internal static unsafe void TableToolViewsReset(TableToolViews* d)
     {
         *(int*)((nint)d + 132) = 0;
         *(int*)((nint)d + 104) = 0;
     }
 
-    internal static void yxc()
+    internal static void InitializeTableToolViewGuid()
     {
-        ojb = GUID_NULL;
+        TableToolViewGuid = GUID_NULL;
     }
 
-    internal static unsafe void yxm()
+    internal static unsafe void RegisterTableToolViewExitHandler1()
     {
-        _atexit_m(&yxn);
+        _atexit_m(&TableToolViewExitHandler1);
     }
 
-    internal static unsafe void yxo()
+    internal static unsafe void RegisterTableToolViewExitHandler2()
     {
-        _atexit_m(&yxp);
+        _atexit_m(&TableToolViewExitHandler2);
     }
 
-    internal static void yxq()
+    internal static void InitializeTableToolViewMessage()
     {
-        ojw = yxw();
+        TableToolViewMessage = RegisterTableToolViewMessage();
     }
 
-    internal static unsafe AFX_MSGMAP* yyd(CmxwTableToolView* d)
+    internal static unsafe AFX_MSGMAP* TableToolViewGetMessageMap(CmxwTableToolView* d)
     {
         AFX_MSGMAP* retVal;
-        retVal = yye();
+        retVal = TableToolViewGetThisMessageMap();
         return retVal;
     }
 
-    internal static unsafe void yyh(Microsoft.VisualC.MFC.bhr* d)
+    internal static unsafe void DestroyChannelViewControlHost(Microsoft.VisualC.MFC.ChannelViewControlHost* d)
     {
-        zuu((CWnd*)d);
+        WinFormsControlDestroy((CWnd*)d);
     }
 
-    internal static unsafe int yyo(CmxwTableToolView* d, CDC* _dc)
+    internal static unsafe int TableToolViewOnEraseBackground(CmxwTableToolView* d, CDC* _dc)
     {
         return 1;
     }
 
-    internal static unsafe void yyp(CmxwTableToolView* d, uint nType, int cx, int cy)
+    internal static unsafe void TableToolViewOnSize(CmxwTableToolView* d, uint nType, int cx, int cy)
     {
-        yyv(d);
+        TableToolViewFitControl(d);
     }
 
-    internal static unsafe void yys(CmxwTableToolView* d, CWnd* e)
+    internal static unsafe void TableToolViewOnFocus(CmxwTableToolView* d, CWnd* e)
     {
         // Focus is passed to the control only when the flag at offset 436 is clear.
         if (*(byte*)((nint)d + 436) == 0)
@@ -1006,22 +1006,22 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void yzd(std.bhv* d)
+    internal static unsafe void BhvVectorDestroy(std.bhv* d)
     {
-        yze((std.bhw*)d);
+        BhwVectorTidy((std.bhw*)d);
     }
 
-    internal static unsafe void yzi(std.bhx* d)
+    internal static unsafe void BhxVectorDestroy(std.bhx* d)
     {
-        zbq((std.biw*)d);
+        BiwVectorTidy((std.biw*)d);
     }
 
-    internal static unsafe void yzj(std.bhy* d)
+    internal static unsafe void BhyDestroy(std.bhy* d)
     {
         std.os* container = (std.os*)((nint)d + 4);
         if (*(int*)container != 0)
         {
-            zse((std._Container_base0*)container);
+            ContainerOrphanAll((std._Container_base0*)container);
             delete(*(void**)container);
         }
         *(int*)container = 0;
@@ -1029,7 +1029,7 @@ internal partial class Module1
         *(int*)((nint)container + 8) = 0;
     }
 
-    internal static unsafe void yzo(CmxwTableToolView* d)
+    internal static unsafe void TableToolViewRefresh(CmxwTableToolView* d)
     {
         GetChannelView((byte*)((nint)d + 64)).ValidateState();
     }
@@ -1038,13 +1038,13 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe int yzq(CmxwTableToolView* d)
+    internal static unsafe int TableToolViewGetStatus(CmxwTableToolView* d)
     {
         GetChannelView((byte*)((nint)d + 64)).ValidateState();
         return 0;
     }
 
-    internal static unsafe void yzv(CmxwTableToolView* d)
+    internal static unsafe void TableToolViewAddMachine(CmxwTableToolView* d)
     {
         AddMachine addMachine = new AddMachine();
         // The machine is added only when the dialog returns OK; cancelling leaves the table
@@ -1055,7 +1055,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void yzw(CmxwTableToolView* d)
+    internal static unsafe void TableToolViewRemoveMachine(CmxwTableToolView* d)
     {
         AddMachine addMachine = new AddMachine();
         // The same dialog class is reused in delete mode, so the name it returns is removed rather

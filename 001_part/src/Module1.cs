@@ -7,12 +7,12 @@ using System.Security;
 
 internal partial class Module1
 {
-    internal static unsafe ImxwEData6* pei(fr* self)
+    internal static unsafe ImxwEData6* EData6AutoPtrGet(EData6AutoPtr* self)
     {
         return (ImxwEData6*)(*(int*)self);
     }
 
-    internal static unsafe ImxwEProgrammaticParameter* pet(ci* self)
+    internal static unsafe ImxwEProgrammaticParameter* EProgrammaticParameterAutoPtrGet(EProgrammaticParameterAutoPtr* self)
     {
         return (ImxwEProgrammaticParameter*)(*(int*)self);
     }
@@ -20,13 +20,13 @@ internal partial class Module1
     /// <summary>
     /// Clears the stored interface pointer without releasing it.
     /// </summary>
-    internal static unsafe fv* pfa(fv* self)
+    internal static unsafe BrokerAutoPtr* BrokerAutoPtrClear(BrokerAutoPtr* self)
     {
         *(int*)self = 0;
         return self;
     }
 
-    internal static unsafe IniLVBroker** pfc(fv* self)
+    internal static unsafe IniLVBroker** BrokerAutoPtrAddress(BrokerAutoPtr* self)
     {
         return (IniLVBroker**)self;
     }
@@ -36,19 +36,19 @@ internal partial class Module1
     /// is the element count times 4; for example, 3 pointers make 12 bytes. memmove is used so that
     /// overlapping ranges are allowed.
     /// </summary>
-    internal static unsafe int* pfe(std.cw* self, int* _First, int* _Last, int* _Ptr)
+    internal static unsafe int* CopyIntValues(std.cw* self, int* _First, int* _Last, int* _Ptr)
     {
         uint num = (uint)((int)((int)_Last - (int)_First >> 2) * 4);
         return (int*)((int)memmove(_Ptr, _First, num) + (int)num);
     }
 
-    internal static unsafe dq** pff(std.di* self, dq** _First, dq** _Last, dq** _Ptr)
+    internal static unsafe dq** CopyDqPointers(std.di* self, dq** _First, dq** _Last, dq** _Ptr)
     {
         uint num = (uint)((int)((int)_Last - (int)_First >> 2) * 4);
         return (dq**)((int)memmove(_Ptr, _First, num) + (int)num);
     }
 
-    internal static unsafe void pfg(sbyte* _Left, sbyte* _Right)
+    internal static unsafe void SwapSignedBytes(sbyte* _Left, sbyte* _Right)
     {
         sbyte num = *_Left;
         *_Left = *_Right;
@@ -60,37 +60,37 @@ internal partial class Module1
         return (IUnknown**)_Val;
     }
 
-    internal static unsafe std.bw* pfl(std.bw* _Val)
+    internal static unsafe std.bw* BwUnchecked(std.bw* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.cf* pfn(std.cf* _Val)
+    internal static unsafe std.cf* CfUnchecked(std.cf* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe void pfo(std.er* _Alval, std.cf* _Pdest)
+    internal static unsafe void CfDestroy(std.er* _Alval, std.cf* _Pdest)
     {
-        oys((dw*)((int)_Pdest + 4));
+        GcRootDestroy((dw*)((int)_Pdest + 4));
     }
 
-    internal static unsafe std.bf* pga(std.bf* self)
+    internal static unsafe std.bf* BfIteratorIncrement(std.bf* self)
     {
-        pgb((std.eu*)self);
+        EuIteratorIncrement((std.eu*)self);
         return self;
     }
 
-    internal static unsafe void pgo(std.ei* _Alval, std.bw* _Pdest, std.bw* _Src)
+    internal static unsafe void BwConstruct(std.ei* _Alval, std.bw* _Pdest, std.bw* _Src)
     {
-        pgr(_Alval, _Pdest, _Src);
+        BwCopyConstruct(_Alval, _Pdest, _Src);
     }
 
     /// <summary>
-    /// Builds a copy in place at _Pdest. If pgs throws, the finally block passes the same address
+    /// Builds a copy in place at _Pdest. If CfCopyConstruct throws, the finally block passes the same address
     /// to the placement delete, and no handle is left behind.
     /// </summary>
-    internal static unsafe void pgq(std.er* _Alval, std.cf* _Pdest, std.cf* _Src)
+    internal static unsafe void CfConstruct(std.er* _Alval, std.cf* _Pdest, std.cf* _Src)
     {
         std.cf* target = _Pdest;
         bool flag = false;
@@ -98,7 +98,7 @@ internal partial class Module1
         {
             if (_Pdest != null)
             {
-                pgs(_Pdest, _Src);
+                CfCopyConstruct(_Pdest, _Src);
             }
             flag = true;
         }
@@ -116,7 +116,7 @@ internal partial class Module1
     /// Each copy can then free its handle on its own, and freeing one never makes the other handle
     /// invalid.
     /// </summary>
-    internal static unsafe std.cf* pgs(std.cf* self, std.cf* _Right)
+    internal static unsafe std.cf* CfCopyConstruct(std.cf* self, std.cf* _Right)
     {
         *(int*)self = *(int*)_Right;
         int handleSlot = (int)self + 4;
@@ -128,7 +128,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static void pgw()
+    internal static void InitializeGuidCcq()
     {
         ccq = GUID_NULL;
     }
@@ -138,24 +138,24 @@ internal partial class Module1
         mxwDisplayDebugAssertW(traceLevel, expression, fileName, lineNumber, functionName, msg);
     }
 
-    internal static void pgx()
+    internal static void InitializeGuidCer()
     {
         cer = GUID_NULL;
     }
 
-    internal static unsafe void pgz(std.mg* self)
+    internal static unsafe void MgDestroy(std.mg* self)
     {
-        phh((std.mm*)self);
+        MmTreeClear((std.mm*)self);
     }
 
-    internal static unsafe void pha(std.mh* self)
+    internal static unsafe void MhDestroy(std.mh* self)
     {
-        phi((std.mn*)self);
+        MnTreeClear((std.mn*)self);
     }
 
-    internal static unsafe void phb(std.mi* self)
+    internal static unsafe void OptionMapDestroy(std.mi* self)
     {
-        phj((std.mo*)self);
+        MoTreeClear((std.mo*)self);
     }
 
     /// <summary>
@@ -194,7 +194,7 @@ internal partial class Module1
         return num;
     }
 
-    internal static unsafe void phd(std.bs* self)
+    internal static unsafe void DestroyNarrowString(std.bs* self)
     {
         // Narrow string with a small buffer: the capacity is at +20 and the length at +16. A
         // capacity of 16 or more means the first word points to a heap buffer, which is freed
@@ -212,7 +212,7 @@ internal partial class Module1
     /// Counts 16-bit characters up to the terminator. The byte distance is halved, so "ab" spans 4
     /// bytes and gives a length of 2. An empty string gives 0.
     /// </summary>
-    internal static unsafe std.bt* oxk(std.bt* self, char* _Ptr)
+    internal static unsafe std.bt* WideAssignCString(std.bt* self, char* _Ptr)
     {
         char* end = _Ptr;
         if (*(short*)_Ptr != 0)
@@ -224,7 +224,7 @@ internal partial class Module1
             while (*(short*)end != 0);
         }
         uint length = (uint)((int)end - (int)_Ptr >> 1);
-        return oxm(self, _Ptr, length);
+        return WideAssignChars(self, _Ptr, length);
     }
 
     /// <summary>
@@ -234,7 +234,7 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void phk(mq* self)
+    internal static unsafe void FreeMqHandle(mq* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -244,7 +244,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void phl(mr* self)
+    internal static unsafe void FreePropertySpecHandle(PropertySpecHandle* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -254,7 +254,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void phm(ms* self)
+    internal static unsafe void FreeObserverHandle(ObserverHandle* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -263,7 +263,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool phq(std.bs* self, sbyte* _Ptr)
+    internal static unsafe bool IsInNarrowString(std.bs* self, sbyte* _Ptr)
     {
         if (_Ptr != null)
         {
@@ -300,7 +300,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void phs(mv* self)
+    internal static unsafe void FreeOptionsProxyHandle(OptionsDlgProxyHandle* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -313,7 +313,7 @@ internal partial class Module1
     /// belongs to the slot.
     /// </summary>
     [SecuritySafeCritical]
-    internal static unsafe CmxwOptionsDlg.delegate_proxy_type pht(mv* self)
+    internal static unsafe CmxwOptionsDlg.delegate_proxy_type GetOptionsProxy(OptionsDlgProxyHandle* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -321,102 +321,102 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe CmxwOptionsDlg.delegate_proxy_type phu(mv* self)
+    internal static unsafe CmxwOptionsDlg.delegate_proxy_type GetOptionsProxyTarget(OptionsDlgProxyHandle* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
         return (CmxwOptionsDlg.delegate_proxy_type)gCHandle.Target;
     }
 
-    internal static unsafe void phv(std.mw* self)
+    internal static unsafe void MwFreeHead(std.mw* self)
     {
         delete((void*)(*(int*)((int)self + 4)));
     }
 
-    internal static unsafe void phw(std.mx* self)
+    internal static unsafe void MxFreeHead(std.mx* self)
     {
         delete((void*)(*(int*)((int)self + 4)));
     }
 
-    internal static unsafe void phx(std.my* self)
+    internal static unsafe void MyFreeHead(std.my* self)
     {
         delete((void*)(*(int*)((int)self + 4)));
     }
 
-    internal static unsafe void phy(std.mz* self)
+    internal static unsafe void MzFreeHead(std.mz* self)
     {
         delete((void*)(*(int*)((int)self + 4)));
     }
 
-    internal static unsafe void phz(std.nb* self)
+    internal static unsafe void NbFreeHead(std.nb* self)
     {
         delete((void*)(*(int*)((int)self + 4)));
     }
 
-    internal static unsafe void pid(std.nd* self, std.ne._Node* _Ptr, uint count)
+    internal static unsafe void NeNodeDeallocate(std.nd* self, std.ne._Node* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe void pif(std.ng* self, std.nh._Node* _Ptr, uint count)
+    internal static unsafe void NhNodeDeallocate(std.ng* self, std.nh._Node* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe void pih(std.nj* self, std.nk._Node* _Ptr, uint count)
+    internal static unsafe void NkNodeDeallocate(std.nj* self, std.nk._Node* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe void pij(std.nl* self, std.nm._Node* _Ptr, uint count)
+    internal static unsafe void NmNodeDeallocate(std.nl* self, std.nm._Node* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.nn* pik(std.mt* self, std.nn* result)
+    internal static unsafe std.nn* NpTreeEnd(std.mt* self, std.nn* result)
     {
         *(int*)result = *(int*)((int)self + 4);
         return result;
     }
 
-    internal static unsafe void pin(std.no* self, std.np._Node* _Ptr, uint count)
+    internal static unsafe void NpNodeDeallocate(std.no* self, std.np._Node* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe sbyte* piq(std.np._Node* _Pnode)
+    internal static unsafe sbyte* NpNodeColor(std.np._Node* _Pnode)
     {
         return (sbyte*)((int)_Pnode + 20);
     }
 
-    internal static unsafe sbyte* pir(std.np._Node* _Pnode)
+    internal static unsafe sbyte* NpNodeIsNil(std.np._Node* _Pnode)
     {
         return (sbyte*)((int)_Pnode + 21);
     }
 
-    internal static unsafe std.np._Node** pis(std.np._Node* _Pnode)
+    internal static unsafe std.np._Node** NpNodeLeft(std.np._Node* _Pnode)
     {
         return (std.np._Node**)_Pnode;
     }
 
-    internal static unsafe std.np._Node** pit(std.np._Node* _Pnode)
+    internal static unsafe std.np._Node** NpNodeParent(std.np._Node* _Pnode)
     {
         return (std.np._Node**)((int)_Pnode + 4);
     }
 
-    internal static unsafe std.np._Node** piu(std.np._Node* _Pnode)
+    internal static unsafe std.np._Node** NpNodeRight(std.np._Node* _Pnode)
     {
         return (std.np._Node**)((int)_Pnode + 8);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool piv(std.mc* self, std.mc* _Right)
+    internal static unsafe bool McIteratorNotEqual(std.mc* self, std.mc* _Right)
     {
         return *(int*)self != *(int*)_Right;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool piw(std.me* self, std.me* _Right)
+    internal static unsafe bool MeIteratorEqual(std.me* self, std.me* _Right)
     {
         return *(int*)self == *(int*)_Right;
     }
@@ -426,14 +426,14 @@ internal partial class Module1
     /// (+0), so recursion depth follows only right links. The byte at +73 is nonzero on the
     /// sentinel node, which ends both the loop and the recursion.
     /// </summary>
-    internal static unsafe void pix(std.mm* self, std.ne._Node* _Rootnode)
+    internal static unsafe void NeTreeErase(std.mm* self, std.ne._Node* _Rootnode)
     {
         std.ne._Node* next = _Rootnode;
         if (*(sbyte*)((int)_Rootnode + 73) == 0)
         {
             do
             {
-                pix(self, (std.ne._Node*)(*(int*)((int)next + 8)));
+                NeTreeErase(self, (std.ne._Node*)(*(int*)((int)next + 8)));
                 next = (std.ne._Node*)(*(int*)next);
                 // Each node's wide string payload at +16 is released before the node itself, or
                 // its heap buffer would be lost.
@@ -457,53 +457,53 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.ne._Node** piz(std.mm* self)
+    internal static unsafe std.ne._Node** NeTreeRoot(std.mm* self)
     {
         return (std.ne._Node**)(*(int*)((int)self + 4) + 4);
     }
 
-    internal static unsafe sbyte* pjb(std.ne._Node* _Pnode)
+    internal static unsafe sbyte* NeNodeColor(std.ne._Node* _Pnode)
     {
         return (sbyte*)((int)_Pnode + 72);
     }
 
-    internal static unsafe sbyte* pjc(std.ne._Node* _Pnode)
+    internal static unsafe sbyte* NeNodeIsNil(std.ne._Node* _Pnode)
     {
         return (sbyte*)((int)_Pnode + 73);
     }
 
-    internal static unsafe std.ne._Node** pjd(std.ne._Node* _Pnode)
+    internal static unsafe std.ne._Node** NeNodeLeft(std.ne._Node* _Pnode)
     {
         return (std.ne._Node**)_Pnode;
     }
 
-    internal static unsafe std.ne._Node** pje(std.ne._Node* _Pnode)
+    internal static unsafe std.ne._Node** NeNodeParent(std.ne._Node* _Pnode)
     {
         return (std.ne._Node**)((int)_Pnode + 4);
     }
 
-    internal static unsafe std.ne._Node** pjf(std.ne._Node* _Pnode)
+    internal static unsafe std.ne._Node** NeNodeRight(std.ne._Node* _Pnode)
     {
         return (std.ne._Node**)((int)_Pnode + 8);
     }
 
-    internal static unsafe std.nq* pjg(std.ne._Node* _Pnode)
+    internal static unsafe std.nq* NeNodeValue(std.ne._Node* _Pnode)
     {
         return (std.nq*)((int)_Pnode + 16);
     }
 
     /// <summary>
-    /// Same right-recursive, left-iterative teardown as pix, but here the sentinel flag is at +61
+    /// Same right-recursive, left-iterative teardown as NeTreeErase, but here the sentinel flag is at +61
     /// and the string payload at +12.
     /// </summary>
-    internal static unsafe void pjj(std.mn* self, std.nh._Node* _Rootnode)
+    internal static unsafe void NhTreeErase(std.mn* self, std.nh._Node* _Rootnode)
     {
         std.nh._Node* next = _Rootnode;
         if (*(sbyte*)((int)_Rootnode + 61) == 0)
         {
             do
             {
-                pjj(self, (std.nh._Node*)(*(int*)((int)next + 8)));
+                NhTreeErase(self, (std.nh._Node*)(*(int*)((int)next + 8)));
                 next = (std.nh._Node*)(*(int*)next);
                 std.nr* data = (std.nr*)((int)_Rootnode + 12);
                 std.nr* capacity = (std.nr*)((int)data + 20);
@@ -521,56 +521,56 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.nh._Node** pjl(std.mn* self)
+    internal static unsafe std.nh._Node** NhTreeRoot(std.mn* self)
     {
         return (std.nh._Node**)(*(int*)((int)self + 4) + 4);
     }
 
-    internal static unsafe sbyte* pjn(std.nh._Node* _Pnode)
+    internal static unsafe sbyte* NhNodeColor(std.nh._Node* _Pnode)
     {
         return (sbyte*)((int)_Pnode + 60);
     }
 
-    internal static unsafe sbyte* pjo(std.nh._Node* _Pnode)
+    internal static unsafe sbyte* NhNodeIsNil(std.nh._Node* _Pnode)
     {
         return (sbyte*)((int)_Pnode + 61);
     }
 
-    internal static unsafe std.nh._Node** pjp(std.nh._Node* _Pnode)
+    internal static unsafe std.nh._Node** NhNodeLeft(std.nh._Node* _Pnode)
     {
         return (std.nh._Node**)_Pnode;
     }
 
-    internal static unsafe std.nh._Node** pjq(std.nh._Node* _Pnode)
+    internal static unsafe std.nh._Node** NhNodeParent(std.nh._Node* _Pnode)
     {
         return (std.nh._Node**)((int)_Pnode + 4);
     }
 
-    internal static unsafe std.nh._Node** pjr(std.nh._Node* _Pnode)
+    internal static unsafe std.nh._Node** NhNodeRight(std.nh._Node* _Pnode)
     {
         return (std.nh._Node**)((int)_Pnode + 8);
     }
 
-    internal static unsafe std.nr* pjs(std.nh._Node* _Pnode)
+    internal static unsafe std.nr* NhNodeValue(std.nh._Node* _Pnode)
     {
         return (std.nr*)((int)_Pnode + 12);
     }
 
     /// <summary>
     /// Same teardown again. The sentinel flag is at +85, and the payload at +12 is released through
-    /// plz before its node is freed.
+    /// OiDestroy before its node is freed.
     /// </summary>
-    internal static unsafe void pjv(std.mo* self, std.nk._Node* _Rootnode)
+    internal static unsafe void NkTreeErase(std.mo* self, std.nk._Node* _Rootnode)
     {
         std.nk._Node* next = _Rootnode;
         if (*(sbyte*)((int)_Rootnode + 85) == 0)
         {
             do
             {
-                pjv(self, (std.nk._Node*)(*(int*)((int)next + 8)));
+                NkTreeErase(self, (std.nk._Node*)(*(int*)((int)next + 8)));
                 next = (std.nk._Node*)(*(int*)next);
                 std.ns* data = (std.ns*)((int)_Rootnode + 12);
-                plz((std.oi*)data);
+                OiDestroy((std.oi*)data);
                 delete((void*)_Rootnode);
                 _Rootnode = next;
             }
@@ -578,72 +578,72 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.nk._Node** pjx(std.mo* self)
+    internal static unsafe std.nk._Node** NkTreeRoot(std.mo* self)
     {
         return (std.nk._Node**)(*(int*)((int)self + 4) + 4);
     }
 
-    internal static unsafe sbyte* pjz(std.nk._Node* _Pnode)
+    internal static unsafe sbyte* NkNodeColor(std.nk._Node* _Pnode)
     {
         return (sbyte*)((int)_Pnode + 84);
     }
 
-    internal static unsafe sbyte* pka(std.nk._Node* _Pnode)
+    internal static unsafe sbyte* NkNodeIsNil(std.nk._Node* _Pnode)
     {
         return (sbyte*)((int)_Pnode + 85);
     }
 
-    internal static unsafe std.nk._Node** pkb(std.nk._Node* _Pnode)
+    internal static unsafe std.nk._Node** NkNodeLeft(std.nk._Node* _Pnode)
     {
         return (std.nk._Node**)_Pnode;
     }
 
-    internal static unsafe std.nk._Node** pkc(std.nk._Node* _Pnode)
+    internal static unsafe std.nk._Node** NkNodeParent(std.nk._Node* _Pnode)
     {
         return (std.nk._Node**)((int)_Pnode + 4);
     }
 
-    internal static unsafe std.nk._Node** pkd(std.nk._Node* _Pnode)
+    internal static unsafe std.nk._Node** NkNodeRight(std.nk._Node* _Pnode)
     {
         return (std.nk._Node**)((int)_Pnode + 8);
     }
 
-    internal static unsafe std.ns* pke(std.nk._Node* _Pnode)
+    internal static unsafe std.ns* NkNodeValue(std.nk._Node* _Pnode)
     {
         return (std.ns*)((int)_Pnode + 12);
     }
 
-    internal static unsafe std.nm._Node** pkj(std.mp* self)
+    internal static unsafe std.nm._Node** NmTreeRoot(std.mp* self)
     {
         return (std.nm._Node**)(*(int*)((int)self + 4) + 4);
     }
 
-    internal static unsafe sbyte* pkl(std.nm._Node* _Pnode)
+    internal static unsafe sbyte* NmNodeColor(std.nm._Node* _Pnode)
     {
         return (sbyte*)((int)_Pnode + 16);
     }
 
-    internal static unsafe sbyte* pkm(std.nm._Node* _Pnode)
+    internal static unsafe sbyte* NmNodeIsNil(std.nm._Node* _Pnode)
     {
         return (sbyte*)((int)_Pnode + 17);
     }
 
-    internal static unsafe std.nm._Node** pkn(std.nm._Node* _Pnode)
+    internal static unsafe std.nm._Node** NmNodeLeft(std.nm._Node* _Pnode)
     {
         return (std.nm._Node**)_Pnode;
     }
 
-    internal static unsafe std.nm._Node** pko(std.nm._Node* _Pnode)
+    internal static unsafe std.nm._Node** NmNodeParent(std.nm._Node* _Pnode)
     {
         return (std.nm._Node**)((int)_Pnode + 4);
     }
 
-    internal static unsafe std.nm._Node** pkp(std.nm._Node* _Pnode)
+    internal static unsafe std.nm._Node** NmNodeRight(std.nm._Node* _Pnode)
     {
         return (std.nm._Node**)((int)_Pnode + 8);
     }
 
-    internal static unsafe nt* pkq(std.nm._Node* _Pnode)
+    internal static unsafe nt* NmNodeValue(std.nm._Node* _Pnode)
     {
         return (nt*)((int)_Pnode + 12);
     }
@@ -652,14 +652,14 @@ internal partial class Module1
     /// Same teardown with the sentinel flag at +21. The nodes hold no payload that needs releasing,
     /// so only the node memory is freed.
     /// </summary>
-    internal static unsafe void pkt(std.mt* self, std.np._Node* _Rootnode)
+    internal static unsafe void NpTreeErase(std.mt* self, std.np._Node* _Rootnode)
     {
         std.np._Node* next = _Rootnode;
         if (*(sbyte*)((int)_Rootnode + 21) == 0)
         {
             do
             {
-                pkt(self, (std.np._Node*)(*(int*)((int)next + 8)));
+                NpTreeErase(self, (std.np._Node*)(*(int*)((int)next + 8)));
                 next = (std.np._Node*)(*(int*)next);
                 delete((void*)_Rootnode);
                 _Rootnode = next;
@@ -668,38 +668,38 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.np._Node** pkv(std.mt* self)
+    internal static unsafe std.np._Node** NpTreeRightmost(std.mt* self)
     {
         return (std.np._Node**)(*(int*)((int)self + 4) + 8);
     }
 
-    internal static unsafe std.np._Node** pkw(std.mt* self)
+    internal static unsafe std.np._Node** NpTreeRoot(std.mt* self)
     {
         return (std.np._Node**)(*(int*)((int)self + 4) + 4);
     }
 
-    internal static unsafe std.me* pla(std.me* self)
+    internal static unsafe std.me* MeIteratorIncrement(std.me* self)
     {
-        plg((std.nz*)self);
+        NzIteratorIncrement((std.nz*)self);
         return self;
     }
 
-    internal static unsafe std.np._Node* plb(std.nz* self)
+    internal static unsafe std.np._Node* NzIteratorNode(std.nz* self)
     {
         return (std.np._Node*)(*(int*)self);
     }
 
-    internal static unsafe ImxwTask* plh(fm* self)
+    internal static unsafe ImxwTask* TaskAutoPtrGet(TaskAutoPtr* self)
     {
         return (ImxwTask*)(*(int*)self);
     }
 
-    internal static unsafe std.nq* plo(std.nq* _Val)
+    internal static unsafe std.nq* NqUnchecked(std.nq* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe void plp(std.oe* _Alval, std.nq* _Pdest)
+    internal static unsafe void NqDestroy(std.oe* _Alval, std.nq* _Pdest)
     {
         std.nq* capacity = (std.nq*)((int)_Pdest + 20);
         if (8u <= (uint)(*(int*)capacity))
@@ -711,12 +711,12 @@ internal partial class Module1
         *(short*)_Pdest = 0;
     }
 
-    internal static unsafe std.nr* plq(std.nr* _Val)
+    internal static unsafe std.nr* NrUnchecked(std.nr* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe void plr(std.of* _Alval, std.nr* _Pdest)
+    internal static unsafe void NrDestroy(std.of* _Alval, std.nr* _Pdest)
     {
         std.nr* capacity = (std.nr*)((int)_Pdest + 20);
         if (8u <= (uint)(*(int*)capacity))
@@ -728,22 +728,22 @@ internal partial class Module1
         *(short*)_Pdest = 0;
     }
 
-    internal static unsafe std.ns* pls(std.ns* _Val)
+    internal static unsafe std.ns* NsUnchecked(std.ns* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe void plt(std.og* _Alval, std.ns* _Pdest)
+    internal static unsafe void NsDestroy(std.og* _Alval, std.ns* _Pdest)
     {
-        plz((std.oi*)_Pdest);
+        OiDestroy((std.oi*)_Pdest);
     }
 
-    internal static unsafe nt* plu(nt* _Val)
+    internal static unsafe nt* NtUnchecked(nt* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe void plw(std.nq* self)
+    internal static unsafe void NqValueDestroy(std.nq* self)
     {
         std.nq* capacity = (std.nq*)((int)self + 20);
         if (8u <= (uint)(*(int*)capacity))
@@ -755,7 +755,7 @@ internal partial class Module1
         *(short*)self = 0;
     }
 
-    internal static unsafe void plx(std.nr* self)
+    internal static unsafe void NrValueDestroy(std.nr* self)
     {
         std.nr* capacity = (std.nr*)((int)self + 20);
         if (8u <= (uint)(*(int*)capacity))
@@ -767,12 +767,12 @@ internal partial class Module1
         *(short*)self = 0;
     }
 
-    internal static unsafe void ply(std.ns* self)
+    internal static unsafe void OptionEntryDestroy(std.ns* self)
     {
-        plz((std.oi*)self);
+        OiDestroy((std.oi*)self);
     }
 
-    internal static unsafe void pma(CmxwOptionsDlg.StrVal* self)
+    internal static unsafe void StrValDestroy(CmxwOptionsDlg.StrVal* self)
     {
         CmxwOptionsDlg.StrVal* capacity = (CmxwOptionsDlg.StrVal*)((int)self + 20);
         if (8u <= (uint)(*(int*)capacity))
@@ -784,12 +784,12 @@ internal partial class Module1
         *(short*)self = 0;
     }
 
-    internal static unsafe int pmc(_GUID* guidOne, _GUID* guidOther)
+    internal static unsafe int AreGuidsEqual(_GUID* guidOne, _GUID* guidOther)
     {
         return IsEqualGUID(guidOne, guidOther);
     }
 
-    internal static void pme()
+    internal static void InitializeGuidChp()
     {
         chp = GUID_NULL;
     }
@@ -808,14 +808,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// data must point to at least 8 writable bytes; the same holds for pmh.
+    /// data must point to at least 8 writable bytes; the same holds for DoubleDotNetChangeCopyData.
     /// </summary>
     internal static unsafe void SetLVData(byte* data, double dVal)
     {
         *(double *) data = dVal;
     }
 
-    internal static unsafe void pmh(CmxwDoubleDotNetChange* self, byte* data, IniLVBroker* broker)
+    internal static unsafe void DoubleDotNetChangeCopyData(CmxwDoubleDotNetChange* self, byte* data, IniLVBroker* broker)
     {
         *(double*) data = *(double*)((int)self + 8);
     }
@@ -824,7 +824,7 @@ internal partial class Module1
     /// Any nonzero flag byte is stored as exactly 1, so the native buffer only ever receives 0 or
     /// 1.
     /// </summary>
-    internal static unsafe void pmk(CmxwBoolDotNetChange* self, byte* data, IniLVBroker* broker)
+    internal static unsafe void BoolDotNetChangeCopyData(CmxwBoolDotNetChange* self, byte* data, IniLVBroker* broker)
     {
         int num;
         if (*(byte*)((int)self + 8) == 0)
@@ -839,12 +839,12 @@ internal partial class Module1
         *(sbyte *) data = (sbyte) num2;
     }
 
-    internal static unsafe void pmm(CmxwUINTDotNetChange* self, byte* data, IniLVBroker* broker)
+    internal static unsafe void UINTDotNetChangeCopyData(CmxwUINTDotNetChange* self, byte* data, IniLVBroker* broker)
     {
         *(int*) data = *(int*)((int)self + 8);
     }
 
-    internal static unsafe void pmo(CmxwShortDotNetChange* self, byte* data, IniLVBroker* broker)
+    internal static unsafe void ShortDotNetChangeCopyData(CmxwShortDotNetChange* self, byte* data, IniLVBroker* broker)
     {
         *(short*) data = *(short*)((int)self + 8);
     }
@@ -859,7 +859,7 @@ internal partial class Module1
         return guid2;
     }
 
-    internal static unsafe void pnc(CmxwUpdateSharedVarModifier* self, double rate)
+    internal static unsafe void UpdateSharedVarModifierSetRate(CmxwUpdateSharedVarModifier* self, double rate)
     {
         *(double*)((int)self + 48) = rate;
     }
@@ -867,15 +867,15 @@ internal partial class Module1
     /// <summary>
     /// Passing uint.MaxValue as the count takes everything in _Right from position 0 to its end.
     /// </summary>
-    internal static unsafe std.bt* pnf(std.bt* self, std.bt* _Right)
+    internal static unsafe std.bt* WideAssign(std.bt* self, std.bt* _Right)
     {
-        return png(self, _Right, 0u, uint.MaxValue);
+        return WideStringAssign(self, _Right, 0u, uint.MaxValue);
     }
 
     /// <summary>
-    /// Same terminator scan as oxk; the length in characters is passed on to png.
+    /// Same terminator scan as WideAssignCString; the length in characters is passed on to WideStringAssign.
     /// </summary>
-    internal static unsafe std.bt* pnf(std.bt* self, char* _Ptr)
+    internal static unsafe std.bt* WideAssign(std.bt* self, char* _Ptr)
     {
         char* ptr = _Ptr;
         if (*(short*)_Ptr != 0)
@@ -887,18 +887,18 @@ internal partial class Module1
             while (*(short*)ptr != 0);
         }
         uint num = (uint)((int)ptr - (int)_Ptr >> 1);
-        return png(self, _Ptr, num);
+        return WideStringAssign(self, _Ptr, num);
     }
 
     /// <summary>
     /// Frees the element block, if there is one, and zeroes begin, end and capacity, so the vector
     /// is empty whether or not it owned storage.
     /// </summary>
-    internal static unsafe void pnh(std.os* self)
+    internal static unsafe void OsVectorTidy(std.os* self)
     {
         if (*(int*)self != 0)
         {
-            zse((std._Container_base0*)self);
+            ContainerOrphanAll((std._Container_base0*)self);
             delete((void*)(*(int*)self));
         }
         *(int*)self = 0;
@@ -910,11 +910,11 @@ internal partial class Module1
     /// Vector assignment of 4-byte pointers. It takes one of three paths: the source fits in the
     /// current size, it fits in the current capacity, or new storage is needed.
     /// </summary>
-    internal static unsafe std.os* pni(std.os* self, std.os* _Right)
+    internal static unsafe std.os* OsVectorAssign(std.os* self, std.os* _Right)
     {
         if (self != _Right)
         {
-            zse((std._Container_base0*)self);
+            ContainerOrphanAll((std._Container_base0*)self);
 
             int num;
             int count;
@@ -927,7 +927,7 @@ internal partial class Module1
             // An empty source only clears the target. Storage is not reallocated.
             if (count == 0)
             {
-                pnp(self);
+                OsVectorClear(self);
             }
             else
             {
@@ -950,23 +950,23 @@ internal partial class Module1
                     if ((uint)count <= (uint)(*(int*)((int)self + 8) - num >> 2))
                     {
                         middle = (CmxwDotNetChange**)(num5 * 4 + temp2);
-                        poy((CmxwDotNetChange**)temp2, middle, (CmxwDotNetChange**)num);
+                        CopyDotNetChangeRange((CmxwDotNetChange**)temp2, middle, (CmxwDotNetChange**)num);
                         CmxwDotNetChange** data = (CmxwDotNetChange**)(*(int*)((int)self + 4));
                         tailBytes = (uint)((*(int*)((int)_Right + 4) - (int)middle >> 2) * 4);
                         *(int*)((int)self + 4) = (int)memmove(data, middle, tailBytes) + (int)tailBytes;
                     }
                     else
                     {
-                        // Above the capacity: the old block is freed first, then pnq allocates
+                        // Above the capacity: the old block is freed first, then OsVectorBuy allocates
                         // room for exactly the source count before the copy.
                         if (num != 0)
                         {
                             delete((void*)num);
                         }
                         num3 = (uint)(*(int*)((int)_Right + 4) - *(int*)_Right >> 2);
-                        if (pnq(self, num3))
+                        if (OsVectorBuy(self, num3))
                         {
-                            *(int*)((int)self + 4) = (int)poz(self, (CmxwDotNetChange**)(*(int*)_Right),
+                            *(int*)((int)self + 4) = (int)CopyDotNetChangePointers(self, (CmxwDotNetChange**)(*(int*)_Right),
                                                        (CmxwDotNetChange**)(*(int*)((int)_Right + 4)),
                                                        (CmxwDotNetChange**)(*(int*)self));
                         }
@@ -978,16 +978,16 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool pnj(std.oq* self, std.oq* _Right)
+    internal static unsafe bool OqIteratorNotEqual(std.oq* self, std.oq* _Right)
     {
         return *(int*)self != *(int*)_Right;
     }
 
-    internal static unsafe void pnk(std.ox* self)
+    internal static unsafe void OxVectorTidy(std.ox* self)
     {
         if (*(int*)self != 0)
         {
-            zse((std._Container_base0*)self);
+            ContainerOrphanAll((std._Container_base0*)self);
             delete((void*)(*(int*)self));
         }
         *(int*)self = 0;
@@ -999,20 +999,20 @@ internal partial class Module1
     /// Appends a copy of *_Val. If _Val points into this vector, growing it could move the storage
     /// and leave _Val pointing into freed memory.
     /// </summary>
-    internal static unsafe void pnl(std.ox* self, ImxwProgrammaticParameter** _Val)
+    internal static unsafe void OxVectorPushBack(std.ox* self, ImxwProgrammaticParameter** _Val)
     {
         uint last = (uint)(*(int*)((int)self + 4));
         bool insideVector = !((uint)_Val >= last) && !((uint)(*(int*)self) > (uint)_Val);
         if (insideVector)
         {
             // For that reason the element is remembered by index (a byte offset divided by 4) and
-            // its address is computed again after pnt has grown the vector.
+            // its address is computed again after OxVectorReserve has grown the vector.
             int index = (int)_Val - *(int*)self >> 2;
             // When the end equals the capacity the vector is full and must grow by at least one
             // first.
             if ((int)last == *(int*)((int)self + 8))
             {
-                pnt(self, 1u);
+                OxVectorReserve(self, 1u);
             }
             ImxwProgrammaticParameter** element = (ImxwProgrammaticParameter**)(index * 4 + *(int*)self);
             ImxwProgrammaticParameter** slot = (ImxwProgrammaticParameter**)(*(int*)((int)self + 4));
@@ -1039,7 +1039,7 @@ internal partial class Module1
         {
             if ((int)last == *(int*)((int)self + 8))
             {
-                pnt(self, 1u);
+                OxVectorReserve(self, 1u);
             }
             void* slot = (void*)(*(int*)((int)self + 4));
             ImxwProgrammaticParameter** target = (ImxwProgrammaticParameter**)slot;
@@ -1063,16 +1063,16 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void pnn(std.ov* self)
+    internal static unsafe void OvVectorDestroy(std.ov* self)
     {
-        pnv(self);
+        OvVectorTidy(self);
     }
 
-    internal static unsafe void pnr(std.os* self)
+    internal static unsafe void OsVectorDestroy(std.os* self)
     {
         if (*(int*)self != 0)
         {
-            zse((std._Container_base0*)self);
+            ContainerOrphanAll((std._Container_base0*)self);
             delete((void*)(*(int*)self));
         }
         *(int*)self = 0;
@@ -1080,80 +1080,80 @@ internal partial class Module1
         *(int*)((int)self + 8) = 0;
     }
 
-    internal static unsafe void pns(std.oz* self, CmxwDotNetChange** _Ptr, uint count)
+    internal static unsafe void DotNetChangeDeallocate(std.oz* self, CmxwDotNetChange** _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe void pnx(std.pa* self, ImxwProgrammaticParameter** _Ptr, uint count)
+    internal static unsafe void ProgrammaticParameterDeallocate(std.pa* self, ImxwProgrammaticParameter** _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe void poa(std.pb* self, oy* _Ptr, uint count)
+    internal static unsafe void OyDeallocate(std.pb* self, oy* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool poi(pd* self)
+    internal static unsafe bool UnitsInterfaceAutoPtrIsNotNull(UnitsInterfaceAutoPtr* self)
     {
         return *(int*)self != 0;
     }
 
-    internal static unsafe IewbUnitsInterface* poj(pd* self)
+    internal static unsafe IewbUnitsInterface* UnitsInterfaceAutoPtrGet(UnitsInterfaceAutoPtr* self)
     {
         return (IewbUnitsInterface*)(*(int*)self);
     }
 
-    internal static unsafe IniLVBroker* pop(fv* self)
+    internal static unsafe IniLVBroker* BrokerAutoPtrGet(BrokerAutoPtr* self)
     {
         return (IniLVBroker*)(*(int*)self);
     }
 
-    internal static unsafe ImxwLVXDataManager2* pot(ou* self)
+    internal static unsafe ImxwLVXDataManager2* DataManager2AutoPtrGet(DataManager2AutoPtr* self)
     {
         return (ImxwLVXDataManager2*)(*(int*)self);
     }
 
-    internal static unsafe CmxwDotNetChange** poy(CmxwDotNetChange** _First, CmxwDotNetChange** _Last, CmxwDotNetChange** _Dest)
+    internal static unsafe CmxwDotNetChange** CopyDotNetChangeRange(CmxwDotNetChange** _First, CmxwDotNetChange** _Last, CmxwDotNetChange** _Dest)
     {
         uint num = (uint)((int)((int)_Last - (int)_First >> 2) * 4);
         memmove(_Dest, _First, num);
         return (CmxwDotNetChange**)((int)_Dest + (int)num);
     }
 
-    internal static unsafe CmxwDotNetChange** poz(std.os* self, CmxwDotNetChange** _First, CmxwDotNetChange** _Last, CmxwDotNetChange** _Ptr)
+    internal static unsafe CmxwDotNetChange** CopyDotNetChangePointers(std.os* self, CmxwDotNetChange** _First, CmxwDotNetChange** _Last, CmxwDotNetChange** _Ptr)
     {
         uint num = (uint)((int)((int)_Last - (int)_First >> 2) * 4);
         return (CmxwDotNetChange**)((int)memmove(_Ptr, _First, num) + (int)num);
     }
 
-    internal static unsafe ImxwProgrammaticParameter** ppc(std.ox* self, ImxwProgrammaticParameter** _First, ImxwProgrammaticParameter** _Last, ImxwProgrammaticParameter** _Ptr)
+    internal static unsafe ImxwProgrammaticParameter** CopyProgrammaticParameterPointers(std.ox* self, ImxwProgrammaticParameter** _First, ImxwProgrammaticParameter** _Last, ImxwProgrammaticParameter** _Ptr)
     {
         uint num = (uint)((int)((int)_Last - (int)_First >> 2) * 4);
         return (ImxwProgrammaticParameter**)((int)memmove(_Ptr, _First, num) + (int)num);
     }
 
     /// <summary>
-    /// Copies the objects one at a time through pph using the allocator at +12, because these
+    /// Copies the objects one at a time through OyUninitializedCopy using the allocator at +12, because these
     /// elements are not plain pointers copied with memmove.
     /// </summary>
-    internal static unsafe oy* ppd(std.ov* self, oy* _First, oy* _Last, oy* _Ptr)
+    internal static unsafe oy* OyCopy(std.ov* self, oy* _First, oy* _Last, oy* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag iteratorTag = default(std._Nonscalar_ptr_iterator_tag);
-        return pph(_First, _Last, _Ptr, (std.pb*)((int)self + 12), 0, iteratorTag);
+        return OyUninitializedCopy(_First, _Last, _Ptr, (std.pb*)((int)self + 12), 0, iteratorTag);
     }
 
     /// <summary>
-    /// Reverse of pmc: returns 1 when the GUIDs differ and 0 when they are equal.
+    /// Reverse of AreGuidsEqual: returns 1 when the GUIDs differ and 0 when they are equal.
     /// </summary>
-    internal static unsafe int ppk(_GUID* guidOne, _GUID* guidOther)
+    internal static unsafe int AreGuidsDifferent(_GUID* guidOne, _GUID* guidOther)
     {
         return IsEqualGUID(guidOne, guidOther) == 0 ? 1 : 0;
     }
 
-    internal static void ppl()
+    internal static void InitializeGuidClc()
     {
         clc = GUID_NULL;
     }
@@ -1164,7 +1164,7 @@ internal partial class Module1
     /// rule of 8.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ppm(std.pi* self, std.bt* _Left, std.bt* _Right)
+    internal static unsafe bool WideStringLess(std.pi* self, std.bt* _Left, std.bt* _Right)
     {
         char* data2;
         uint size = (uint)(*(int*)((int)_Right + 16));
@@ -1176,19 +1176,19 @@ internal partial class Module1
         {
             data2 = (char*)_Right;
         }
-        return pfv(_Left, 0u, (uint)(*(int*)((int)_Left + 16)), data2, size) < 0;
+        return WideCompare(_Left, 0u, (uint)(*(int*)((int)_Left + 16)), data2, size) < 0;
     }
 
     /// <summary>
     /// The module's lock count is the int at +8. It is changed with interlocked operations so that
     /// threads do not lose each other's updates.
     /// </summary>
-    internal static unsafe int ppp(ATL.CAtlModule* self)
+    internal static unsafe int AtlModuleLock(ATL.CAtlModule* self)
     {
         return InterlockedIncrement((int*)((int)self + 8));
     }
 
-    internal static unsafe int ppq(ATL.CAtlModule* self)
+    internal static unsafe int AtlModuleUnlock(ATL.CAtlModule* self)
     {
         return InterlockedDecrement((int*)((int)self + 8));
     }
@@ -1197,19 +1197,19 @@ internal partial class Module1
     /// A plain read that may already be out of date when it returns, while other threads are still
     /// changing the count.
     /// </summary>
-    internal static unsafe int ppr(ATL.CAtlModule* self)
+    internal static unsafe int AtlModuleGetLockCount(ATL.CAtlModule* self)
     {
         return *(int*)((int)self + 8);
     }
 
-    internal static unsafe int ppx(ATL.CComModule* self, char* lpszRes, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries)
+    internal static unsafe int ComModuleUpdateRegistryFromResource(ATL.CComModule* self, char* lpszRes, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries)
     {
-        return ppt((ATL.CAtlModule*)self, lpszRes, bRegister, pMapEntries);
+        return AtlModuleUpdateRegistryFromResourceName((ATL.CAtlModule*)self, lpszRes, bRegister, pMapEntries);
     }
 
-    internal static unsafe int ppx(ATL.CComModule* self, uint nResID, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries)
+    internal static unsafe int ComModuleUpdateRegistryFromResource(ATL.CComModule* self, uint nResID, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries)
     {
-        return ppu((ATL.CAtlModule*)self, (ushort)nResID, bRegister, pMapEntries);
+        return AtlModuleUpdateRegistryFromResourceId((ATL.CAtlModule*)self, (ushort)nResID, bRegister, pMapEntries);
     }
 
     /// <summary>

@@ -15,15 +15,15 @@ internal static unsafe class HostObjects
         *(int*)(view + 152) = hostItem;
         *(view + 304) = 1;
         HostLayout.PlaceControl(view + 188, control);
-        bcn* proxyRoot = (bcn*)(view + 144);
-        Module1.yik(proxyRoot);
+        EventViewProxyHandle* proxyRoot = (EventViewProxyHandle*)(view + 144);
+        Module1.EventViewProxyCreate(proxyRoot);
         var proxy = new CmxwEventView.delegate_proxy_type((CmxwEventView*)view);
-        Module1.yim(proxyRoot, proxy);
+        Module1.EventViewProxySet(proxyRoot, proxy);
         control.GoToItemSource += proxy.OnGoToItem;
         control.ViewCleared += proxy.OnViewCleared;
         control.ItemDoubleClicked += proxy.OnItemDoubleClicked;
         viewer = (CmxwBaseEventViewer*)HostLayout.Alloc(64);
-        Module1.ycx(viewer, (CmxwEventView*)view);
+        Module1.BaseEventViewerSetView(viewer, (CmxwEventView*)view);
         return (CmxwEventView*)view;
     }
 
@@ -53,7 +53,7 @@ internal static unsafe class HostObjects
     public static byte* ToolWithState(int size, int stateOffset)
     {
         byte* tool = HostLayout.Alloc(size);
-        Module1.StateHandleCreate((ael*)(tool + stateOffset));
+        Module1.StateHandleCreate((ToolStateHandle*)(tool + stateOffset));
         return tool;
     }
 
@@ -66,7 +66,7 @@ internal static unsafe class HostObjects
     {
         block = HostLayout.Alloc(256);
         CSharedVariableBlock* variables = (CSharedVariableBlock*)(block + 80);
-        abe* list = (abe*)((byte*)variables + 76);
+        VariableListHandle* list = (VariableListHandle*)((byte*)variables + 76);
         Module1.AllocVariableListHandle(list);
         Module1.SetVariableList(list, new List<string>());
         return variables;
@@ -80,7 +80,7 @@ internal static unsafe class HostObjects
         *(int*)(view + 28) = (int)block;
         HostLayout.PlaceControl(view + 52, control);
         HostLayout.PlaceControl(view + 168, control);
-        abm* proxyRoot = (abm*)(view + 140);
+        SharedVariableViewProxyHandle* proxyRoot = (SharedVariableViewProxyHandle*)(view + 140);
         Module1.AllocViewProxyHandle(proxyRoot);
         var proxy = new CSharedVariableBlockView.delegate_proxy_type((CSharedVariableBlockView*)view);
         Module1.SetViewProxy(proxyRoot, proxy);

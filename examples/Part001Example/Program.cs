@@ -107,39 +107,39 @@ internal static unsafe class Program
         form.Show();
 
         Print("filter", viewer.ViewOnly);
-        Module1.yhh(view);
+        Module1.EventViewToggleDebug(view);
         Print("toggle debug", viewer.ViewOnly);
-        Module1.yhi(view);
+        Module1.EventViewToggleWarning(view);
         Print("toggle warning", viewer.ViewOnly);
-        Module1.yhj(view);
+        Module1.EventViewToggleInformation(view);
         Print("toggle information", viewer.ViewOnly);
-        Module1.yhk(view);
+        Module1.EventViewToggleSteps(view);
         Print("toggle steps", viewer.ViewOnly);
-        Module1.yhl(view);
+        Module1.EventViewToggleError(view);
         Print("toggle error", viewer.ViewOnly);
-        Module1.yhm(view);
+        Module1.EventViewToggleUser(view);
         Print("toggle user", viewer.ViewOnly);
-        Module1.yhh(view);
-        Module1.yhk(view);
-        Module1.yhm(view);
+        Module1.EventViewToggleDebug(view);
+        Module1.EventViewToggleSteps(view);
+        Module1.EventViewToggleUser(view);
         Print("debug, steps, user back on", viewer.ViewOnly + " -> " + viewer.VisibleItems.Count() + " rows shown");
-        Module1.yia(view, true);
+        Module1.EventViewSetShowSummary(view, true);
         Print("show summary", viewer.ShowSummary);
-        Module1.yhq(view);
+        Module1.EventViewToggleSummary(view);
         Print("toggle summary", viewer.ShowSummary);
-        Module1.yhq(view);
-        Module1.ygy(view, 4);
+        Module1.EventViewToggleSummary(view);
+        Module1.EventViewSetLogSize(view, 4);
         Print("log size 4", viewer.LogSize + ", events kept " + viewer.Items.Count);
-        Module1.yho(view);
+        Module1.EventViewShowProperties(view);
         Print("properties shown", viewer.PropertiesShown);
         viewer.SelectedItem = viewer.Items[1];
-        Module1.yhp(view);
+        Module1.EventViewGoToSelectedSource(view);
         Print("go to source of", viewer.Items[1].Message + " (id " + viewer.Items[1].SourceItem.Unknown + ")");
-        Module1.ygt(view, null);
+        Module1.EventViewOnFocus(view, null);
         Shot("eventviewer");
-        Module1.ycy(tool);
+        Module1.BaseEventViewerClear(tool);
         Print("clear", viewer.Items.Count + " events left, then hint " + Module1.EventViewerHints.Last().Hint);
-        Module1.ygu(view);
+        Module1.EventViewOnDestroy(view);
         Print("events hooked after destroy", Hooked(viewer, "GoToItemSource", "ViewCleared", "ItemDoubleClicked")
             + ", window destroyed " + Module1.DestroyedWindows.Contains((uint)view));
         form.Close();
@@ -156,14 +156,14 @@ internal static unsafe class Program
         Module1.SelectViewType(view, 5);
         Print("select view type 5 (past the list)", channels.VisibleViewType);
         AnswerDialog("rack-pc-01", "addmachine");
-        Module1.yzv(view);
+        Module1.TableToolViewAddMachine(view);
         AnswerDialog("bench-pc-02", null);
-        Module1.yzv(view);
+        Module1.TableToolViewAddMachine(view);
         Print("machines after Add Machine twice", string.Join(", ", channels.SharedVarTable.Machines));
         Module1.ExportTableToExcel(view);
         Print("exported " + channels.ExcelFileName, File.ReadAllText(channels.ExcelFileName).Replace("\n", " | ").Replace("\t", ","));
         AnswerDialog("rack-pc-01", null);
-        Module1.yzw(view);
+        Module1.TableToolViewRemoveMachine(view);
         Print("machines after Remove Machine", string.Join(", ", channels.SharedVarTable.Machines));
         Module1.ImportTableFromExcel(view);
         Print("rows after import from Excel", channels.Controls.OfType<DataGridView>().Single().Rows.Count);
@@ -171,28 +171,28 @@ internal static unsafe class Program
         Print("resize to default returns", Module1.ResizeToDefault(view, 0, 0));
         Module1.WindowRect rect = Module1.WindowRects[(uint)view];
         Print("window after resize", $"at {rect.X},{rect.Y} size {rect.Width}x{rect.Height}");
-        Module1.yzo(HostObjects.ToolViewInterface(view));
-        Print("validate returns", Module1.yzq(HostObjects.ToolViewInterface(view)) + ", validated " + channels.ValidateCount + " times");
+        Module1.TableToolViewRefresh(HostObjects.ToolViewInterface(view));
+        Print("validate returns", Module1.TableToolViewGetStatus(HostObjects.ToolViewInterface(view)) + ", validated " + channels.ValidateCount + " times");
     }
 
     private static void DesignerJob()
     {
         var designer = new DesignerView();
         CmxwDesignerToolView* view = HostObjects.DesignerToolView(designer);
-        Module1.xlg(view);
-        Module1.xlh(view);
-        Module1.xli(view);
-        Module1.xlj(view);
-        Module1.xlk(view);
+        Module1.DesignerToolViewOnEditCut(view);
+        Module1.DesignerToolViewOnEditCopy(view);
+        Module1.DesignerToolViewOnEditPaste(view);
+        Module1.DesignerToolViewOnEditSelectAll(view);
+        Module1.DesignerToolViewOnEditDelete(view);
         Print("commands invoked", string.Join(", ", designer.Invoked.Select(c => c.ID)));
-        Module1.xky(view, null);
+        Module1.DesignerToolViewOnFocus(view, null);
         Print("selected on focus", designer.SelectCount);
-        Print("validate returns", Module1.xlc(HostObjects.ToolViewInterface(view)) + ", validated " + designer.ValidateCount);
+        Print("validate returns", Module1.DesignerToolViewGetStatus(HostObjects.ToolViewInterface(view)) + ", validated " + designer.ValidateCount);
         byte* tool = HostObjects.ToolWithState(128, 56);
-        Module1.StateHandleSet((ael*)(tool + 56), new byte[] { 1, 2, 3 });
-        Print("get state", string.Join(",", Module1.xhi((CmxwDesignerTool*)tool)));
-        Print("save state returns", Module1.xhd((CmxwDesignerTool*)tool, (IniStream*)HostLayout.Alloc(16)));
-        Print("save all state returns", Module1.xhe((CmxwDesignerTool*)tool, (IniStream*)HostLayout.Alloc(16)));
+        Module1.StateHandleSet((ToolStateHandle*)(tool + 56), new byte[] { 1, 2, 3 });
+        Print("get state", string.Join(",", Module1.DesignerToolGetState((CmxwDesignerTool*)tool)));
+        Print("save state returns", Module1.DesignerToolSaveState((CmxwDesignerTool*)tool, (IniStream*)HostLayout.Alloc(16)));
+        Print("save all state returns", Module1.DesignerToolSaveAllState((CmxwDesignerTool*)tool, (IniStream*)HostLayout.Alloc(16)));
     }
 
     private static void SharedVariableJob()
@@ -298,16 +298,16 @@ internal static unsafe class Program
         byte* change = HostLayout.Alloc(16);
         byte* data = HostLayout.Alloc(8);
         *(double*)(change + 8) = 2.5;
-        Module1.pmh((CmxwDoubleDotNetChange*)change, data, null);
+        Module1.DoubleDotNetChangeCopyData((CmxwDoubleDotNetChange*)change, data, null);
         Print("double copied", *(double*)data);
         *(change + 8) = 7;
-        Module1.pmk((CmxwBoolDotNetChange*)change, data, null);
+        Module1.BoolDotNetChangeCopyData((CmxwBoolDotNetChange*)change, data, null);
         Print("bool copied (flag 7)", *data);
         *(uint*)(change + 8) = 4000000000u;
-        Module1.pmm((CmxwUINTDotNetChange*)change, data, null);
+        Module1.UINTDotNetChangeCopyData((CmxwUINTDotNetChange*)change, data, null);
         Print("uint copied", *(uint*)data);
         *(short*)(change + 8) = -12;
-        Module1.pmo((CmxwShortDotNetChange*)change, data, null);
+        Module1.ShortDotNetChangeCopyData((CmxwShortDotNetChange*)change, data, null);
         Print("short copied", *(short*)data);
     }
 
@@ -370,14 +370,14 @@ internal static unsafe class Program
         // view finds the data view hosted 216 bytes in.
         var displays = new (string name, Func<IntPtr, IntPtr, int> create, Func<IntPtr, DataView> dataView)[]
         {
-            ("gauge", (t, v) => Module1.vdj((CmxwGaugeTool*)t, null, null, (IUnknown**)v), w => Module1.vgl((CmxwGaugeToolView*)w)),
-            ("meter", (t, v) => Module1.vtw((CmxwMeterTool*)t, null, null, (IUnknown**)v), w => Module1.vwx((CmxwMeterToolView*)w)),
-            ("LED", (t, v) => Module1.vok((CmxwLEDTool*)t, null, null, (IUnknown**)v), w => Module1.vrm((CmxwLEDToolView*)w)),
-            ("tank", (t, v) => Module1.wkk((CmxwTankTool*)t, null, null, (IUnknown**)v), w => Module1.wnm((CmxwTankToolView*)w)),
-            ("thermometer", (t, v) => Module1.wpw((CmxwThermometerTool*)t, null, null, (IUnknown**)v), w => Module1.wsx((CmxwThermometerToolView*)w)),
-            ("slider", (t, v) => Module1.vzm((CmxwSliderTool*)t, null, null, (IUnknown**)v), w => Module1.wcn((CmxwSliderToolView*)w)),
-            ("large display", (t, v) => Module1.viy((CmxwLargeDisplayTool*)t, null, null, (IUnknown**)v), w => Module1.vma((CmxwLargeDisplayToolView*)w)),
-            ("table display", (t, v) => Module1.wex((CmxwTableDisplayTool*)t, null, null, (IUnknown**)v), w => Module1.wia((CmxwTableDisplayToolView*)w)),
+            ("gauge", (t, v) => Module1.GaugeToolCreateToolViews((CmxwGaugeTool*)t, null, null, (IUnknown**)v), w => Module1.GaugeToolViewGetDataView((CmxwGaugeToolView*)w)),
+            ("meter", (t, v) => Module1.MeterToolCreateToolViews((CmxwMeterTool*)t, null, null, (IUnknown**)v), w => Module1.MeterToolViewGetDataView((CmxwMeterToolView*)w)),
+            ("LED", (t, v) => Module1.LEDToolCreateToolViews((CmxwLEDTool*)t, null, null, (IUnknown**)v), w => Module1.LEDToolViewGetDataView((CmxwLEDToolView*)w)),
+            ("tank", (t, v) => Module1.TankToolCreateToolViews((CmxwTankTool*)t, null, null, (IUnknown**)v), w => Module1.TankToolViewGetDataView((CmxwTankToolView*)w)),
+            ("thermometer", (t, v) => Module1.ThermometerToolCreateToolViews((CmxwThermometerTool*)t, null, null, (IUnknown**)v), w => Module1.ThermometerToolViewGetDataView((CmxwThermometerToolView*)w)),
+            ("slider", (t, v) => Module1.SliderToolCreateToolViews((CmxwSliderTool*)t, null, null, (IUnknown**)v), w => Module1.SliderToolViewGetDataView((CmxwSliderToolView*)w)),
+            ("large display", (t, v) => Module1.LargeDisplayToolCreateToolViews((CmxwLargeDisplayTool*)t, null, null, (IUnknown**)v), w => Module1.LargeDisplayToolViewGetDataView((CmxwLargeDisplayToolView*)w)),
+            ("table display", (t, v) => Module1.TableDisplayToolCreateToolViews((CmxwTableDisplayTool*)t, null, null, (IUnknown**)v), w => Module1.TableDisplayToolViewGetDataView((CmxwTableDisplayToolView*)w)),
         };
         foreach (var display in displays)
         {
@@ -393,10 +393,10 @@ internal static unsafe class Program
         var others = new (string name, Func<IntPtr, IntPtr, int> create)[]
         {
             ("data view", (t, v) => Module1.DataViewToolCreateToolViews((CmxwDataViewTool*)t, null, null, (IUnknown**)v)),
-            ("toolbox", (t, v) => Module1.xwr((CmxwToolboxTool*)t, null, null, (IUnknown**)v)),
-            ("designer", (t, v) => Module1.xhf((CmxwDesignerTool*)t, null, null, (IUnknown**)v)),
-            ("table", (t, v) => Module1.yus((CmxwTableTool*)t, null, null, (IUnknown**)v)),
-            ("event viewer", (t, v) => Module1.ycv((CmxwBaseEventViewer*)t, null, null, (IUnknown**)v)),
+            ("toolbox", (t, v) => Module1.ToolboxToolCreateToolViews((CmxwToolboxTool*)t, null, null, (IUnknown**)v)),
+            ("designer", (t, v) => Module1.DesignerToolCreateToolViews((CmxwDesignerTool*)t, null, null, (IUnknown**)v)),
+            ("table", (t, v) => Module1.TableToolCreateToolViews((CmxwTableTool*)t, null, null, (IUnknown**)v)),
+            ("event viewer", (t, v) => Module1.BaseEventViewerCreateToolViews((CmxwBaseEventViewer*)t, null, null, (IUnknown**)v)),
         };
         foreach (var other in others)
         {
@@ -412,26 +412,26 @@ internal static unsafe class Program
         var propertiesForm = new Form();
         propertiesForm.Controls.Add(properties);
         propertiesForm.Show();
-        Module1.xtw((CmxwPropertiesToolView*)propertiesView, null);
+        Module1.PropertiesToolViewOnFocus((CmxwPropertiesToolView*)propertiesView, null);
         Print("properties view focused", properties.ContainsFocus);
-        Module1.xtx((CmxwPropertiesToolView*)propertiesView);
+        Module1.PropertiesToolViewOnDestroy((CmxwPropertiesToolView*)propertiesView);
         propertiesForm.Close();
 
         var toolbox = new Toolbox();
         byte* toolboxView = HostLayout.Alloc(400);
         HostLayout.PlaceControl(toolboxView + 180, toolbox);
         *(int*)(toolboxView + 180 + 32) = 1;
-        baz* slot = (baz*)(toolboxView + 144);
-        Module1.yaq(slot);
+        ToolboxToolViewProxyHandle* slot = (ToolboxToolViewProxyHandle*)(toolboxView + 144);
+        Module1.ToolboxToolViewProxyCreate(slot);
         var proxy = new CmxwToolboxToolView.delegate_proxy_type((CmxwToolboxToolView*)toolboxView);
-        Module1.yas(slot, proxy);
+        Module1.ToolboxToolViewProxySet(slot, proxy);
         toolbox.ActivateMe += proxy.OnActivateMe;
         var toolboxForm = new Form();
         toolboxForm.Controls.Add(toolbox);
         toolboxForm.Show();
-        Module1.yad((CmxwToolboxToolView*)toolboxView, null);
+        Module1.ToolboxToolViewOnFocus((CmxwToolboxToolView*)toolboxView, null);
         Print("toolbox focused", toolbox.ContainsFocus);
-        Module1.yae((CmxwToolboxToolView*)toolboxView);
+        Module1.ToolboxToolViewOnDestroy((CmxwToolboxToolView*)toolboxView);
         Print("toolbox destroyed, ActivateMe hooked", Hooked(toolbox, "ActivateMe"));
         toolboxForm.Close();
     }
@@ -439,11 +439,11 @@ internal static unsafe class Program
     private static void LifecycleJob()
     {
         ATL.CAtlModule* module = (ATL.CAtlModule*)HostLayout.Alloc(64);
-        Module1.ppp(module);
-        Module1.ppp(module);
-        Module1.ppq(module);
-        Print("lock count after 2 locks and 1 unlock", Module1.ppr(module));
-        Print("register returns", Module1.ppx((ATL.CComModule*)module, 101u, 1, null));
+        Module1.AtlModuleLock(module);
+        Module1.AtlModuleLock(module);
+        Module1.AtlModuleUnlock(module);
+        Print("lock count after 2 locks and 1 unlock", Module1.AtlModuleGetLockCount(module));
+        Print("register returns", Module1.ComModuleUpdateRegistryFromResource((ATL.CComModule*)module, 101u, 1, null));
         Print("registry updates", string.Join(", ", Module1.RegistryUpdates.Select(u => u.Resource + (u.Register ? " registered" : " unregistered"))));
         Print("unregister (ppy) returns", Module1.ppy((ATL.CComModule*)module, 101u, 0, null).ToString("X8"));
         // Each tool is initialised (its init info attached), then destroyed through its object at

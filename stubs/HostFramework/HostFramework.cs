@@ -72,52 +72,52 @@ internal unsafe partial class Module1
         HostCalls.Add($"SetNetUIManager({p0})");
     }
 
-    internal static void trz() => HostCalls.Add("FinalCleanup");
+    internal static void HostFinalCleanup() => HostCalls.Add("FinalCleanup");
 
     /// <summary>The base popup menu's QueryInterface: hands back the menu itself.</summary>
-    internal static int umi(CmxFloatingPopupMenu* p0, _GUID* p1, void** p2)
+    internal static int FloatingPopupMenuQueryInterface(CmxFloatingPopupMenu* p0, _GUID* p1, void** p2)
     {
         HostCalls.Add("PopupMenu.QueryInterface");
         *p2 = p0;
         return 0;
     }
 
-    internal static void unt(uint p0, ImxwUpdateHint* p1) => HostCalls.Add($"ToolView.Update({p0:X})");
-    internal static void uoa(CmxwBaseViewerView* p0) => HostCalls.Add("BaseViewerView.OnEvent");
-    internal static void uob(CmxwBaseViewerView* p0) => HostCalls.Add("BaseViewerView.OnInitialUpdate");
-    internal static void uoc(CmxwBaseViewerView* p0, __MIDL___MIDL_itf_PluginInterface_0000_0000_0004 p1) => HostCalls.Add("BaseViewerView.OnUpdate");
-    internal static void zvb(CmxwBaseBlockViews* p0) => HostCalls.Add("BaseBlockViews()");
-    internal static void zvc(CmxwBaseBlockViews* p0) => HostCalls.Add("~BaseBlockViews()");
+    internal static void ToolViewUpdate(uint p0, ImxwUpdateHint* p1) => HostCalls.Add($"ToolView.Update({p0:X})");
+    internal static void BaseViewerViewOnEventBase(CmxwBaseViewerView* p0) => HostCalls.Add("BaseViewerView.OnEvent");
+    internal static void BaseViewerViewOnInitialUpdate(CmxwBaseViewerView* p0) => HostCalls.Add("BaseViewerView.OnInitialUpdate");
+    internal static void BaseViewerViewOnUpdate(CmxwBaseViewerView* p0, __MIDL___MIDL_itf_PluginInterface_0000_0000_0004 p1) => HostCalls.Add("BaseViewerView.OnUpdate");
+    internal static void BaseBlockViewsConstruct(CmxwBaseBlockViews* p0) => HostCalls.Add("BaseBlockViews()");
+    internal static void BaseBlockViewsDestroy(CmxwBaseBlockViews* p0) => HostCalls.Add("~BaseBlockViews()");
 
-    internal static int zvf(CmxwBlock* p0)
+    internal static int BlockDataSource(CmxwBlock* p0)
     {
         HostCalls.Add("Block.DataSource");
         return 0;
     }
 
-    internal static int zvg(CmxwBlock* p0, IniStream* p1)
+    internal static int BlockReadConfiguration(CmxwBlock* p0, IniStream* p1)
     {
         HostCalls.Add("Block.ReadConfiguration");
         return 0;
     }
 
-    internal static void zwa(CmxItemUITearoff* p0) => HostCalls.Add("~ItemUITearoff()");
+    internal static void ItemUITearoffDestroy(CmxItemUITearoff* p0) => HostCalls.Add("~ItemUITearoff()");
 
-    internal static CmxProvider* zwf(int p0)
+    internal static CmxProvider* GetHostProvider(int p0)
     {
         HostCalls.Add($"GetProvider({p0})");
         return (CmxProvider*)HostCalls.Provider;
     }
 
-    internal static void zwm(CmxwTool* p0) => HostCalls.Add("Tool.FinalConstruct");
-    internal static void zwn(CmxwTool* p0) => HostCalls.Add("Tool.FinalRelease");
-    internal static void zwo(CmxwTool* p0, IniStream* p1) => HostCalls.Add($"Tool.SaveState({(long)p1:X})");
-    internal static void zwp(CmxwTool* p0, CmxwInStream* p1) => HostCalls.Add("Tool.Read");
-    internal static void zwq(CmxwTool* p0, CmxwOutStream* p1) => HostCalls.Add("Tool.Write");
-    internal static void zwz(CewbSharedViewerHelper* p0, ImxwUpdateHint* p1) => HostViewerHelper.Of(p0).Updates++;
+    internal static void ToolFinalConstruct(CmxwTool* p0) => HostCalls.Add("Tool.FinalConstruct");
+    internal static void ToolFinalRelease(CmxwTool* p0) => HostCalls.Add("Tool.FinalRelease");
+    internal static void ToolSaveState(CmxwTool* p0, IniStream* p1) => HostCalls.Add($"Tool.SaveState({(long)p1:X})");
+    internal static void ToolRead(CmxwTool* p0, CmxwInStream* p1) => HostCalls.Add("Tool.Read");
+    internal static void ToolWrite(CmxwTool* p0, CmxwOutStream* p1) => HostCalls.Add("Tool.Write");
+    internal static void SharedViewerHelperUpdate(CewbSharedViewerHelper* p0, ImxwUpdateHint* p1) => HostViewerHelper.Of(p0).Updates++;
 
     /// <summary>The item list, in an array the host allocates (CoTaskMem).</summary>
-    internal static int zxa(CewbSharedViewerHelper* p0, int p1, int p2, ImxwEData*** p3, uint* p4)
+    internal static int SharedViewerHelperGetItemList(CewbSharedViewerHelper* p0, int p1, int p2, ImxwEData*** p3, uint* p4)
     {
         HostViewerHelper helper = HostViewerHelper.Of(p0);
         HostCalls.Add($"GetItemList(recursive {p1}, groups {p2})");
@@ -144,7 +144,7 @@ internal unsafe partial class Module1
 
     internal static bool zxb(CewbSharedViewerHelper* p0, std.cr* p1, std.cr* p2, int p3) => HostViewerHelper.Of(p0).Items.Count > 0;
 
-    internal static int zxc(CewbSharedViewerHelper* p0, ImxwEData** p1, uint p2)
+    internal static int SharedViewerHelperSetBookmarkList(CewbSharedViewerHelper* p0, ImxwEData** p1, uint p2)
     {
         HostViewerHelper helper = HostViewerHelper.Of(p0);
         helper.Bookmarks.Clear();
@@ -157,7 +157,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Bookmarks the selected item, or removes its bookmark; E_FAIL with no selection.</summary>
-    internal static int zxd(CewbSharedViewerHelper* p0)
+    internal static int SharedViewerHelperToggleBookmark(CewbSharedViewerHelper* p0)
     {
         HostViewerHelper helper = HostViewerHelper.Of(p0);
         if (helper.Selected == IntPtr.Zero)
@@ -171,38 +171,38 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static int zxe(CewbSharedViewerHelper* p0, IUnknown** p1, uint p2, int p3, int p4)
+    internal static int SharedViewerHelperGetTransferItems(CewbSharedViewerHelper* p0, IUnknown** p1, uint p2, int p3, int p4)
     {
         HostCalls.Add($"GetTransferItems({p2} at {p3},{p4})");
         return 0;
     }
 
     /// <summary>The items' text, one a line, in a string the host allocates (CoTaskMem).</summary>
-    internal static int zxf(CewbSharedViewerHelper* p0, char** p1)
+    internal static int SharedViewerHelperGetExportText(CewbSharedViewerHelper* p0, char** p1)
     {
         *p1 = (char*)Marshal.StringToCoTaskMemUni(HostViewerHelper.Of(p0).ExportText);
         return 0;
     }
 
-    internal static bool zxh(CewbSharedViewerHelper* p0) => HostViewerHelper.Of(p0).Selected != IntPtr.Zero;
-    internal static bool zxi(CewbSharedViewerHelper* p0, ImxwEData* p1) => HostViewerHelper.Of(p0).Items.Contains((IntPtr)p1);
+    internal static bool SharedViewerHelperCanToggleBookmark(CewbSharedViewerHelper* p0) => HostViewerHelper.Of(p0).Selected != IntPtr.Zero;
+    internal static bool SharedViewerHelperCanDragItem(CewbSharedViewerHelper* p0, ImxwEData* p1) => HostViewerHelper.Of(p0).Items.Contains((IntPtr)p1);
 
-    internal static void zxl(CewbSharedViewerHelper* p0)
+    internal static void SharedViewerHelperCopyText(CewbSharedViewerHelper* p0)
     {
         HostViewerHelper helper = HostViewerHelper.Of(p0);
         helper.Copied = helper.ExportText;
     }
 
     /// <summary>True when no bookmark follows the current one.</summary>
-    internal static bool zxm(CewbSharedViewerHelper* p0)
+    internal static bool SharedViewerHelperIsLastBookmark(CewbSharedViewerHelper* p0)
     {
         HostViewerHelper helper = HostViewerHelper.Of(p0);
         return helper.BookmarkPosition + 1 >= helper.Bookmarks.Count;
     }
 
-    internal static bool zxn(CewbSharedViewerHelper* p0, std.cr* p1, int p2, int p3) => HostViewerHelper.Of(p0).Items.Count > 0;
+    internal static bool SharedViewerHelperGetTransferData(CewbSharedViewerHelper* p0, std.cr* p1, int p2, int p3) => HostViewerHelper.Of(p0).Items.Count > 0;
 
-    internal static void zxq(CewbSharedViewerHelper* p0)
+    internal static void SharedViewerHelperMoveFirstBookmark(CewbSharedViewerHelper* p0)
     {
         HostViewerHelper helper = HostViewerHelper.Of(p0);
         if (helper.Bookmarks.Count > 0)
@@ -211,7 +211,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void zxr(CewbSharedViewerHelper* p0)
+    internal static void SharedViewerHelperMoveLastBookmark(CewbSharedViewerHelper* p0)
     {
         HostViewerHelper helper = HostViewerHelper.Of(p0);
         if (helper.Bookmarks.Count > 0)
@@ -220,19 +220,19 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void zxs(CewbSharedViewerHelper* p0, ImxwEData** p1, uint p2) => HostCalls.Add($"ModifyInPlace({p2})");
+    internal static void SharedViewerHelperModifyInPlace(CewbSharedViewerHelper* p0, ImxwEData** p1, uint p2) => HostCalls.Add($"ModifyInPlace({p2})");
 
-    internal static int zyg(CmxItemUITearoff* p0, _mxCmdID* p1) => HostCalls.CommandChecked;
-    internal static int zyh(CmxItemUITearoff* p0, _mxCmdID* p1) => HostCalls.CommandEnabled;
-    internal static void zyp(CmxwTool* p0, IniStream* p1) => HostCalls.Add($"Tool.SaveAllState({(long)p1:X})");
+    internal static int ItemUITearoffIsCommandChecked(CmxItemUITearoff* p0, _mxCmdID* p1) => HostCalls.CommandChecked;
+    internal static int ItemUITearoffIsCommandEnabled(CmxItemUITearoff* p0, _mxCmdID* p1) => HostCalls.CommandEnabled;
+    internal static void ToolSaveAllState(CmxwTool* p0, IniStream* p1) => HostCalls.Add($"Tool.SaveAllState({(long)p1:X})");
 
-    internal static int zyq(CmxwTool* p0, IniStream* p1, __MIDL___MIDL_itf_PluginInterface_0000_0000_0003 p2)
+    internal static int ToolSaveSomeState(CmxwTool* p0, IniStream* p1, __MIDL___MIDL_itf_PluginInterface_0000_0000_0003 p2)
     {
         HostCalls.Add($"Tool.SaveSomeState({(long)p1:X})");
         return 0;
     }
 
-    internal static void zyv(CmxwToolViews* p0, CmxwTool* p1, ImxwToolViewsContainer* p2) => HostCalls.Add($"ToolViews({(long)p1:X})");
+    internal static void ToolViewsInit(CmxwToolViews* p0, CmxwTool* p1, ImxwToolViewsContainer* p2) => HostCalls.Add($"ToolViews({(long)p1:X})");
 
     internal static void OnSendToAddBlock(int host, uint id, int item) => HostCalls.Add($"OnSendToAddBlock({host}, {id}, {item})");
 }

@@ -57,10 +57,10 @@ internal unsafe partial class Module1
     }
 
     // CWnd::OnDestroy: the window is gone from here on.
-    internal static void zus(CWnd* wnd) => DestroyedWindows.Add((uint)wnd);
+    internal static void WndOnDestroy(CWnd* wnd) => DestroyedWindows.Add((uint)wnd);
 
     // CWnd::OnCreate: creation goes on (0).
-    internal static int zut(CWnd* wnd)
+    internal static int WndOnCreate(CWnd* wnd)
     {
         DestroyedWindows.Remove((uint)wnd);
         return 0;
@@ -68,7 +68,7 @@ internal unsafe partial class Module1
 
     // The WinForms control host's destructor: frees the events helper handle of its site and
     // forgets the site, then the window is destroyed.
-    internal static void zuu(CWnd* host)
+    internal static void WinFormsControlDestroy(CWnd* host)
     {
         uint site = *(uint*)((byte*)host + 108);
         if (site != 0)
@@ -85,10 +85,10 @@ internal unsafe partial class Module1
     }
 
     // CWinApp's destructor.
-    internal static void zuj(CWinApp* app) => DestroyedWindows.Add((uint)app);
+    internal static void WinAppDestroy(CWinApp* app) => DestroyedWindows.Add((uint)app);
 
     // CAtlModule::Term: drops the termination entries and marks the module as ended (cbSize 0).
-    internal static void ppo(ATL.CAtlModule* module)
+    internal static void AtlModuleTerm(ATL.CAtlModule* module)
     {
         if (*(uint*)((byte*)module + 4) == 0)
         {
@@ -107,10 +107,10 @@ internal unsafe partial class Module1
 
     // UpdateRegistryFromResource by name or by id: the registration (or removal) is recorded with
     // its replacement pairs; S_OK.
-    internal static int ppt(ATL.CAtlModule* module, char* resource, int register, ATL._ATL_REGMAP_ENTRY* entries) =>
+    internal static int AtlModuleUpdateRegistryFromResourceName(ATL.CAtlModule* module, char* resource, int register, ATL._ATL_REGMAP_ENTRY* entries) =>
         RecordRegistryUpdate(new string(resource), register, entries);
 
-    internal static int ppu(ATL.CAtlModule* module, ushort resourceId, int register, ATL._ATL_REGMAP_ENTRY* entries) =>
+    internal static int AtlModuleUpdateRegistryFromResourceId(ATL.CAtlModule* module, ushort resourceId, int register, ATL._ATL_REGMAP_ENTRY* entries) =>
         RecordRegistryUpdate("#" + resourceId, register, entries);
 
     private static int RecordRegistryUpdate(string resource, int register, ATL._ATL_REGMAP_ENTRY* entries)
@@ -141,31 +141,31 @@ internal unsafe partial class Module1
         return views;
     }
 
-    internal static ahc* uvk(IUnknown* outer, IUnknown** result) => (ahc*)CreateToolViews(outer, result);
+    internal static DataViewToolViews* CreateDataViewToolViews(IUnknown* outer, IUnknown** result) => (DataViewToolViews*)CreateToolViews(outer, result);
 
-    internal static ais* vdk(IUnknown* outer, IUnknown** result) => (ais*)CreateToolViews(outer, result);
+    internal static GaugeToolViews* CreateGaugeToolViews(IUnknown* outer, IUnknown** result) => (GaugeToolViews*)CreateToolViews(outer, result);
 
-    internal static akc* vja(IUnknown* outer, IUnknown** result) => (akc*)CreateToolViews(outer, result);
+    internal static LargeDisplayToolViews* CreateLargeDisplayToolViews(IUnknown* outer, IUnknown** result) => (LargeDisplayToolViews*)CreateToolViews(outer, result);
 
-    internal static all* vom(IUnknown* outer, IUnknown** result) => (all*)CreateToolViews(outer, result);
+    internal static LEDToolViews* CreateLEDToolViews(IUnknown* outer, IUnknown** result) => (LEDToolViews*)CreateToolViews(outer, result);
 
-    internal static amu* vtx(IUnknown* outer, IUnknown** result) => (amu*)CreateToolViews(outer, result);
+    internal static MeterToolViews* CreateMeterToolViews(IUnknown* outer, IUnknown** result) => (MeterToolViews*)CreateToolViews(outer, result);
 
-    internal static aoe* vzn(IUnknown* outer, IUnknown** result) => (aoe*)CreateToolViews(outer, result);
+    internal static SliderToolViews* CreateSliderToolViews(IUnknown* outer, IUnknown** result) => (SliderToolViews*)CreateToolViews(outer, result);
 
-    internal static apn* wez(IUnknown* outer, IUnknown** result) => (apn*)CreateToolViews(outer, result);
+    internal static TableDisplayToolViews* CreateTableDisplayToolViews(IUnknown* outer, IUnknown** result) => (TableDisplayToolViews*)CreateToolViews(outer, result);
 
-    internal static aqw* wkl(IUnknown* outer, IUnknown** result) => (aqw*)CreateToolViews(outer, result);
+    internal static TankToolViews* CreateTankToolViews(IUnknown* outer, IUnknown** result) => (TankToolViews*)CreateToolViews(outer, result);
 
-    internal static asg* wpx(IUnknown* outer, IUnknown** result) => (asg*)CreateToolViews(outer, result);
+    internal static ThermometerToolViews* CreateThermometerToolViews(IUnknown* outer, IUnknown** result) => (ThermometerToolViews*)CreateToolViews(outer, result);
 
-    internal static axn* xhn(IUnknown* outer, IUnknown** result) => (axn*)CreateToolViews(outer, result);
+    internal static DesignerToolViews* CreateDesignerToolViews(IUnknown* outer, IUnknown** result) => (DesignerToolViews*)CreateToolViews(outer, result);
 
-    internal static azm* xqo(IUnknown* outer, IUnknown** result) => (azm*)CreateToolViews(outer, result);
+    internal static PropertiesToolViews* CreatePropertiesToolViews(IUnknown* outer, IUnknown** result) => (PropertiesToolViews*)CreateToolViews(outer, result);
 
-    internal static bba* xwv(IUnknown* outer, IUnknown** result) => (bba*)CreateToolViews(outer, result);
+    internal static ToolboxToolViews* CreateToolboxToolViews(IUnknown* outer, IUnknown** result) => (ToolboxToolViews*)CreateToolViews(outer, result);
 
-    internal static bco* ydh(IUnknown* outer, IUnknown** result) => (bco*)CreateToolViews(outer, result);
+    internal static BaseEventViewerViews* CreateBaseEventViewerViews(IUnknown* outer, IUnknown** result) => (BaseEventViewerViews*)CreateToolViews(outer, result);
 
-    internal static bgp* yuw(IUnknown* outer, IUnknown** result) => (bgp*)CreateToolViews(outer, result);
+    internal static TableToolViews* CreateTableToolViews(IUnknown* outer, IUnknown** result) => (TableToolViews*)CreateToolViews(outer, result);
 }

@@ -23,10 +23,10 @@ namespace Microsoft.VisualC.MFC
 {
     internal struct CControlCreationInfoEx { }
     internal struct CWinFormsControlSite { }
-    internal struct acd { }
-    internal struct aiz { }
-    internal struct bdd { }
-    internal struct bhr { }
+    internal struct SharedVariableViewControlHost { }
+    internal struct DataViewControlHost { }
+    internal struct EventViewerControlHost { }
+    internal struct ChannelViewControlHost { }
 }
 
 namespace Microsoft.VisualC.MFC

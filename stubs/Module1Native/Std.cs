@@ -81,7 +81,7 @@ internal unsafe partial class Module1
 
     // Makes room for newSize characters; returns whether newSize is nonzero. With trim, a string
     // that fits inline again moves back inline.
-    internal static bool oyy(std.bt* s, uint newSize, bool trim)
+    internal static bool WideGrow(std.bt* s, uint newSize, bool trim)
     {
         if (newSize > WideMax)
         {
@@ -105,7 +105,7 @@ internal unsafe partial class Module1
     }
 
     // assign(ptr, count)
-    internal static std.bt* oxm(std.bt* s, char* ptr, uint count)
+    internal static std.bt* WideAssignChars(std.bt* s, char* ptr, uint count)
     {
         char* data = WideData(s);
         uint size = *(uint*)((byte*)s + 16);
@@ -113,7 +113,7 @@ internal unsafe partial class Module1
         {
             return WideAssignSub(s, s, (uint)(ptr - data), count);
         }
-        if (oyy(s, count, false))
+        if (WideGrow(s, count, false))
         {
             memmove(WideData(s), ptr, count * 2);
             WideSetEnd(s, count);
@@ -121,10 +121,10 @@ internal unsafe partial class Module1
         return s;
     }
 
-    internal static std.bt* png(std.bt* s, char* ptr, uint count) => oxm(s, ptr, count);
+    internal static std.bt* WideStringAssign(std.bt* s, char* ptr, uint count) => WideAssignChars(s, ptr, count);
 
     // assign(right, offset, count)
-    internal static std.bt* png(std.bt* s, std.bt* right, uint offset, uint count) => WideAssignSub(s, right, offset, count);
+    internal static std.bt* WideStringAssign(std.bt* s, std.bt* right, uint offset, uint count) => WideAssignSub(s, right, offset, count);
 
     private static std.bt* WideAssignSub(std.bt* s, std.bt* right, uint offset, uint count)
     {
@@ -140,7 +140,7 @@ internal unsafe partial class Module1
             memmove(data, data + offset, take * 2);
             WideSetEnd(s, take);
         }
-        else if (oyy(s, take, false))
+        else if (WideGrow(s, take, false))
         {
             memmove(WideData(s), WideData(right) + offset, take * 2);
             WideSetEnd(s, take);
@@ -149,7 +149,7 @@ internal unsafe partial class Module1
     }
 
     // compare(offset, count, ptr, ptrCount): below 0, 0 or above 0.
-    internal static int pfv(std.bt* s, uint offset, uint count, char* ptr, uint ptrCount)
+    internal static int WideCompare(std.bt* s, uint offset, uint count, char* ptr, uint ptrCount)
     {
         uint size = *(uint*)((byte*)s + 16);
         if (size < offset)
@@ -241,29 +241,29 @@ internal unsafe partial class Module1
     }
 
     // clear()
-    internal static void pnp(std.os* v) => *(uint*)((byte*)v + 4) = *(uint*)v;
+    internal static void OsVectorClear(std.os* v) => *(uint*)((byte*)v + 4) = *(uint*)v;
 
-    internal static bool pnq(std.os* v, uint count) => VectorBuy(v, count);
+    internal static bool OsVectorBuy(std.os* v, uint count) => VectorBuy(v, count);
 
-    internal static void pnt(std.ox* v, uint count) => VectorReserve(v, count);
+    internal static void OxVectorReserve(std.ox* v, uint count) => VectorReserve(v, count);
 
-    internal static void ugz(std.acw* v, uint count) => VectorReserve(v, count);
+    internal static void AcwVectorReserve(std.acw* v, uint count) => VectorReserve(v, count);
 
     // The destructors of vectors whose elements hold nothing to release.
-    internal static void pnv(std.ov* v) => VectorTidy(v);
+    internal static void OvVectorTidy(std.ov* v) => VectorTidy(v);
 
-    internal static void ugw(std.cr* v) => VectorTidy(v);
+    internal static void CrVectorTidy(std.cr* v) => VectorTidy(v);
 
-    internal static void ymm(std.bel* v) => VectorTidy(v);
+    internal static void BelVectorTidy(std.bel* v) => VectorTidy(v);
 
-    internal static void ynr(std.beq* v) => VectorTidy(v);
+    internal static void BeqVectorTidy(std.beq* v) => VectorTidy(v);
 
-    internal static void yze(std.bhw* v) => VectorTidy(v);
+    internal static void BhwVectorTidy(std.bhw* v) => VectorTidy(v);
 
-    internal static void zbq(std.biw* v) => VectorTidy(v);
+    internal static void BiwVectorTidy(std.biw* v) => VectorTidy(v);
 
     // The debug-iterator hook of a container without iterator debugging: nothing to orphan.
-    internal static void zse(std._Container_base0* c) { }
+    internal static void ContainerOrphanAll(std._Container_base0* c) { }
 
     // Nonscalar range copies: [first, last) copy-constructed at target; returns the end written.
     private static byte* CopyElements(byte* first, byte* last, byte* target, uint size)
@@ -275,23 +275,23 @@ internal unsafe partial class Module1
         return target;
     }
 
-    internal static oy* pph(oy* first, oy* last, oy* target, std.pb* al, int tag, std._Nonscalar_ptr_iterator_tag t) =>
+    internal static oy* OyUninitializedCopy(oy* first, oy* last, oy* target, std.pb* al, int tag, std._Nonscalar_ptr_iterator_tag t) =>
         (oy*)CopyElements((byte*)first, (byte*)last, (byte*)target, 4);
 
-    internal static cg* usn(cg* first, cg* last, cg* target, std.dy* al, int tag, std._Nonscalar_ptr_iterator_tag t) =>
+    internal static cg* CgUninitializedCopy(cg* first, cg* last, cg* target, std.dy* al, int tag, std._Nonscalar_ptr_iterator_tag t) =>
         (cg*)CopyElements((byte*)first, (byte*)last, (byte*)target, 4);
 
-    internal static bec* ync(bec* first, bec* last, bec* target, std.bdr* al, int tag, std._Nonscalar_ptr_iterator_tag t) =>
+    internal static bec* BecUninitializedCopy(bec* first, bec* last, bec* target, std.bdr* al, int tag, std._Nonscalar_ptr_iterator_tag t) =>
         (bec*)CopyElements((byte*)first, (byte*)last, (byte*)target, 4);
 
-    internal static cb* yqf(cb* first, cb* last, cb* target, std.bev* al, int tag, std._Nonscalar_ptr_iterator_tag t) =>
+    internal static cb* CbUninitializedCopy(cb* first, cb* last, cb* target, std.bev* al, int tag, std._Nonscalar_ptr_iterator_tag t) =>
         (cb*)CopyElements((byte*)first, (byte*)last, (byte*)target, 4);
 
-    internal static cb* yqe(std.bep first, std.bep last, cb* target, std.bev* al, std._Nonscalar_ptr_iterator_tag t) =>
+    internal static cb* BepUninitializedCopy(std.bep first, std.bep last, cb* target, std.bev* al, std._Nonscalar_ptr_iterator_tag t) =>
         (cb*)CopyElements((byte*)first._Ptr, (byte*)last._Ptr, (byte*)target, 4);
 
     // ++ on a vector const iterator over 4-byte elements.
-    internal static void pgb(std.eu* it) => *(uint*)it += 4;
+    internal static void EuIteratorIncrement(std.eu* it) => *(uint*)it += 4;
 
     // ---- trees ----
 
@@ -592,43 +592,43 @@ internal unsafe partial class Module1
     }
 
     // Iterators of the map whose nodes keep a 36-byte value at +12 (a wide string and 8 bytes).
-    internal static void tze(std.abn* it) => TreeIncrement(it, 49);
+    internal static void AbnIteratorIncrement(std.abn* it) => TreeIncrement(it, 49);
 
-    internal static void ubz(std.abn* it) => TreeDecrement(it, 49);
+    internal static void AbnIteratorDecrement(std.abn* it) => TreeDecrement(it, 49);
 
     // ++ on the iterator of the set whose nodes keep 8 bytes at +12.
-    internal static void plg(std.nz* it) => TreeIncrement(it, 21);
+    internal static void NzIteratorIncrement(std.nz* it) => TreeIncrement(it, 21);
 
     // The map destructors (their nodes' values hold wide strings) and the clear of the map of
     // wide string and 8 bytes.
-    internal static void phh(std.mm* tree) => TreeClear(tree, 73, 16, v => WideTidy((std.bt*)v, true, 0));
+    internal static void MmTreeClear(std.mm* tree) => TreeClear(tree, 73, 16, v => WideTidy((std.bt*)v, true, 0));
 
-    internal static void phi(std.mn* tree) => TreeClear(tree, 61, 12, v => WideTidy((std.bt*)v, true, 0));
+    internal static void MnTreeClear(std.mn* tree) => TreeClear(tree, 61, 12, v => WideTidy((std.bt*)v, true, 0));
 
-    internal static void phj(std.mo* tree) => TreeClear(tree, 85, 12, v => plz((std.oi*)v));
+    internal static void MoTreeClear(std.mo* tree) => TreeClear(tree, 85, 12, v => OiDestroy((std.oi*)v));
 
-    internal static void txw(std.abc* tree) => TreeClear(tree, 49, 12, v => tws((std.aaz*)v));
+    internal static void AbcTreeClear(std.abc* tree) => TreeClear(tree, 49, 12, v => AazDestroy((std.aaz*)v));
 
-    internal static void tyg(std.abh* tree) => TreeClear(tree, 49, 12, v => tws((std.aaz*)v));
+    internal static void AbhTreeClear(std.abh* tree) => TreeClear(tree, 49, 12, v => AazDestroy((std.aaz*)v));
 
-    internal static void tyi(std.abb* tree) => TreeClear(tree, 49, 12, v => tws((std.aaz*)v));
+    internal static void AbbTreeClear(std.abb* tree) => TreeClear(tree, 49, 12, v => AazDestroy((std.aaz*)v));
 
     // The option map (wide string key, option value): a new node holding a copy of value.
-    internal static void* tve(std.my* tree, std.ns* value)
+    internal static void* MyTreeBuyNode(std.my* tree, std.ns* value)
     {
         byte* node = TreeNewNode(tree, 88, 85);
         ConstructElement(null, (std.ns*)(node + 12), value);
         return node;
     }
 
-    // Inserts the node made by tve where its key orders it; result gets the node holding the key
+    // Inserts the node made by MyTreeBuyNode where its key orders it; result gets the node holding the key
     // and whether it was inserted.
-    internal static void tuq(std.mo* tree, std.aaq* result, void* node, bool leftish)
+    internal static void MoTreeInsert(std.mo* tree, std.aaq* result, void* node, bool leftish)
     {
-        byte* at = TreeInsertUnique(tree, (byte*)node, 85, (a, b) => ppm(null, (std.bt*)((byte*)a + 12), (std.bt*)((byte*)b + 12)), out bool inserted);
+        byte* at = TreeInsertUnique(tree, (byte*)node, 85, (a, b) => WideStringLess(null, (std.bt*)((byte*)a + 12), (std.bt*)((byte*)b + 12)), out bool inserted);
         if (!inserted)
         {
-            plz((std.oi*)((byte*)node + 12));
+            OiDestroy((std.oi*)((byte*)node + 12));
         }
         *(uint*)result = (uint)at;
         *((byte*)result + 4) = inserted ? (byte)1 : (byte)0;
@@ -637,60 +637,60 @@ internal unsafe partial class Module1
     // ---- element construction and destruction ----
 
     // An option entry: wide string key at 0, value at +28 (a wide string and 16 more bytes).
-    internal static void tvp(std.oi* target, std.bt* key, CmxwOptionsDlg.StrVal* value)
+    internal static void OiConstruct(std.oi* target, std.bt* key, CmxwOptionsDlg.StrVal* value)
     {
         WideConstruct((std.bt*)target, key);
         WideConstruct((std.bt*)((byte*)target + 28), (std.bt*)value);
         memmove((byte*)target + 56, (byte*)value + 28, 16);
     }
 
-    internal static void plz(std.oi* entry)
+    internal static void OiDestroy(std.oi* entry)
     {
-        pma((CmxwOptionsDlg.StrVal*)((byte*)entry + 28));
+        StrValDestroy((CmxwOptionsDlg.StrVal*)((byte*)entry + 28));
         DestroyWideString(null, (std.WideString*)entry);
     }
 
     // A wide string and 8 bytes.
-    internal static void ucl(std.aay* target, std.aay* source)
+    internal static void AayCopyConstruct(std.aay* target, std.aay* source)
     {
         WideConstruct((std.bt*)target, (std.bt*)source);
         memmove((byte*)target + 28, (byte*)source + 28, 8);
     }
 
-    internal static void ucm(std.aay* target, std.abg* source) => ucl(target, (std.aay*)source);
+    internal static void AayConstructFromAbg(std.aay* target, std.abg* source) => AayCopyConstruct(target, (std.aay*)source);
 
     // The move form: the source's characters are taken over and the source is left empty.
-    internal static void aaic(std.aay* target, std.aay* source)
+    internal static void AayMoveConstruct(std.aay* target, std.aay* source)
     {
         memmove(target, source, 36);
         WideInit((std.bt*)source);
     }
 
-    internal static void tws(std.aaz* value) => WideTidy((std.bt*)value, true, 0);
+    internal static void AazDestroy(std.aaz* value) => WideTidy((std.bt*)value, true, 0);
 
-    internal static void tvn(std.oe* al, std.nq* target, std.nq* source) => WideConstruct((std.bt*)target, (std.bt*)source);
+    internal static void NqCopyConstruct(std.oe* al, std.nq* target, std.nq* source) => WideConstruct((std.bt*)target, (std.bt*)source);
 
-    internal static void tvo(std.of* al, std.nr* target, std.nr* source) => WideConstruct((std.bt*)target, (std.bt*)source);
+    internal static void NrCopyConstruct(std.of* al, std.nr* target, std.nr* source) => WideConstruct((std.bt*)target, (std.bt*)source);
 
     // Values of the trees that keep them at +16 (8-byte aligned), copied byte for byte with the
     // size their nodes leave before the color byte.
-    internal static void uka(std.adl* al, std.acq* target, std.acq* source) => memmove(target, source, 72);
+    internal static void AcqCopyConstruct(std.adl* al, std.acq* target, std.acq* source) => memmove(target, source, 72);
 
-    internal static void uso(std.afm* al, std.aex* target, std.aex* source) => memmove(target, source, 56);
+    internal static void AexCopyConstruct(std.afm* al, std.aex* target, std.aex* source) => memmove(target, source, 56);
 
-    internal static void vcw(std.aic* al, std.ahq* target, std.ahq* source) => memmove(target, source, 56);
+    internal static void AhqCopyConstruct(std.aic* al, std.ahq* target, std.ahq* source) => memmove(target, source, 56);
 
-    internal static void xcr(std.avg* al, std.aub* target, std.aub* source) => memmove(target, source, 72);
+    internal static void AubCopyConstruct(std.avg* al, std.aub* target, std.aub* source) => memmove(target, source, 72);
 
-    internal static void xpm(ayt* al, aye* target, aye* source) => memmove(target, source, 56);
+    internal static void AyeCopyConstruct(ayt* al, aye* target, aye* source) => memmove(target, source, 56);
 
-    internal static void yle(std.bdu* al, std.bdc* target, std.bdc* source) => memmove(target, source, 56);
+    internal static void BdcCopyConstruct(std.bdu* al, std.bdc* target, std.bdc* source) => memmove(target, source, 56);
 
     // A 4-byte element copied as is.
-    internal static void pgr(std.ei* al, std.bw* target, std.bw* source) => *(uint*)target = *(uint*)source;
+    internal static void BwCopyConstruct(std.ei* al, std.bw* target, std.bw* source) => *(uint*)target = *(uint*)source;
 
     // gcroot destructor: frees the handle and clears the slot.
-    internal static void oys(dw* root)
+    internal static void GcRootDestroy(dw* root)
     {
         if (*(int*)root != 0)
         {
@@ -710,19 +710,19 @@ internal unsafe partial class Module1
     }
 
     // eback()
-    internal static void* zzk(std.cl* b) => (void*)(uint)*BufferSlot(b, 16, 8);
+    internal static void* ClBufferEback(std.cl* b) => (void*)(uint)*BufferSlot(b, 16, 8);
 
     // pptr()
-    internal static void* zzn(std.cl* b) => (void*)(uint)*BufferSlot(b, 36, 28);
+    internal static void* ClBufferPptr(std.cl* b) => (void*)(uint)*BufferSlot(b, 36, 28);
 
     // egptr(): next plus the count of wide characters left.
-    internal static void* zzo(std.cl* b) => (void*)(uint)(*BufferSlot(b, 32, 24) + *BufferSlot(b, 48, 40) * 2);
+    internal static void* ClBufferEgptr(std.cl* b) => (void*)(uint)(*BufferSlot(b, 32, 24) + *BufferSlot(b, 48, 40) * 2);
 
     // epptr()
-    internal static void* zzq(std.cl* b) => (void*)(uint)(*BufferSlot(b, 36, 28) + *BufferSlot(b, 52, 44) * 2);
+    internal static void* ClBufferEpptr(std.cl* b) => (void*)(uint)(*BufferSlot(b, 36, 28) + *BufferSlot(b, 52, 44) * 2);
 
     // setg(first, next, last)
-    internal static void zzp(std.cl* b, int first, int next, int last)
+    internal static void ClBufferSetg(std.cl* b, int first, int next, int last)
     {
         *BufferSlot(b, 16, 8) = first;
         *BufferSlot(b, 32, 24) = next;
@@ -730,7 +730,7 @@ internal unsafe partial class Module1
     }
 
     // setp(first, last)
-    internal static void zzr(std.cl* b, int first, int last)
+    internal static void ClBufferSetp(std.cl* b, int first, int last)
     {
         *BufferSlot(b, 20, 12) = first;
         *BufferSlot(b, 36, 28) = first;
@@ -738,12 +738,12 @@ internal unsafe partial class Module1
     }
 
     // The string stream's destructor, given its stream base (the ios part): its string buffer,
-    // the 72 bytes before that base, releases its characters (through the part's wyk).
-    internal static void wxq(std.aty* ios) => wyk((std.auu*)((byte*)ios - 72));
+    // the 72 bytes before that base, releases its characters (through the part's AuuStringBufferTidy).
+    internal static void AtyStringStreamDestroyBuffer(std.aty* ios) => AuuStringBufferTidy((std.auu*)((byte*)ios - 72));
 
     // ios_base destructor: frees the callback list (+32), the storage array list (+28) and the
     // locale (+36).
-    internal static void zzd(std.cm* ios)
+    internal static void CmIosBaseDestroy(std.cm* ios)
     {
         for (int offset = 28; offset <= 32; offset += 4)
         {

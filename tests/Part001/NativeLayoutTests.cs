@@ -23,7 +23,7 @@ namespace Tests.Part001
         {
             var s = (std.bt*)Module1.@new(28);
             Module1.WideInit(s);
-            Module1.pnf(s, Low(text));
+            Module1.WideAssign(s, Low(text));
             return s;
         }
 
@@ -57,10 +57,10 @@ namespace Tests.Part001
         [Fact]
         public void WideStringsCompareByCharactersThenLength()
         {
-            Assert.True(Module1.ppm(null, NewString("abc"), NewString("abd")));
-            Assert.True(Module1.ppm(null, NewString("ab"), NewString("abc")));
-            Assert.False(Module1.ppm(null, NewString("abc"), NewString("abc")));
-            Assert.False(Module1.ppm(null, NewString("b"), NewString("abc")));
+            Assert.True(Module1.WideStringLess(null, NewString("abc"), NewString("abd")));
+            Assert.True(Module1.WideStringLess(null, NewString("ab"), NewString("abc")));
+            Assert.False(Module1.WideStringLess(null, NewString("abc"), NewString("abc")));
+            Assert.False(Module1.WideStringLess(null, NewString("b"), NewString("abc")));
         }
 
         // The option map: wide string key, option value at +28; nodes with the value at +12 and
@@ -81,8 +81,8 @@ namespace Tests.Part001
             byte* entry = (byte*)Module1.@new(72);
             Module1.WideInit((std.bt*)entry);
             Module1.WideInit((std.bt*)(entry + 28));
-            Module1.pnf((std.bt*)entry, Low(key));
-            Module1.pnf((std.bt*)(entry + 28), Low(value));
+            Module1.WideAssign((std.bt*)entry, Low(key));
+            Module1.WideAssign((std.bt*)(entry + 28), Low(value));
             byte* result = stackalloc byte[8];
             Module1.InsertValue(tree, (std.aaq*)result, (std.ns*)entry);
             return result[4] != 0;
@@ -145,7 +145,7 @@ namespace Tests.Part001
             Assert.Equal("india", Text((std.bt*)(Node(head, 8) + 12)));
 
             // The map's destructor erases every node and leaves the head alone.
-            Module1.phb((std.mi*)tree);
+            Module1.OptionMapDestroy((std.mi*)tree);
             Assert.Equal(0u, *(uint*)((byte*)tree + 8));
             Assert.Equal((uint)head, *(uint*)(head + 4));
         }
@@ -190,19 +190,19 @@ namespace Tests.Part001
         {
             var source = (std.os*)Module1.@new(12);
             var target = (std.os*)Module1.@new(12);
-            Assert.True(Module1.pnq(source, 3));
+            Assert.True(Module1.OsVectorBuy(source, 3));
             for (uint i = 0; i < 3; i++)
             {
                 *(uint*)(*(uint*)source + 4 * i) = 7 + i;
             }
             *(uint*)((byte*)source + 4) = *(uint*)((byte*)source + 8);
 
-            Module1.pni(target, source);
+            Module1.OsVectorAssign(target, source);
             Assert.Equal(12u, *(uint*)((byte*)target + 8) - *(uint*)target);
             Assert.Equal(new uint[] { 7, 8, 9 }, Elements((std.acw*)target));
 
             var empty = (std.os*)Module1.@new(12);
-            Module1.pni(target, empty);
+            Module1.OsVectorAssign(target, empty);
             Assert.Empty(Elements((std.acw*)target));
             Assert.NotEqual(0u, *(uint*)target);
         }
@@ -233,7 +233,7 @@ namespace Tests.Part001
                     fixed (_GUID* b = &ordered[j])
                     {
                         Assert.Equal(i < j, Module1.IsLess((CniGuidWrapper*)a, b));
-                        Assert.Equal(i == j ? 1 : 0, Module1.pmc(a, b));
+                        Assert.Equal(i == j ? 1 : 0, Module1.AreGuidsEqual(a, b));
                     }
                 }
             }

@@ -43,12 +43,12 @@ public unsafe class Part001HostTests
         CmxwEventView* view = HostObjects.EventView(viewer, 5, out CmxwBaseEventViewer* tool);
         var toggles = new Dictionary<EventType, Action>
         {
-            [EventType.Debug] = () => Module1.yhh(view),
-            [EventType.Warning] = () => Module1.yhi(view),
-            [EventType.Information] = () => Module1.yhj(view),
-            [EventType.StepStarted | EventType.StepFinished] = () => Module1.yhk(view),
-            [EventType.Error] = () => Module1.yhl(view),
-            [EventType.User] = () => Module1.yhm(view),
+            [EventType.Debug] = () => Module1.EventViewToggleDebug(view),
+            [EventType.Warning] = () => Module1.EventViewToggleWarning(view),
+            [EventType.Information] = () => Module1.EventViewToggleInformation(view),
+            [EventType.StepStarted | EventType.StepFinished] = () => Module1.EventViewToggleSteps(view),
+            [EventType.Error] = () => Module1.EventViewToggleError(view),
+            [EventType.User] = () => Module1.EventViewToggleUser(view),
         };
         foreach (KeyValuePair<EventType, Action> toggle in toggles)
         {
@@ -58,14 +58,14 @@ public unsafe class Part001HostTests
         }
         Assert.Empty(viewer.VisibleItems);
 
-        Module1.ygy(view, 3);
+        Module1.EventViewSetLogSize(view, 3);
         Assert.Equal(new[] { "e3", "e4", "e5" }, viewer.Items.Select(i => i.Message));
-        Module1.yhq(view);
+        Module1.EventViewToggleSummary(view);
         Assert.False(viewer.ShowSummary);
-        Module1.yho(view);
+        Module1.EventViewShowProperties(view);
         Assert.Equal(1, viewer.PropertiesShown);
 
-        Module1.yhp(view);
+        Module1.EventViewGoToSelectedSource(view);
         Assert.Empty(HostCalls.Log);
         viewer.ViewOnly = (EventType)127;
         viewer.SelectedItem = viewer.Items[1];
@@ -75,14 +75,14 @@ public unsafe class Part001HostTests
         Assert.Equal(new[] { "GoToItem(5, 44)" }, HostCalls.Log);
 
         *((byte*)view + 304) = 0;
-        Module1.ycy(tool);
+        Module1.BaseEventViewerClear(tool);
         Assert.Equal(3, viewer.Items.Count);
         *((byte*)view + 304) = 1;
-        Module1.ycy(tool);
+        Module1.BaseEventViewerClear(tool);
         Assert.Empty(viewer.Items);
         Assert.Equal(((uint)tool, 219u), Module1.EventViewerHints.Last());
 
-        Module1.ygu(view);
+        Module1.EventViewOnDestroy(view);
         Assert.False(Hooked(viewer, "GoToItemSource") || Hooked(viewer, "ViewCleared") || Hooked(viewer, "ItemDoubleClicked"));
         Assert.Contains((uint)view, Module1.DestroyedWindows);
     }
@@ -115,13 +115,13 @@ public unsafe class Part001HostTests
         Assert.Equal("Chart", channels.VisibleViewType);
 
         Answer("rig-a", DialogResult.OK);
-        Module1.yzv(view);
+        Module1.TableToolViewAddMachine(view);
         Answer("rig-b", DialogResult.Cancel);
-        Module1.yzv(view);
+        Module1.TableToolViewAddMachine(view);
         Assert.Equal(new[] { "rig-a" }, channels.SharedVarTable.Machines);
         Module1.ExportTableToExcel(view);
         Answer("rig-a", DialogResult.OK);
-        Module1.yzw(view);
+        Module1.TableToolViewRemoveMachine(view);
         Assert.Empty(channels.SharedVarTable.Machines);
         Module1.ImportTableFromExcel(view);
         Assert.Equal("rig-a", channels.Controls.OfType<DataGridView>().Single().Rows[0].Cells[0].Value);
@@ -130,7 +130,7 @@ public unsafe class Part001HostTests
         Assert.Equal(1, Module1.ResizeToDefault(view, 0, 0));
         Module1.WindowRect rect = Module1.WindowRects[(uint)view];
         Assert.Equal((3, 4, 500, 500), (rect.X, rect.Y, rect.Width, rect.Height));
-        Assert.Equal(0, Module1.yzq(HostObjects.ToolViewInterface(view)));
+        Assert.Equal(0, Module1.TableToolViewGetStatus(HostObjects.ToolViewInterface(view)));
         Assert.Equal(1, channels.ValidateCount);
     }
 
@@ -139,21 +139,21 @@ public unsafe class Part001HostTests
     {
         var designer = new DesignerView();
         CmxwDesignerToolView* view = HostObjects.DesignerToolView(designer);
-        Module1.xlg(view);
-        Module1.xlh(view);
-        Module1.xli(view);
-        Module1.xlj(view);
-        Module1.xlk(view);
+        Module1.DesignerToolViewOnEditCut(view);
+        Module1.DesignerToolViewOnEditCopy(view);
+        Module1.DesignerToolViewOnEditPaste(view);
+        Module1.DesignerToolViewOnEditSelectAll(view);
+        Module1.DesignerToolViewOnEditDelete(view);
         Assert.Equal(new[] { StandardCommands.Cut, StandardCommands.Copy, StandardCommands.Paste, StandardCommands.SelectAll, StandardCommands.Delete },
             designer.Invoked);
-        Module1.xky(view, null);
+        Module1.DesignerToolViewOnFocus(view, null);
         Assert.Equal(1, designer.SelectCount);
 
         byte* tool = HostObjects.ToolWithState(128, 56);
-        Assert.Null(Module1.xhi((CmxwDesignerTool*)tool));
-        Module1.StateHandleSet((ael*)(tool + 56), new byte[] { 4, 5 });
-        Assert.Equal(new byte[] { 4, 5 }, Module1.xhi((CmxwDesignerTool*)tool));
-        Assert.Equal(0, Module1.xhd((CmxwDesignerTool*)tool, null));
+        Assert.Null(Module1.DesignerToolGetState((CmxwDesignerTool*)tool));
+        Module1.StateHandleSet((ToolStateHandle*)(tool + 56), new byte[] { 4, 5 });
+        Assert.Equal(new byte[] { 4, 5 }, Module1.DesignerToolGetState((CmxwDesignerTool*)tool));
+        Assert.Equal(0, Module1.DesignerToolSaveState((CmxwDesignerTool*)tool, null));
         Assert.Equal(new[] { "Tool.SaveState(0)" }, HostCalls.Log);
     }
 
@@ -240,16 +240,16 @@ public unsafe class Part001HostTests
         byte* change = HostLayout.Alloc(16);
         byte* data = HostLayout.Alloc(8);
         *(double*)(change + 8) = -0.25;
-        Module1.pmh((CmxwDoubleDotNetChange*)change, data, null);
+        Module1.DoubleDotNetChangeCopyData((CmxwDoubleDotNetChange*)change, data, null);
         Assert.Equal(-0.25, *(double*)data);
         *(change + 8) = 200;
-        Module1.pmk((CmxwBoolDotNetChange*)change, data, null);
+        Module1.BoolDotNetChangeCopyData((CmxwBoolDotNetChange*)change, data, null);
         Assert.Equal(1, *data);
         *(int*)(change + 8) = -1;
-        Module1.pmm((CmxwUINTDotNetChange*)change, data, null);
+        Module1.UINTDotNetChangeCopyData((CmxwUINTDotNetChange*)change, data, null);
         Assert.Equal(uint.MaxValue, *(uint*)data);
         *(short*)(change + 8) = short.MinValue;
-        Module1.pmo((CmxwShortDotNetChange*)change, data, null);
+        Module1.ShortDotNetChangeCopyData((CmxwShortDotNetChange*)change, data, null);
         Assert.Equal(short.MinValue, *(short*)data);
     }
 
@@ -291,21 +291,21 @@ public unsafe class Part001HostTests
 
         var meter = new DataView1OrN();
         byte* meterView = HostLayout.Alloc(400);
-        Assert.Null(Module1.vwx((CmxwMeterToolView*)meterView));
+        Assert.Null(Module1.MeterToolViewGetDataView((CmxwMeterToolView*)meterView));
         HostLayout.PlaceControl(meterView + 216, meter);
-        Assert.Same(meter, Module1.vwx((CmxwMeterToolView*)meterView));
+        Assert.Same(meter, Module1.MeterToolViewGetDataView((CmxwMeterToolView*)meterView));
 
         var toolbox = new Toolbox();
         byte* view = HostLayout.Alloc(400);
         HostLayout.PlaceControl(view + 180, toolbox);
-        Module1.yaq((baz*)(view + 144));
+        Module1.ToolboxToolViewProxyCreate((ToolboxToolViewProxyHandle*)(view + 144));
         var proxy = new CmxwToolboxToolView.delegate_proxy_type((CmxwToolboxToolView*)view);
-        Module1.yas((baz*)(view + 144), proxy);
+        Module1.ToolboxToolViewProxySet((ToolboxToolViewProxyHandle*)(view + 144), proxy);
         toolbox.ActivateMe += proxy.OnActivateMe;
-        Module1.yae((CmxwToolboxToolView*)view);
+        Module1.ToolboxToolViewOnDestroy((CmxwToolboxToolView*)view);
         Assert.True(Hooked(toolbox, "ActivateMe"));
         *(int*)(view + 180 + 32) = 1;
-        Module1.yae((CmxwToolboxToolView*)view);
+        Module1.ToolboxToolViewOnDestroy((CmxwToolboxToolView*)view);
         Assert.False(Hooked(toolbox, "ActivateMe"));
     }
 
@@ -313,10 +313,10 @@ public unsafe class Part001HostTests
     public void ModuleLockCountRegistrationAndFinalize()
     {
         ATL.CAtlModule* module = (ATL.CAtlModule*)HostLayout.Alloc(64);
-        Module1.ppp(module);
-        Module1.ppp(module);
-        Module1.ppq(module);
-        Assert.Equal(1, Module1.ppr(module));
+        Module1.AtlModuleLock(module);
+        Module1.AtlModuleLock(module);
+        Module1.AtlModuleUnlock(module);
+        Assert.Equal(1, Module1.AtlModuleGetLockCount(module));
         Assert.Equal(unchecked((int)0x80004005), Module1.ppy((ATL.CComModule*)module, 1u, 1, null));
         CmxwTankTool* tank = (CmxwTankTool*)HostLayout.Alloc(512);
         Module1.InitTankTool(tank);

@@ -133,14 +133,14 @@ internal unsafe partial class Module1
     internal static int QueryReplacementContainerStyleInterface(ReplacementContainerStyle* p0, _GUID* p1, void** p2) => QueryOwnInterface(p0, p1, p2, IID_ICmxwToolStyle);
     internal static int QueryScalarChartStyleInterface(ScalarChartStyle* p0, _GUID* p1, void** p2) => QueryOwnInterface(p0, p1, p2, IID_ICewbGraphStyle);
     internal static int QueryScalarGraphStyleInterface(ScalarGraphStyle* p0, _GUID* p1, void** p2) => QueryOwnInterface(p0, p1, p2, IID_ICewbGraphStyle);
-    internal static int pqq(CmxwUserOption* option, _GUID* iid, void** ppvObject) => QueryOwnInterface(option, iid, ppvObject, IID_ICmxwPlugItem);
-    internal static int pxs(rd* item, _GUID* iid, void** ppvObject) => QueryOwnInterface(item, iid, ppvObject, IID_ICmxwPlugItem);
-    internal static int ynh(CmxwAsyncJob* job, _GUID* iid, void** ppvObject) => QueryOwnInterface(job, iid, ppvObject, GUID_NULL);
+    internal static int QueryUserOptionInterface(CmxwUserOption* option, _GUID* iid, void** ppvObject) => QueryOwnInterface(option, iid, ppvObject, IID_ICmxwPlugItem);
+    internal static int QueryRdItemInterface(rd* item, _GUID* iid, void** ppvObject) => QueryOwnInterface(item, iid, ppvObject, IID_ICmxwPlugItem);
+    internal static int QueryAsyncJobInterface(CmxwAsyncJob* job, _GUID* iid, void** ppvObject) => QueryOwnInterface(job, iid, ppvObject, GUID_NULL);
 
     // ---- tool init info (316 bytes: the constructor's flag at 0, the tool at +4, the tool's kind
     // as a wide string at +8) ----
 
-    internal static CmxwToolInitInfo* zty(CmxwToolInitInfo* info, int flag)
+    internal static CmxwToolInitInfo* ConstructToolInitInfo(CmxwToolInitInfo* info, int flag)
     {
         *(int*)info = flag;
         WideInit((std.bt*)((byte*)info + 8));
@@ -152,7 +152,7 @@ internal unsafe partial class Module1
         *(uint*)((byte*)info + 4) = (uint)tool;
         fixed (char* text = kind)
         {
-            oxm((std.bt*)((byte*)info + 8), text, (uint)kind.Length);
+            WideAssignChars((std.bt*)((byte*)info + 8), text, (uint)kind.Length);
         }
     }
 
@@ -166,38 +166,38 @@ internal unsafe partial class Module1
         ToolInitInfos[(uint)tool] = (uint)info;
     }
 
-    internal static void pvp(CmxwToolInitInfo* info, CmxwHWTableTool* tool) => DescribeTool(info, tool, "HWTableTool");
-    internal static void pvq(CmxwToolInitInfo* info, CmxwHWTableTool* tool) => AttachToolInitInfo(info, tool);
-    internal static void pvr(CmxwToolInitInfo* info, CmxwEventViewer* tool) => DescribeTool(info, tool, "EventViewer");
-    internal static void pvs(CmxwToolInitInfo* info, CmxwEventViewer* tool) => AttachToolInitInfo(info, tool);
-    internal static void pvt(CmxwToolInitInfo* info, CmxwDataViewTool* tool) => DescribeTool(info, tool, "DataViewTool");
-    internal static void pvu(CmxwToolInitInfo* info, CmxwDataViewTool* tool) => AttachToolInitInfo(info, tool);
-    internal static void pvv(CmxwToolInitInfo* info, CmxwDesignerTool* tool) => DescribeTool(info, tool, "DesignerTool");
-    internal static void pvw(CmxwToolInitInfo* info, CmxwDesignerTool* tool) => AttachToolInitInfo(info, tool);
-    internal static void pvx(CmxwToolInitInfo* info, CmxwPropertiesTool* tool) => DescribeTool(info, tool, "PropertiesTool");
-    internal static void pvy(CmxwToolInitInfo* info, CmxwPropertiesTool* tool) => AttachToolInitInfo(info, tool);
-    internal static void pvz(CmxwToolInitInfo* info, CmxwToolboxTool* tool) => DescribeTool(info, tool, "ToolboxTool");
-    internal static void pwa(CmxwToolInitInfo* info, CmxwToolboxTool* tool) => AttachToolInitInfo(info, tool);
-    internal static void pwb(CmxwToolInitInfo* info, CmxwGaugeTool* tool) => DescribeTool(info, tool, "GaugeTool");
-    internal static void pwc(CmxwToolInitInfo* info, CmxwGaugeTool* tool) => AttachToolInitInfo(info, tool);
-    internal static void pwd(CmxwToolInitInfo* info, CmxwLargeDisplayTool* tool) => DescribeTool(info, tool, "LargeDisplayTool");
-    internal static void pwe(CmxwToolInitInfo* info, CmxwLargeDisplayTool* tool) => AttachToolInitInfo(info, tool);
-    internal static void pwf(CmxwToolInitInfo* info, CmxwLEDTool* tool) => DescribeTool(info, tool, "LEDTool");
-    internal static void pwg(CmxwToolInitInfo* info, CmxwLEDTool* tool) => AttachToolInitInfo(info, tool);
-    internal static void pwh(CmxwToolInitInfo* info, CmxwMeterTool* tool) => DescribeTool(info, tool, "MeterTool");
-    internal static void pwi(CmxwToolInitInfo* info, CmxwMeterTool* tool) => AttachToolInitInfo(info, tool);
-    internal static void pwj(CmxwToolInitInfo* info, CmxwSliderTool* tool) => DescribeTool(info, tool, "SliderTool");
-    internal static void pwk(CmxwToolInitInfo* info, CmxwSliderTool* tool) => AttachToolInitInfo(info, tool);
-    internal static void pwl(CmxwToolInitInfo* info, CmxwTableDisplayTool* tool) => DescribeTool(info, tool, "TableDisplayTool");
-    internal static void pwm(CmxwToolInitInfo* info, CmxwTableDisplayTool* tool) => AttachToolInitInfo(info, tool);
-    internal static void pwn(CmxwToolInitInfo* info, CmxwTankTool* tool) => DescribeTool(info, tool, "TankTool");
-    internal static void pwo(CmxwToolInitInfo* info, CmxwTankTool* tool) => AttachToolInitInfo(info, tool);
-    internal static void pwp(CmxwToolInitInfo* info, CmxwThermometerTool* tool) => DescribeTool(info, tool, "ThermometerTool");
-    internal static void pwq(CmxwToolInitInfo* info, CmxwThermometerTool* tool) => AttachToolInitInfo(info, tool);
-    internal static void pws(CmxwToolInitInfo* info, CmxwLogTableTool* tool) => DescribeTool(info, tool, "LogTableTool");
-    internal static void pwt(CmxwToolInitInfo* info, CmxwLogTableTool* tool) => AttachToolInitInfo(info, tool);
-    internal static void pwu(CmxwToolInitInfo* info, CmxwLogEventViewer* tool) => DescribeTool(info, tool, "LogEventViewer");
-    internal static void pwv(CmxwToolInitInfo* info, CmxwLogEventViewer* tool) => AttachToolInitInfo(info, tool);
+    internal static void DescribeHWTableTool(CmxwToolInitInfo* info, CmxwHWTableTool* tool) => DescribeTool(info, tool, "HWTableTool");
+    internal static void AttachHWTableToolInitInfo(CmxwToolInitInfo* info, CmxwHWTableTool* tool) => AttachToolInitInfo(info, tool);
+    internal static void DescribeEventViewer(CmxwToolInitInfo* info, CmxwEventViewer* tool) => DescribeTool(info, tool, "EventViewer");
+    internal static void AttachEventViewerInitInfo(CmxwToolInitInfo* info, CmxwEventViewer* tool) => AttachToolInitInfo(info, tool);
+    internal static void DescribeDataViewTool(CmxwToolInitInfo* info, CmxwDataViewTool* tool) => DescribeTool(info, tool, "DataViewTool");
+    internal static void AttachDataViewToolInitInfo(CmxwToolInitInfo* info, CmxwDataViewTool* tool) => AttachToolInitInfo(info, tool);
+    internal static void DescribeDesignerTool(CmxwToolInitInfo* info, CmxwDesignerTool* tool) => DescribeTool(info, tool, "DesignerTool");
+    internal static void AttachDesignerToolInitInfo(CmxwToolInitInfo* info, CmxwDesignerTool* tool) => AttachToolInitInfo(info, tool);
+    internal static void DescribePropertiesTool(CmxwToolInitInfo* info, CmxwPropertiesTool* tool) => DescribeTool(info, tool, "PropertiesTool");
+    internal static void AttachPropertiesToolInitInfo(CmxwToolInitInfo* info, CmxwPropertiesTool* tool) => AttachToolInitInfo(info, tool);
+    internal static void DescribeToolboxTool(CmxwToolInitInfo* info, CmxwToolboxTool* tool) => DescribeTool(info, tool, "ToolboxTool");
+    internal static void AttachToolboxToolInitInfo(CmxwToolInitInfo* info, CmxwToolboxTool* tool) => AttachToolInitInfo(info, tool);
+    internal static void DescribeGaugeTool(CmxwToolInitInfo* info, CmxwGaugeTool* tool) => DescribeTool(info, tool, "GaugeTool");
+    internal static void AttachGaugeToolInitInfo(CmxwToolInitInfo* info, CmxwGaugeTool* tool) => AttachToolInitInfo(info, tool);
+    internal static void DescribeLargeDisplayTool(CmxwToolInitInfo* info, CmxwLargeDisplayTool* tool) => DescribeTool(info, tool, "LargeDisplayTool");
+    internal static void AttachLargeDisplayToolInitInfo(CmxwToolInitInfo* info, CmxwLargeDisplayTool* tool) => AttachToolInitInfo(info, tool);
+    internal static void DescribeLEDTool(CmxwToolInitInfo* info, CmxwLEDTool* tool) => DescribeTool(info, tool, "LEDTool");
+    internal static void AttachLEDToolInitInfo(CmxwToolInitInfo* info, CmxwLEDTool* tool) => AttachToolInitInfo(info, tool);
+    internal static void DescribeMeterTool(CmxwToolInitInfo* info, CmxwMeterTool* tool) => DescribeTool(info, tool, "MeterTool");
+    internal static void AttachMeterToolInitInfo(CmxwToolInitInfo* info, CmxwMeterTool* tool) => AttachToolInitInfo(info, tool);
+    internal static void DescribeSliderTool(CmxwToolInitInfo* info, CmxwSliderTool* tool) => DescribeTool(info, tool, "SliderTool");
+    internal static void AttachSliderToolInitInfo(CmxwToolInitInfo* info, CmxwSliderTool* tool) => AttachToolInitInfo(info, tool);
+    internal static void DescribeTableDisplayTool(CmxwToolInitInfo* info, CmxwTableDisplayTool* tool) => DescribeTool(info, tool, "TableDisplayTool");
+    internal static void AttachTableDisplayToolInitInfo(CmxwToolInitInfo* info, CmxwTableDisplayTool* tool) => AttachToolInitInfo(info, tool);
+    internal static void DescribeTankTool(CmxwToolInitInfo* info, CmxwTankTool* tool) => DescribeTool(info, tool, "TankTool");
+    internal static void AttachTankToolInitInfo(CmxwToolInitInfo* info, CmxwTankTool* tool) => AttachToolInitInfo(info, tool);
+    internal static void DescribeThermometerTool(CmxwToolInitInfo* info, CmxwThermometerTool* tool) => DescribeTool(info, tool, "ThermometerTool");
+    internal static void AttachThermometerToolInitInfo(CmxwToolInitInfo* info, CmxwThermometerTool* tool) => AttachToolInitInfo(info, tool);
+    internal static void DescribeLogTableTool(CmxwToolInitInfo* info, CmxwLogTableTool* tool) => DescribeTool(info, tool, "LogTableTool");
+    internal static void AttachLogTableToolInitInfo(CmxwToolInitInfo* info, CmxwLogTableTool* tool) => AttachToolInitInfo(info, tool);
+    internal static void DescribeLogEventViewer(CmxwToolInitInfo* info, CmxwLogEventViewer* tool) => DescribeTool(info, tool, "LogEventViewer");
+    internal static void AttachLogEventViewerInitInfo(CmxwToolInitInfo* info, CmxwLogEventViewer* tool) => AttachToolInitInfo(info, tool);
 
     // ---- message maps: each class's map, with no entries of its own, made once ----
 
@@ -218,14 +218,14 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static AFX_MSGMAP* udp() => MessageMap("SharedVariableBlockView");
-    internal static AFX_MSGMAP* unf() => MessageMap("BaseViewerView");
-    internal static AFX_MSGMAP* uzg() => MessageMap("DataViewToolView");
-    internal static AFX_MSGMAP* xko() => MessageMap("DesignerToolView");
-    internal static AFX_MSGMAP* xtm() => MessageMap("PropertiesToolView");
-    internal static AFX_MSGMAP* xzt() => MessageMap("ToolboxToolView");
-    internal static AFX_MSGMAP* ygj() => MessageMap("EventView");
-    internal static AFX_MSGMAP* yye() => MessageMap("TableToolView");
+    internal static AFX_MSGMAP* SharedVariableBlockViewGetThisMessageMap() => MessageMap("SharedVariableBlockView");
+    internal static AFX_MSGMAP* BaseViewerViewGetThisMessageMap() => MessageMap("BaseViewerView");
+    internal static AFX_MSGMAP* DataViewToolViewGetThisMessageMap() => MessageMap("DataViewToolView");
+    internal static AFX_MSGMAP* DesignerToolViewGetThisMessageMap() => MessageMap("DesignerToolView");
+    internal static AFX_MSGMAP* PropertiesToolViewGetThisMessageMap() => MessageMap("PropertiesToolView");
+    internal static AFX_MSGMAP* ToolboxToolViewGetThisMessageMap() => MessageMap("ToolboxToolView");
+    internal static AFX_MSGMAP* EventViewGetThisMessageMap() => MessageMap("EventView");
+    internal static AFX_MSGMAP* TableToolViewGetThisMessageMap() => MessageMap("TableToolView");
 
     // ---- start-up values: window messages registered by name (0xC000 and up) ----
 
@@ -242,20 +242,20 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static uint ufr() => RegisterMessage("SharedVariableBlockView");
-    internal static uint umx() => RegisterMessage("BaseViewerView");
-    internal static uint uyy() => RegisterMessage("DataViewToolView");
-    internal static uint wwz() => RegisterMessage("FloatingItemView");
-    internal static uint xkg() => RegisterMessage("DesignerToolView");
-    internal static uint ygb() => RegisterMessage("EventView");
-    internal static uint yxw() => RegisterMessage("TableToolView");
+    internal static uint RegisterSharedVariableBlockViewMessage() => RegisterMessage("SharedVariableBlockView");
+    internal static uint RegisterBaseViewerViewMessage() => RegisterMessage("BaseViewerView");
+    internal static uint RegisterDataViewToolViewMessage() => RegisterMessage("DataViewToolView");
+    internal static uint RegisterFloatingItemViewMessage() => RegisterMessage("FloatingItemView");
+    internal static uint RegisterDesignerToolViewMessage() => RegisterMessage("DesignerToolView");
+    internal static uint RegisterEventViewMessage() => RegisterMessage("EventView");
+    internal static uint RegisterTableToolViewMessage() => RegisterMessage("TableToolView");
 
     // ---- view layouts: the hosted control fills the view ----
 
     internal static Control HostedControl(byte* host)
     {
         uint site = *(uint*)(host + ControlSiteOffset);
-        return site == 0 ? null : GetEventsHelperTarget((cp*)(site + SiteControlOffset))?.m_pControl;
+        return site == 0 ? null : GetEventsHelperTarget((EventsHelperHandle*)(site + SiteControlOffset))?.m_pControl;
     }
 
     private static void FillView(void* view, int hostOffset)
@@ -265,49 +265,49 @@ internal unsafe partial class Module1
         HostedControl((byte*)view + hostOffset)?.SetBounds(0, 0, rect.Width, rect.Height);
     }
 
-    internal static void ueb(CSharedVariableBlockView* view) => FillView(view, 52);
-    internal static void ygw(CmxwEventView* view) => FillView(view, 188);
-    internal static void yyv(CmxwTableToolView* view) => FillView(view, 180);
-    internal static void xla(CmxwDesignerToolView* view) => FillView(view, 180);
-    internal static void xty(CmxwPropertiesToolView* view) => FillView(view, 172);
-    internal static void yaf(CmxwToolboxToolView* view) => FillView(view, 180);
+    internal static void SharedVariableBlockViewFitControl(CSharedVariableBlockView* view) => FillView(view, 52);
+    internal static void EventViewFitControl(CmxwEventView* view) => FillView(view, 188);
+    internal static void TableToolViewFitControl(CmxwTableToolView* view) => FillView(view, 180);
+    internal static void DesignerToolViewFitControl(CmxwDesignerToolView* view) => FillView(view, 180);
+    internal static void PropertiesToolViewFitControl(CmxwPropertiesToolView* view) => FillView(view, 172);
+    internal static void ToolboxToolViewFitControl(CmxwToolboxToolView* view) => FillView(view, 180);
 
     // Redraws the table's channel view after its view type changed.
     internal static void UpdateToolView(CmxwTableToolView* view) => HostedControl((byte*)view + 180)?.Refresh();
 
     // ---- shared variable block ----
 
-    internal static void twh(CSharedVariableBlock* block)
+    internal static void SharedVariableBlockNotifyChanged(CSharedVariableBlock* block)
     {
         SharedVariableChanges.TryGetValue((uint)block, out int count);
         SharedVariableChanges[(uint)block] = count + 1;
     }
 
-    internal static string[] twi(int block) => GetVariableList((abe*)(block + 80 + 76)).ToArray();
+    internal static string[] SharedVariableBlockGetPathList(int block) => GetVariableList((VariableListHandle*)(block + 80 + 76)).ToArray();
 
-    internal static double twm(int block) => *(double*)(block + 80 + 80);
+    internal static double SharedVariableBlockGetUpdateRate(int block) => *(double*)(block + 80 + 80);
 
     // The view's Apply: its path list and rate go back to the block, which then notifies.
     internal static void SharedVariableViewOnApply(CSharedVariableBlockView* view, object sender, EventArgs e)
     {
         int block = *(int*)((byte*)view + 28);
-        mxwSharedVariableView control = GetControl((Microsoft.VisualC.MFC.acd*)((byte*)view + 52));
+        mxwSharedVariableView control = GetControl((Microsoft.VisualC.MFC.SharedVariableViewControlHost*)((byte*)view + 52));
         if (block == 0 || control == null)
         {
             return;
         }
-        List<string> paths = GetVariableList((abe*)(block + 80 + 76));
+        List<string> paths = GetVariableList((VariableListHandle*)(block + 80 + 76));
         paths.Clear();
         if (control.NetworkPathList != null)
         {
             paths.AddRange(control.NetworkPathList);
         }
         *(double*)(block + 80 + 80) = control.UpdateRate;
-        twh((CSharedVariableBlock*)block);
+        SharedVariableBlockNotifyChanged((CSharedVariableBlock*)block);
     }
 
     internal static void SharedVariableViewOnMouseEnter(CSharedVariableBlockView* view, object sender, EventArgs e) =>
-        GetControl((Microsoft.VisualC.MFC.acd*)((byte*)view + 52))?.Focus();
+        GetControl((Microsoft.VisualC.MFC.SharedVariableViewControlHost*)((byte*)view + 52))?.Focus();
 
     internal static void ToolboxViewOnActivateMe(CmxwToolboxToolView* view, object sender, EventArgs e) =>
         HostedControl((byte*)view + 180)?.Focus();
@@ -315,7 +315,7 @@ internal unsafe partial class Module1
     // ---- event viewer ----
 
     // Raises an update hint for the viewer and redraws its view's control.
-    internal static void ydd(CmxwBaseEventViewer* viewer, uint hint)
+    internal static void BaseEventViewerSendUpdateHint(CmxwBaseEventViewer* viewer, uint hint)
     {
         EventViewerHints.Add(((uint)viewer, hint));
         uint view = *(uint*)((byte*)viewer + 52);
@@ -325,7 +325,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void yct(CmxwBaseEventViewer* viewer) => ydd(viewer, 219u);
+    internal static void BaseEventViewerRefresh(CmxwBaseEventViewer* viewer) => BaseEventViewerSendUpdateHint(viewer, 219u);
 
     internal static void EventViewOnViewCleared(CmxwEventView* view, object sender, EventArgs e)
     {
@@ -334,12 +334,12 @@ internal unsafe partial class Module1
     }
 
     // A double-clicked item goes to its source, as the Go To command does.
-    internal static void EventViewOnItemDoubleClicked(CmxwEventView* view, object sender, EventArgs e) => yhp(view);
+    internal static void EventViewOnItemDoubleClicked(CmxwEventView* view, object sender, EventArgs e) => EventViewGoToSelectedSource(view);
 
     // ---- other objects ----
 
     // The data view tool view's deleting destructor.
-    internal static void uzx(CmxwDataViewToolView* view)
+    internal static void DataViewToolViewDeletingDestroy(CmxwDataViewToolView* view)
     {
         DestroyedObjects.Add(("DataViewToolView", (uint)view));
         delete(view);
@@ -347,7 +347,7 @@ internal unsafe partial class Module1
 
     // A tool of class id asked of the data view tool: the request is kept for the host, which
     // makes tools; no tool is handed back here.
-    internal static void utt(CmxwDataViewTool* tool, _GUID id, ImxwETool** newTool)
+    internal static void DataViewToolRequestTool(CmxwDataViewTool* tool, _GUID id, ImxwETool** newTool)
     {
         ToolCreationRequests.Add(((uint)tool, id));
         if (newTool != null)
@@ -357,7 +357,7 @@ internal unsafe partial class Module1
     }
 
     // Message info reset before a copy: frees its strings (+8, +16, +24) and zeroes it.
-    internal static void oux(CmxwMsgInfo* info)
+    internal static void MsgInfoReset(CmxwMsgInfo* info)
     {
         for (int offset = 8; offset <= 24; offset += 8)
         {
@@ -370,10 +370,10 @@ internal unsafe partial class Module1
     }
 
     // A 112-byte menu entry's destructor: its text, a wide string at 0, is released.
-    internal static void yqi(MenuBase* entry) => WideTidy((std.bt*)entry, true, 0);
+    internal static void MenuBaseDestroy(MenuBase* entry) => WideTidy((std.bt*)entry, true, 0);
 
     // Copies the category ids (a vector of 16-byte GUIDs) into a new block for the caller.
-    internal static void sdm(std.cv* ids, _GUID** categoryIDs, uint* numCategoryIDs)
+    internal static void CopyCategoryIds(std.cv* ids, _GUID** categoryIDs, uint* numCategoryIDs)
     {
         uint first = *(uint*)ids, last = *(uint*)((byte*)ids + 4);
         uint count = (last - first) / 16;

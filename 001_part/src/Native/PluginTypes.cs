@@ -80,7 +80,7 @@ internal unsafe struct CmxwEventView
     {
         internal CmxwEventView* m_p_native_target;
         internal delegate_proxy_type(CmxwEventView* pNativeTarget) { m_p_native_target = pNativeTarget; }
-        internal void OnGoToItem(object sender, long id) => Module1.yhd(m_p_native_target, sender, id);
+        internal void OnGoToItem(object sender, long id) => Module1.EventViewOnGoToItem(m_p_native_target, sender, id);
         internal void OnViewCleared(object sender, EventArgs e) => Module1.EventViewOnViewCleared(m_p_native_target, sender, e);
         internal void OnItemDoubleClicked(object sender, EventArgs e) => Module1.EventViewOnItemDoubleClicked(m_p_native_target, sender, e);
     }
@@ -227,47 +227,47 @@ internal struct WaveformChartToolItemObject { }
 internal struct XYGraphObject { }
 internal struct XYGraphToolItem { }
 internal struct XYGraphToolItemObject { }
-internal struct aba { }
-internal struct abe { }
-internal struct abm { }
-internal struct abo { }
-internal struct abp { }
+internal struct SubscriberHandle { }
+internal struct VariableListHandle { }
+internal struct SharedVariableViewProxyHandle { }
+internal struct BlockContainerAutoPtr { }
+internal struct SharedVariableBlockViews { }
 internal struct abw { }
 internal struct acy { }
-internal struct adj { }
-internal struct ael { }
+internal struct BaseViewerViewProxyHandle { }
+internal struct ToolStateHandle { }
 internal struct aep { }
 internal struct afj { }
-internal struct agb { }
+internal struct DataManager4AutoPtr { }
 internal struct agg { }
-internal struct agn { }
-internal struct ahc { }
+internal struct ContainerAutoPtr { }
+internal struct DataViewToolViews { }
 internal struct ahz { }
-internal struct ais { }
+internal struct GaugeToolViews { }
 internal struct ajj { }
-internal struct akc { }
+internal struct LargeDisplayToolViews { }
 internal struct aks { }
-internal struct all { }
+internal struct LEDToolViews { }
 internal struct amb { }
-internal struct amu { }
+internal struct MeterToolViews { }
 internal struct anl { }
-internal struct aoe { }
+internal struct SliderToolViews { }
 internal struct aou { }
-internal struct apn { }
+internal struct TableDisplayToolViews { }
 internal struct aqd { }
-internal struct aqw { }
+internal struct TankToolViews { }
 internal struct arm { }
-internal struct asg { }
+internal struct ThermometerToolViews { }
 internal struct asx { }
 internal struct aus { }
 internal struct auw { }
 internal struct avy { }
 internal struct avz { }
 internal struct awy { }
-internal struct axm { }
-internal struct axn { }
+internal struct DesignerToolViewProxyHandle { }
+internal struct DesignerToolViews { }
 internal struct aye { }
-internal struct ayf { }
+internal struct DesignerViewControlHost { }
 internal struct ayh { }
 internal struct ayj { }
 internal struct ayl { }
@@ -288,8 +288,8 @@ internal unsafe struct ayy
 internal struct azb { }
 internal struct azc { }
 internal struct azl { }
-internal struct azm { }
-internal struct azu { }
+internal struct PropertiesToolViews { }
+internal struct PropertyViewControlHost { }
 internal struct azw { }
 internal struct azy { }
 internal struct baa { }
@@ -309,9 +309,9 @@ internal unsafe struct ban
 }
 internal struct baq { }
 internal struct bar { }
-internal struct baz { }
-internal struct bba { }
-internal struct bbh { }
+internal struct ToolboxToolViewProxyHandle { }
+internal struct ToolboxToolViews { }
+internal struct ToolboxControlHost { }
 internal struct bbj { }
 internal struct bbl { }
 internal struct bbn { }
@@ -331,37 +331,37 @@ internal unsafe struct bbz
 }
 internal struct bcc { }
 internal struct bcd { }
-internal struct bcn { }
-internal struct bco { }
+internal struct EventViewProxyHandle { }
+internal struct BaseEventViewerViews { }
 internal struct bdn { }
 internal struct bec { }
 internal struct bfe { }
-internal struct bff { }
+internal struct AsyncJobObject { }
 internal struct bfg { }
 internal struct bfh { }
 internal struct bfw { }
-internal struct bgp { }
+internal struct TableToolViews { }
 internal struct cb { }
 internal struct cg { }
-internal struct ci { }
+internal struct EProgrammaticParameterAutoPtr { }
 internal struct cj { }
-internal struct cp { }
+internal struct EventsHelperHandle { }
 internal struct dq { }
-internal struct fm { }
-internal struct fr { }
-internal struct fv { }
+internal struct TaskAutoPtr { }
+internal struct EData6AutoPtr { }
+internal struct BrokerAutoPtr { }
 internal struct mq { }
-internal struct mr { }
-internal struct ms { }
-internal struct mv { }
+internal struct PropertySpecHandle { }
+internal struct ObserverHandle { }
+internal struct OptionsDlgProxyHandle { }
 internal struct nt { }
-internal struct ou { }
+internal struct DataManager2AutoPtr { }
 internal struct oy { }
-internal struct pd { }
-internal struct qt { }
-internal struct qu { }
-internal struct qy { }
-internal struct ra { }
+internal struct UnitsInterfaceAutoPtr { }
+internal struct DataViewToolProxyHandle { }
+internal struct PropertiesToolProxyHandle { }
+internal struct PluginManagerAutoPtr { }
+internal struct UserOptionObject { }
 internal struct rb { }
 internal struct rc { }
 internal struct rd { }
