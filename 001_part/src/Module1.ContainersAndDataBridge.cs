@@ -187,7 +187,7 @@ internal partial class Module1
     internal static unsafe int ExcelIsRangeValid(char* rangeName)
     {
         int num = 0;
-        if (!ExcelExporter.IsCellRangeValid(Module1.ToNETString(rangeName)))
+        if (!ExcelExporter.IsCellRangeValid(ToNETString(rangeName)))
         {
             num = 1;
         }
@@ -835,8 +835,7 @@ internal partial class Module1
         {
             num = 1;
         }
-        int num2 = num;
-        *(sbyte *) data = (sbyte) num2;
+        *(sbyte *) data = (sbyte) num;
     }
 
     internal static unsafe void UINTDotNetChangeCopyData(CmxwUINTDotNetChange* self, byte* data, IniLVBroker* broker)
@@ -855,8 +854,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Guid FromGUID(_GUID *guid)
     {
-        Guid guid2 = new Guid((uint) (*(int *) guid), *(ushort *) ((int) guid + 4), *(ushort *) ((int) guid + 6), *(byte *) ((int) guid + 8), *(byte *) ((int) guid + 9), *(byte *) ((int) guid + 10), *(byte *) ((int) guid + 11), *(byte *) ((int) guid + 12), *(byte *) ((int) guid + 13), *(byte *) ((int) guid + 14), *(byte *) ((int) guid + 15));
-        return guid2;
+        return new Guid((uint) (*(int *) guid), *(ushort *) ((int) guid + 4), *(ushort *) ((int) guid + 6), *(byte *) ((int) guid + 8), *(byte *) ((int) guid + 9), *(byte *) ((int) guid + 10), *(byte *) ((int) guid + 11), *(byte *) ((int) guid + 12), *(byte *) ((int) guid + 13), *(byte *) ((int) guid + 14), *(byte *) ((int) guid + 15));
     }
 
     internal static unsafe void UpdateSharedVarModifierSetRate(CmxwUpdateSharedVarModifier* self, double rate)

@@ -50,7 +50,7 @@ internal unsafe partial class Module1
     internal static void DesignerToolViewOnFocus(CmxwDesignerToolView* d, CWnd* e)
     {
         CmxwDesignerToolView* _local = (CmxwDesignerToolView*)((byte*)d + 180L);
-        ((Control)GetDesignerView((DesignerViewControlHost*)_local)).Focus();
+        GetDesignerView((DesignerViewControlHost*)_local).Focus();
         GetDesignerView((DesignerViewControlHost*)_local).DoSelect();
     }
 
@@ -105,7 +105,7 @@ internal unsafe partial class Module1
         // Allocates a normal GCHandle with no target and keeps its IntPtr as a 32-bit int in the
         // first word. This only holds where pointers are 4 bytes. DesignerToolViewProxyFree must free it later or the
         // handle leaks.
-        int num = GCHandle.ToIntPtr(GCHandle.Alloc((object)null)).ToInt32();
+        int num = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt32();
         *(int*)d = num;
         return d;
     }
@@ -128,7 +128,7 @@ internal unsafe partial class Module1
         // Swaps the target in place. The handle itself stays the same, so callers holding the slot
         // see the new delegate proxy.
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)d));
-        handle.Target = (object)t;
+        handle.Target = t;
         return d;
     }
 
@@ -171,7 +171,7 @@ internal unsafe partial class Module1
 
     internal static void AyxFreeHead(ayx* d) => delete(*((int*)d + 1));
 
-    internal static ayu._Node** AyuNodeLeft(ayu._Node* _Pnode) => (ayu._Node**)(void*)_Pnode;
+    internal static ayu._Node** AyuNodeLeft(ayu._Node* _Pnode) => (ayu._Node**)_Pnode;
 
     internal static void AyuNodeDeallocate(azb* d, ayu._Node* _Ptr, uint __unnamed001) => delete((void*)_Ptr);
 
@@ -193,7 +193,7 @@ internal unsafe partial class Module1
 
     internal static sbyte* AyyNodeIsNil(ayy._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 81L);
 
-    internal static ayy._Node** AyyNodeLeft(ayy._Node* _Pnode) => (ayy._Node**)(void*)_Pnode;
+    internal static ayy._Node** AyyNodeLeft(ayy._Node* _Pnode) => (ayy._Node**)_Pnode;
 
     internal static ayy._Node** AyyNodeParent(ayy._Node* _Pnode) => (ayy._Node**)((byte*)_Pnode + 4L);
 
@@ -250,7 +250,7 @@ internal unsafe partial class Module1
         {
             // The control site sits 240 bytes past the address stored in word 27, not at that
             // address itself.
-            CWinFormsControlSite* cwinFormsControlSitePtr = (CWinFormsControlSite*)(*((int*)d + 27) + 240);
+            CWinFormsControlSite* cwinFormsControlSitePtr = (CWinFormsControlSite*)(*((int*)d + 27) + SiteControlOffset);
             proxy = GetEventsHelperTarget((EventsHelperHandle*)cwinFormsControlSitePtr).m_pControl;
             // The site and its control are both checked after the read, so a half-built site fails
             // loudly instead of returning null.
@@ -258,7 +258,7 @@ internal unsafe partial class Module1
                 AfxThrowInvalidArgException();
         }
         else
-            proxy = (Control)null;
+            proxy = null;
         return (DesignerView)proxy;
     }
 
@@ -316,7 +316,7 @@ internal unsafe partial class Module1
     {
         // Same handle lifecycle as DesignerToolViewProxyCreate: allocate with a null target, set it with PropertiesToolProxySet, and free it
         // once with PropertiesToolProxyFree.
-        int num = GCHandle.ToIntPtr(GCHandle.Alloc((object)null)).ToInt32();
+        int num = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt32();
         *(int*)d = num;
         return d;
     }
@@ -335,7 +335,7 @@ internal unsafe partial class Module1
     internal static PropertiesToolProxyHandle* PropertiesToolProxySet(PropertiesToolProxyHandle* d, CmxwPropertiesTool.delegate_proxy_type t)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)d));
-        handle.Target = (object)t;
+        handle.Target = t;
         return d;
     }
 
@@ -386,7 +386,7 @@ internal unsafe partial class Module1
 
     internal static void PropertiesToolViewOnSize(CmxwPropertiesToolView* d, uint nType, int cx, int cy) => PropertiesToolViewFitControl(d);
 
-    internal static void PropertiesToolViewOnFocus(CmxwPropertiesToolView* d, CWnd* e) => ((Control)GetPropertyView((PropertyViewControlHost*)((byte*)d + 172L))).Focus();
+    internal static void PropertiesToolViewOnFocus(CmxwPropertiesToolView* d, CWnd* e) => GetPropertyView((PropertyViewControlHost*)((byte*)d + 172L)).Focus();
 
     /// <summary>
     /// Drag-drop is revoked on the window handle in word 8 before WndOnDestroy runs.
@@ -435,7 +435,7 @@ internal unsafe partial class Module1
 
     internal static void BamFreeHead(bam* d) => delete(*((int*)d + 1));
 
-    internal static baj._Node** BajNodeLeft(baj._Node* _Pnode) => (baj._Node**)(void*)_Pnode;
+    internal static baj._Node** BajNodeLeft(baj._Node* _Pnode) => (baj._Node**)_Pnode;
 
     internal static void BajNodeDeallocate(baq* d, baj._Node* _Ptr, uint __unnamed001) => delete((void*)_Ptr);
 
@@ -457,7 +457,7 @@ internal unsafe partial class Module1
 
     internal static sbyte* BanNodeIsNil(ban._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 81L);
 
-    internal static ban._Node** BanNodeLeft(ban._Node* _Pnode) => (ban._Node**)(void*)_Pnode;
+    internal static ban._Node** BanNodeLeft(ban._Node* _Pnode) => (ban._Node**)_Pnode;
 
     internal static ban._Node** BanNodeParent(ban._Node* _Pnode) => (ban._Node**)((byte*)_Pnode + 4L);
 
@@ -501,13 +501,13 @@ internal unsafe partial class Module1
         Control proxy;
         if (*((int*)d + 27) != 0)
         {
-            CWinFormsControlSite* cwinFormsControlSitePtr = (CWinFormsControlSite*)(*((int*)d + 27) + 240);
+            CWinFormsControlSite* cwinFormsControlSitePtr = (CWinFormsControlSite*)(*((int*)d + 27) + SiteControlOffset);
             proxy = GetEventsHelperTarget((EventsHelperHandle*)cwinFormsControlSitePtr).m_pControl;
             if (GetEventsHelper((EventsHelperHandle*)cwinFormsControlSitePtr) == null || proxy == null)
                 AfxThrowInvalidArgException();
         }
         else
-            proxy = (Control)null;
+            proxy = null;
         return (PropertyView)proxy;
     }
 
@@ -584,7 +584,7 @@ internal unsafe partial class Module1
 
     internal static void ToolboxToolViewOnSize(CmxwToolboxToolView* d, uint nType, int cx, int cy) => ToolboxToolViewFitControl(d);
 
-    internal static void ToolboxToolViewOnFocus(CmxwToolboxToolView* d, CWnd* e) => ((Control)GetToolbox((ToolboxControlHost*)((byte*)d + 180L))).Focus();
+    internal static void ToolboxToolViewOnFocus(CmxwToolboxToolView* d, CWnd* e) => GetToolbox((ToolboxControlHost*)((byte*)d + 180L)).Focus();
 
     /// <summary>
     /// Teardown order. Drag-drop is revoked on the handle in word 8 first, then ActivateMe is
@@ -620,7 +620,7 @@ internal unsafe partial class Module1
     {
         // Same handle lifecycle as DesignerToolViewProxyCreate. ToolboxToolViewOnDestroy relies on ToolboxToolViewProxyGet returning null before the first ToolboxToolViewProxySet
         // call.
-        int num = GCHandle.ToIntPtr(GCHandle.Alloc((object)null)).ToInt32();
+        int num = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt32();
         *(int*)d = num;
         return d;
     }
@@ -639,7 +639,7 @@ internal unsafe partial class Module1
     internal static ToolboxToolViewProxyHandle* ToolboxToolViewProxySet(ToolboxToolViewProxyHandle* d, CmxwToolboxToolView.delegate_proxy_type t)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)d));
-        handle.Target = (object)t;
+        handle.Target = t;
         return d;
     }
 
@@ -680,7 +680,7 @@ internal unsafe partial class Module1
 
     internal static void BbyFreeHead(bby* d) => delete(*((int*)d + 1));
 
-    internal static bbv._Node** BbvNodeLeft(bbv._Node* _Pnode) => (bbv._Node**)(void*)_Pnode;
+    internal static bbv._Node** BbvNodeLeft(bbv._Node* _Pnode) => (bbv._Node**)_Pnode;
 
     internal static void BbvNodeDeallocate(bcc* d, bbv._Node* _Ptr, uint __unnamed001) => delete((void*)_Ptr);
 
@@ -702,7 +702,7 @@ internal unsafe partial class Module1
 
     internal static sbyte* BbzNodeIsNil(bbz._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 81L);
 
-    internal static bbz._Node** BbzNodeLeft(bbz._Node* _Pnode) => (bbz._Node**)(void*)_Pnode;
+    internal static bbz._Node** BbzNodeLeft(bbz._Node* _Pnode) => (bbz._Node**)_Pnode;
 
     internal static bbz._Node** BbzNodeParent(bbz._Node* _Pnode) => (bbz._Node**)((byte*)_Pnode + 4L);
 
@@ -746,13 +746,13 @@ internal unsafe partial class Module1
         Control proxy;
         if (*((int*)d + 27) != 0)
         {
-            CWinFormsControlSite* cwinFormsControlSitePtr = (CWinFormsControlSite*)(*((int*)d + 27) + 240);
+            CWinFormsControlSite* cwinFormsControlSitePtr = (CWinFormsControlSite*)(*((int*)d + 27) + SiteControlOffset);
             proxy = GetEventsHelperTarget((EventsHelperHandle*)cwinFormsControlSitePtr).m_pControl;
             if (GetEventsHelper((EventsHelperHandle*)cwinFormsControlSitePtr) == null || proxy == null)
                 AfxThrowInvalidArgException();
         }
         else
-            proxy = (Control)null;
+            proxy = null;
         return (Toolbox)proxy;
     }
 

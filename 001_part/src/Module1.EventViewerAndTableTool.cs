@@ -134,9 +134,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* EventViewGetMessageMap(CmxwEventView* d)
     {
-        AFX_MSGMAP* retVal;
-        retVal = EventViewGetThisMessageMap();
-        return retVal;
+        return EventViewGetThisMessageMap();
     }
 
     internal static unsafe void DestroyEventViewerControlHost(Microsoft.VisualC.MFC.EventViewerControlHost* d)
@@ -977,9 +975,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* TableToolViewGetMessageMap(CmxwTableToolView* d)
     {
-        AFX_MSGMAP* retVal;
-        retVal = TableToolViewGetThisMessageMap();
-        return retVal;
+        return TableToolViewGetThisMessageMap();
     }
 
     internal static unsafe void DestroyChannelViewControlHost(Microsoft.VisualC.MFC.ChannelViewControlHost* d)

@@ -156,12 +156,12 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe int TankToolCreateToolViews(CmxwTankTool* d, ImxwToolViewsContainer* container, IUnknown* outer, IUnknown** toolViews) {
         CmxwTankTool* _ActualThis;
-        TankToolViews* _TrueThis = CreateTankToolViews(outer, toolViews);
+        TankToolViews* views = CreateTankToolViews(outer, toolViews);
         _ActualThis = (CmxwTankTool*)((byte*)d - 4);
         // The views object must be initialised before the back pointer is written, so it is
         // created and set up first.
-        ToolViewsInit((CmxwToolViews*)_TrueThis, (CmxwTool*)_ActualThis, container);
-        *(int*)((byte*)_TrueThis + 128) = (int)_ActualThis;
+        ToolViewsInit((CmxwToolViews*)views, (CmxwTool*)_ActualThis, container);
+        *(int*)((byte*)views + 128) = (int)_ActualThis;
         return 0;
     }
     /// <summary>
@@ -307,10 +307,10 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe int ThermometerToolCreateToolViews(CmxwThermometerTool* d, ImxwToolViewsContainer* container, IUnknown* outer, IUnknown** toolViews) {
         CmxwThermometerTool* _ActualThis;
-        ThermometerToolViews* _TrueThis = CreateThermometerToolViews(outer, toolViews);
+        ThermometerToolViews* views = CreateThermometerToolViews(outer, toolViews);
         _ActualThis = (CmxwThermometerTool*)((byte*)d - 4);
-        ToolViewsInit((CmxwToolViews*)_TrueThis, (CmxwTool*)_ActualThis, container);
-        *(int*)((byte*)_TrueThis + 128) = (int)_ActualThis;
+        ToolViewsInit((CmxwToolViews*)views, (CmxwTool*)_ActualThis, container);
+        *(int*)((byte*)views + 128) = (int)_ActualThis;
         return 0;
     }
     internal static unsafe void ThermometerToolViewsReset(ThermometerToolViews* d) {
@@ -613,7 +613,7 @@ internal partial class Module1 {
     }
     /// <summary>
     /// In this node layout the two flag bytes are at offsets 112 and 113, matching the marker
-    /// offset used by the erase at 551.
+    /// offset used by AveTreeErase.
     /// </summary>
     internal static unsafe sbyte* AveNodeColor(std.ave._Node* _Pnode) {
         return (sbyte*)((byte*)_Pnode + 112);
@@ -869,10 +869,10 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe int DesignerToolCreateToolViews(CmxwDesignerTool* d, ImxwToolViewsContainer* container, IUnknown* outer, IUnknown** toolViews) {
         CmxwDesignerTool* _ActualThis;
-        DesignerToolViews* _TrueThis = CreateDesignerToolViews(outer, toolViews);
+        DesignerToolViews* views = CreateDesignerToolViews(outer, toolViews);
         _ActualThis = (CmxwDesignerTool*)((byte*)d - 4);
-        ToolViewsInit((CmxwToolViews*)_TrueThis, (CmxwTool*)_ActualThis, container);
-        *(int*)((byte*)_TrueThis + 128) = (int)_ActualThis;
+        ToolViewsInit((CmxwToolViews*)views, (CmxwTool*)_ActualThis, container);
+        *(int*)((byte*)views + 128) = (int)_ActualThis;
         return 0;
     }
     /// <summary>

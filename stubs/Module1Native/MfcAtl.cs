@@ -70,16 +70,16 @@ internal unsafe partial class Module1
     // forgets the site, then the window is destroyed.
     internal static void WinFormsControlDestroy(CWnd* host)
     {
-        uint site = *(uint*)((byte*)host + 108);
+        uint site = *(uint*)((byte*)host + ControlSiteOffset);
         if (site != 0)
         {
-            int* helper = (int*)(site + 240);
+            int* helper = (int*)(site + SiteControlOffset);
             if (*helper != 0)
             {
                 GCHandle.FromIntPtr((IntPtr)(*helper)).Free();
                 *helper = 0;
             }
-            *(uint*)((byte*)host + 108) = 0;
+            *(uint*)((byte*)host + ControlSiteOffset) = 0;
         }
         DestroyedWindows.Add((uint)host);
     }

@@ -267,13 +267,13 @@ internal unsafe partial class Module1
 
     internal static void SharedVariableBlockViewFitControl(CSharedVariableBlockView* view) => FillView(view, 52);
     internal static void EventViewFitControl(CmxwEventView* view) => FillView(view, 188);
-    internal static void TableToolViewFitControl(CmxwTableToolView* view) => FillView(view, 180);
+    internal static void TableToolViewFitControl(CmxwTableToolView* view) => FillView(view, ChannelViewControlOffset);
     internal static void DesignerToolViewFitControl(CmxwDesignerToolView* view) => FillView(view, 180);
     internal static void PropertiesToolViewFitControl(CmxwPropertiesToolView* view) => FillView(view, 172);
     internal static void ToolboxToolViewFitControl(CmxwToolboxToolView* view) => FillView(view, 180);
 
     // Redraws the table's channel view after its view type changed.
-    internal static void UpdateToolView(CmxwTableToolView* view) => HostedControl((byte*)view + 180)?.Refresh();
+    internal static void UpdateToolView(CmxwTableToolView* view) => HostedControl((byte*)view + ChannelViewControlOffset)?.Refresh();
 
     // ---- shared variable block ----
 
