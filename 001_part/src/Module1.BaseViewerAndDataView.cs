@@ -1000,7 +1000,7 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void DataViewToolViewOnInitialUpdate(CmxwDataViewToolView* self)
+    internal unsafe static void DataViewToolViewOnDestroy(CmxwDataViewToolView* self)
     {
         WndOnDestroy((CWnd*)self);
     }
