@@ -133,7 +133,7 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static CmxwDesignerToolView.delegate_proxy_type xml(DesignerToolViewProxyHandle* d)
+    internal static CmxwDesignerToolView.delegate_proxy_type DesignerToolViewProxyGet(DesignerToolViewProxyHandle* d)
     {
         // Returns null until DesignerToolViewProxySet has stored a target.
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)d));
