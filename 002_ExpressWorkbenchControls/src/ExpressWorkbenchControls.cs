@@ -52,11 +52,11 @@ namespace ExpressWorkbenchControls {
             // Identifies the event source interface whose connection point is looked up. The byte
             // constructor needs exactly 16 bytes and reads the first three groups little-endian,
             // so this order does not match the usual registry-style text form.
-            System.Guid tmp = new System.Guid(new byte[] {0xAB,0xB2,0xBC,0x64,0x9C,0xF4,0x80,0x4D,0x98,0x58,0x21,0xBE,0xAB,0xD4,0x53,0x69});
+            System.Guid riid = new System.Guid(new byte[] {0xAB,0xB2,0xBC,0x64,0x9C,0xF4,0x80,0x4D,0x98,0x58,0x21,0xBE,0xAB,0xD4,0x53,0x69});
             // If the source exposes no connection point for this interface, the failing HRESULT
             // surfaces as a COMException and the fields below stay unset.
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+            m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pCP);
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         /// <summary>
