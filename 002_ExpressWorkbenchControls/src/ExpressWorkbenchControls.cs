@@ -108,7 +108,7 @@ namespace ExpressWorkbenchControls {
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("64BCB2AB-F49C-4D80-9858-21BEABD45369")]
     [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [System.Runtime.InteropServices.TypeLibType((short)4096)]
+    [System.Runtime.InteropServices.TypeLibType(4096)]
     public interface _IexwbWndWrapperEvents {
     }
 
@@ -116,7 +116,7 @@ namespace ExpressWorkbenchControls {
     /// _IexwbWndWrapperEvents_Event Interface
     /// </summary>
     [System.Runtime.InteropServices.ComEventInterface(typeof(_IexwbWndWrapperEvents), typeof(_IexwbWndWrapperEvents_EventProvider))]
-    [System.Runtime.InteropServices.TypeLibType((short)16)]
+    [System.Runtime.InteropServices.TypeLibType(16)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public interface _IexwbWndWrapperEvents_Event {
     }
@@ -125,7 +125,7 @@ namespace ExpressWorkbenchControls {
     /// IexwbDataViewer Interface
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeLibType((short)4160)]
+    [System.Runtime.InteropServices.TypeLibType(4160)]
     [System.Runtime.InteropServices.Guid("D05A9748-90F0-4F9A-BF92-8C1954BAE60B")]
     public interface IexwbDataViewer {
         /// <summary>
@@ -158,7 +158,7 @@ namespace ExpressWorkbenchControls {
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("3A8897E6-5691-464C-A1AD-908215DEFE6B")]
-    [System.Runtime.InteropServices.TypeLibType((short)4160)]
+    [System.Runtime.InteropServices.TypeLibType(4160)]
     public interface IexwbProject {
         /// <summary>
         /// Flags 4160 are FDual | FDispatchable, so calls may bind through the vtable. Declaration
@@ -220,7 +220,7 @@ namespace ExpressWorkbenchControls {
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("31C8F23E-8833-4900-98B9-1F585DBB723E")]
-    [System.Runtime.InteropServices.TypeLibType((short)4288)]
+    [System.Runtime.InteropServices.TypeLibType(4288)]
     public interface IexwbWndWrapper {
         /// <summary>
         /// Flags 4288 add FNonExtensible to FDual | FDispatchable, so IDispatch callers cannot add
@@ -237,7 +237,7 @@ namespace ExpressWorkbenchControls {
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("A1BD24AA-40FD-443F-BC8D-59C3D27305CC")]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    [System.Runtime.InteropServices.TypeLibType((short)2)]
+    [System.Runtime.InteropServices.TypeLibType(2)]
     public class exwbDataViewerClass : IexwbDataViewer, exwbDataViewer {
         /// <summary>
         /// Type flag 2 is FCanCreate, so `new` creates the COM object by this CLSID, and that needs
@@ -267,7 +267,7 @@ namespace ExpressWorkbenchControls {
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("D03C059F-EED8-4551-B2C6-D9D9400BF734")]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    [System.Runtime.InteropServices.TypeLibType((short)2)]
+    [System.Runtime.InteropServices.TypeLibType(2)]
     public class exwbProjectClass : IexwbProject, exwbProject {
         /// <summary>
         /// Type flag 2 is FCanCreate, so `new` creates the object from the registered CLSID. These
@@ -320,7 +320,7 @@ namespace ExpressWorkbenchControls {
     /// exwbWndWrapperClass Object Implementation
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeLibType((short)34)]
+    [System.Runtime.InteropServices.TypeLibType(34)]
     [System.Runtime.InteropServices.Guid("CE6DCC49-2C6F-4742-B9B2-20F8A3C92ACF")]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfaces("ExpressWorkbenchControls._IexwbWndWrapperEvents\0\0")]
