@@ -196,10 +196,10 @@ namespace NationalInstruments.RemoteConfiguration.Software
                     .ToList();
 
                 // Check the host's internet connectivity alongside the feed tests.
-                var innetConnectivityTask = TestHostAccessAsync(httpClient, NiDotComUri, cancellationToken);
+                var internetConnectivityTask = TestHostAccessAsync(httpClient, NiDotComUri, cancellationToken);
                 // All tests run at the same time; they are awaited inside the using block because
                 // they share the client.
-                await Task.WhenAll(new Task[] { innetConnectivityTask }.Concat(feedTestTasks));
+                await Task.WhenAll(new Task[] { internetConnectivityTask }.Concat(feedTestTasks));
                 // Reading Result does not block once WhenAll has completed, and the order matches
                 // EnabledFeeds.
                 this.AllFeeds = feedTestTasks.Select(t => t.Result).ToList();
