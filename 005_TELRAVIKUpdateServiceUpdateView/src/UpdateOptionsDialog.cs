@@ -365,18 +365,18 @@ namespace TELRAVIK.UpdateService.UpdateView
 
             try
             {
-                string dxDirectoryTextEdit = FileUtils.RemoveNonCodePageCharacters(this.dxDirectoryTextEdit.Text);
+                string directoryPath = FileUtils.RemoveNonCodePageCharacters(this.dxDirectoryTextEdit.Text);
                 // The result is discarded. The call only serves to throw on empty, malformed or
                 // over-long paths.
-                System.IO.Path.GetFullPath(dxDirectoryTextEdit);
-                if (!System.IO.Path.IsPathRooted(dxDirectoryTextEdit))
+                System.IO.Path.GetFullPath(directoryPath);
+                if (!System.IO.Path.IsPathRooted(directoryPath))
                 {
                     throw new ArgumentException("Path is relative.");
                 }
 
                 // The folder is stored only when it passed both checks. On failure the previous
                 // folder is kept.
-                this.engine.Context.InstallerCacheDir = dxDirectoryTextEdit;
+                this.engine.Context.InstallerCacheDir = directoryPath;
                 this.invalidPath = false;
             }
             catch (Exception ex)
