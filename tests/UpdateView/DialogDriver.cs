@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using TELRAVIK.UpdateService.Common;
 using Xunit;
 
+namespace Tests.UpdateView;
+
 [CollectionDefinition("WinForms", DisableParallelization = true)]
 public class WinFormsCollection { }
 

@@ -10,8 +10,10 @@ using TELRAVIK.UpdateService.Common;
 using TELRAVIK.UpdateService.UpdateView;
 using TELRAVIK.UpdateService.UpdateView.Dialogs;
 using Xunit;
-using static DialogDriver;
+using static Tests.UpdateView.DialogDriver;
 using Res = TELRAVIK.UpdateService.UpdateView.Properties.Resources;
+
+namespace Tests.UpdateView;
 
 [Collection("WinForms")]
 public class DialogsTests

@@ -6,6 +6,8 @@ using Xunit;
 using Behavior = TELRAVIK.UpdateService.UpdateView.ListOfUpdatesViews.GridControl.DisplayUpdate.CheckboxBehavior;
 using Res = TELRAVIK.UpdateService.UpdateView.Properties.Resources;
 
+namespace Tests.UpdateView;
+
 public class DisplayUpdateTests
 {
     private static UpdateBase Update(UpdateSeverity severity, params NotificationSeverity[] notices)

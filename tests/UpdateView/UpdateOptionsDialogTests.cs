@@ -6,7 +6,9 @@ using DevExpress.XtraEditors;
 using TELRAVIK.UpdateService.Common;
 using TELRAVIK.UpdateService.UpdateView;
 using Xunit;
-using static DialogDriver;
+using static Tests.UpdateView.DialogDriver;
+
+namespace Tests.UpdateView;
 
 [Collection("WinForms")]
 public class UpdateOptionsDialogTests
